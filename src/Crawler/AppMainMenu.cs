@@ -1,0 +1,815 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
+
+using Velrinia.WebSpider;
+using Velrinia.Application.WebSpiderFamily.UserInterface.Model;
+
+namespace Crawler
+{
+	/// <summary>
+	/// Class describing main menu
+	/// </summary>
+	public class AppMainMenu : MainMenu, 
+        IProjectProcessor
+	{
+        /// <summary>
+        /// Main window reference
+        /// </summary>
+        protected IMainView controller;
+		protected MainWindow fileMenuPresenter;
+		protected PreferenceEventHandler projectMenuPresenter;
+		protected DownloadController toolsMenuPresenter;
+		protected MainMenuHandler helpMenuPresenter;
+		protected BrowserSessionController viewMenuPresenter;
+		protected StartupController toolBarPresenter;
+
+		public System.Windows.Forms.MenuItem FileMenu;
+		public System.Windows.Forms.MenuItem NewProjectItem;
+		public System.Windows.Forms.MenuItem OpenProjectItem;
+		public System.Windows.Forms.MenuItem SaveProjectItem;
+		public System.Windows.Forms.MenuItem SaveProjectAsItem;
+		public System.Windows.Forms.MenuItem CloseProjectItem;
+		public System.Windows.Forms.MenuItem ProjectPropertiesItem;
+		public System.Windows.Forms.MenuItem RecentProjectsItem;
+		public System.Windows.Forms.MenuItem FileMenuItem12;
+		public System.Windows.Forms.MenuItem ProjectMenu;
+		public System.Windows.Forms.MenuItem ProjectMenuItem1;
+		public System.Windows.Forms.MenuItem ProjectMenuItem2;
+		public System.Windows.Forms.MenuItem ProjectMenuItem3;
+		public System.Windows.Forms.MenuItem ProjectMenuItem5;
+		public System.Windows.Forms.MenuItem ToolsMenu;
+		public System.Windows.Forms.MenuItem ToolsMenuItem1;
+		public System.Windows.Forms.MenuItem ToolsMenuItem3;
+		public System.Windows.Forms.MenuItem ToolsMenuItem5;
+		public System.Windows.Forms.MenuItem ToolsMenuItem6;
+		public System.Windows.Forms.MenuItem ToolsMenuItem8;
+		public System.Windows.Forms.MenuItem ToolsMenuItem9;
+		public System.Windows.Forms.MenuItem SaveMenuSubItem1;
+		public System.Windows.Forms.MenuItem SaveMenuSubItem2;
+		public System.Windows.Forms.MenuItem SaveMenuSubItem3;
+		public System.Windows.Forms.MenuItem ExitMenuSubItem1;
+		public System.Windows.Forms.MenuItem ExitMenuSubItem2;
+		public System.Windows.Forms.MenuItem ExitMenuSubItem3;
+		public System.Windows.Forms.MenuItem ToolsMenuItem14;
+		public System.Windows.Forms.MenuItem ViewMenu;
+		public System.Windows.Forms.MenuItem ToolbarItem;
+		public System.Windows.Forms.MenuItem LinkStructureTreeItem;
+		public System.Windows.Forms.MenuItem StatusBarItem;
+		public System.Windows.Forms.MenuItem SettingsSubItem1;
+		public System.Windows.Forms.MenuItem SettingsSubItem2;
+		public System.Windows.Forms.MenuItem MinimizeToTrayItem;
+		public System.Windows.Forms.MenuItem HelpMenu;
+		public System.Windows.Forms.MenuItem HelpMenuItem1;
+		public System.Windows.Forms.MenuItem HelpMenuItem3;
+		public System.Windows.Forms.MenuItem HelpMenuItem5;
+		public System.Windows.Forms.MenuItem HelpMenuItem6;
+		public System.Windows.Forms.MenuItem ToolsMenuItem2;
+		public System.Windows.Forms.MenuItem RecentProjectListMenu;
+		public System.Windows.Forms.MenuItem RecentProjectItem1;
+		public System.Windows.Forms.MenuItem RecentProjectItem2;
+		public System.Windows.Forms.MenuItem RecentProjectItem3;
+		public System.Windows.Forms.MenuItem RecentProjectItem4;
+		public System.Windows.Forms.MenuItem ToolBarMenu;
+		public System.Windows.Forms.MenuItem ToolBarMenuItem1;
+		public System.Windows.Forms.MenuItem ToolBarMenuItem2;
+        private ProxyServerOptions.MainMenuItems sharedItems;
+		public readonly int FileMenuIndex = 0;
+		public readonly int ProjectMenuIndex = 1;
+		public readonly int ToolsMenuIndex = 2;
+		public readonly int ViewMenuIndex = 3;
+		public readonly int HelpMenuIndex = 4;
+		public readonly int ToolBarIndex = 5;
+        
+        /// <summary>
+        /// Constructor.
+        /// </summary>
+        /// <param name="mainView"></param>
+        public AppMainMenu(IMainView mainView)
+		{
+			// The controller must be set before CreateMenuItems, which reads the project name from
+			// it for one Help item's text.
+			this.controller = mainView;
+			// Items must exist before InitializeMenuState sets their checked and enabled flags,
+			// and before CreatePresenters wires their click events.
+			this.CreateMenuItems();
+			// Runs before any presenter exists, so no presenter sees the menu in its default built
+			// state.
+			this.InitializeMenuState();
+			this.CreatePresenters();
+		}
+        /// <summary>
+        /// Return file menu presenter.
+        /// </summary>
+        /// <returns></returns>
+		public MainWindow GetFileMenuPresenter()
+		{
+			return fileMenuPresenter;
+		}
+        /// <summary>
+        /// Return project menu presenter.
+        /// </summary>
+        /// <returns></returns>
+		public PreferenceEventHandler GetProjectMenuPresenter()
+		{
+			return this.projectMenuPresenter;
+		}
+        /// <summary>
+        /// Return tools menu presenter.
+        /// </summary>
+        /// <returns></returns>
+		public DownloadController GetToolsMenuPresenter()
+		{
+			return this.toolsMenuPresenter;
+		}
+        /// <summary>
+        /// Return help menu presenter.
+        /// </summary>
+        /// <returns></returns>
+		public MainMenuHandler GetHelpMenuPresenter()
+		{
+			return this.helpMenuPresenter;
+		}
+        /// <summary>
+        /// Return view menu presenter.
+        /// </summary>
+        /// <returns></returns>
+		public BrowserSessionController GetViewMenuPresenter()
+		{
+			return this.viewMenuPresenter;
+		}
+        /// <summary>
+        /// Return toolbar presenter.
+        /// </summary>
+        /// <returns></returns>
+		public StartupController GetToolBarPresenter()
+		{
+			return this.toolBarPresenter;
+		}
+        /// <summary>
+        /// Bring the menu items in line with the current state.
+        /// </summary>
+		protected void InitializeMenuState()
+		{
+			// Context, crawler and download manager are passed as null because ProcessProject
+			// reads its state from the controller, not from its arguments.
+			this.ProcessProject(null, null, null);
+		}
+        /// <summary>
+        /// Update view options and recent project history menu items.
+        /// </summary>
+		protected void BuildMenuState()
+		{
+			// Without an application context nothing is changed, and the default checked flags set
+			// in CreateMenuItems stay in place.
+			Velrinia.Application.WebSpiderFamily.UserInterface.Model.ApplicationContext appContext = this.controller.GetAppContext();
+			if (appContext == null)
+			{
+				return;
+			}
+			
+			StreamHelper.SetMenuItemChecked(this.ToolbarItem, appContext.viewOptions.toolbarVisible, 87, 125);
+			StreamHelper.SetMenuItemChecked(this.LinkStructureTreeItem, appContext.viewOptions.linkStructureTreeVisible, 727, 765);
+
+			StreamHelper.SetMenuItemChecked(this.StatusBarItem, appContext.viewOptions.statusBarVisible, 429, 391);
+			StreamHelper.SetMenuItemChecked(this.MinimizeToTrayItem, appContext.viewOptions.minimizedToSystemTray, 30, 52);
+			
+			if (!appContext.generalOptions.recentProjectHistoryEnabled)
+			{
+				BrowserView.SetMenuItemEnabled(this.RecentProjectListMenu, false, 626, 604);
+			}
+
+			// Four fixed slots; a history longer than four shows only its first four entries.
+			System.Windows.Forms.MenuItem[] recentItems = new System.Windows.Forms.MenuItem[] {this.RecentProjectItem1, this.RecentProjectItem2, this.RecentProjectItem3, this.RecentProjectItem4};
+			
+			// The enabled state of the list menu is set here on every call, so it depends on the
+			// recent project count.
+			if (appContext.GetRecentProjectCount() != 0)
+			{
+				BrowserView.SetMenuItemEnabled(this.RecentProjectListMenu, true, 887, 857);
+			}
+			else
+			{
+				BrowserView.SetMenuItemEnabled(this.RecentProjectListMenu, false, 777, 807);
+			}
+			
+			// Slot index i shows entry number i + 1, so slot 0 is labelled 1 and slot 3 is
+			// labelled 4.
+			for (int index = 0; index < recentItems.Length; index++)
+			{
+				string projectName = appContext.GetRecentProject(index);
+				// A null entry means no project at that position, so the slot is disabled and gets
+				// placeholder text instead of a name.
+				if (projectName != null)
+				{
+					BrowserView.SetMenuItemEnabled(recentItems[index], true, 877, 835);
+					recentItems[index].Text = string.Concat(new object[] { OptionsForm2.DecodeString(708809954, 0), index + 1, MainPresenter.StatusWorker.LookupText(61049876, 0), projectName });
+				}
+				else
+				{
+					BrowserView.SetMenuItemEnabled(recentItems[index], false, 900, 938);
+					HelperMethods.SetMenuText(recentItems[index], StringTable.AsyncRequestState.ConcatStrings(OptionsForm2.DecodeString(708809954, 0), index + 1, SpiderResponse.DecodeString(1548445400, 6), 281, 330), 127, 55);
+				}
+			}
+		}
+        /// <summary>
+        /// Update menu items on project load or unload and on job state changes.
+        /// </summary>
+		protected void UpdateMenuState()
+		{
+			// When HasErrors returns false, the Tools menu and the project items are disabled and
+			// the job state checks below are skipped.
+			if (!this.controller.HasErrors())
+			{
+				BrowserView.SetMenuItemEnabled(this.ToolsMenu, false, 42, 4);
+				BrowserView.SetMenuItemEnabled(this.SaveProjectAsItem, false, 395, 421);
+				BrowserView.SetMenuItemEnabled(this.CloseProjectItem, false, 412, 434);
+				BrowserView.SetMenuItemEnabled(this.ProjectPropertiesItem, false, 87, 121);
+				return;
+			}
+
+			BrowserView.SetMenuItemEnabled(this.ToolsMenu, true, 849, 895);
+			BrowserView.SetMenuItemEnabled(this.SaveProjectAsItem, true, 406, 440);
+			BrowserView.SetMenuItemEnabled(this.ProjectPropertiesItem, true, 990, 1008);
+			// The context is read only on this branch and is used without a null check, so the
+			// controller must return one here.
+			ProjectContext context = ((IJobHost)this.controller).GetProjectContext();
+			
+			// Close Project is enabled only while the project context reports it as modified.
+			if (context.isModified)
+			{
+				BrowserView.SetMenuItemEnabled(this.CloseProjectItem, true, 186, 148);
+			}
+			else
+			{
+				BrowserView.SetMenuItemEnabled(this.CloseProjectItem, false, 70, 104);
+			}
+
+			// ToolsMenuItem1, ToolsMenuItem2 and ToolsMenuItem3 are toggled as a group for each
+			// job state. States -1 and 3 enable only the first item. States 0, 2, 4 and 5 enable
+			// the second and third items. State 1 enables the first and third items. State 6
+			// enables only the first. Any other value leaves all three unchanged.
+			switch (context.currentState)
+			{
+				case -1:
+				case 3:
+					BrowserView.SetMenuItemEnabled(this.ToolsMenuItem1, true, 810, 772);
+					BrowserView.SetMenuItemEnabled(this.ToolsMenuItem2, false, 453, 491);
+					BrowserView.SetMenuItemEnabled(this.ToolsMenuItem3, false, 514, 556);
+					break;
+				case 0:
+				case 2:
+				case 4:
+				case 5:
+					BrowserView.SetMenuItemEnabled(this.ToolsMenuItem1, false, 422, 392);
+					BrowserView.SetMenuItemEnabled(this.ToolsMenuItem2, true, 12, 34);
+					BrowserView.SetMenuItemEnabled(this.ToolsMenuItem3, true, 358, 328);
+					break;
+				case 1:
+					BrowserView.SetMenuItemEnabled(this.ToolsMenuItem1, true, 781, 803);
+					this.ToolsMenuItem2.Enabled = false;
+					this.ToolsMenuItem3.Enabled = true;
+					break;
+				case 6:
+					this.ToolsMenuItem1.Enabled = true;
+					this.ToolsMenuItem2.Enabled = false;
+					this.ToolsMenuItem3.Enabled = false;
+					break;
+			}
+			
+			// ToolsMenuItem6 and ToolsMenuItem9 are shown after their anchors only once the main
+			// job state reaches 2.
+			ShowMenuItemPair(this.controller, this.ToolsMenu.MenuItems, this.ToolsMenuItem5, this.ToolsMenuItem6, this.ToolsMenuItem8, this.ToolsMenuItem9);
+			// The shared Save item is placed just before the shared Exit item unless the project
+			// is in known address download mode.
+			InsertOrRemoveItem((IJobHost)this.controller, this.ToolsMenu.MenuItems, this.sharedItems.SaveMenuItem, this.sharedItems.ExitMenuItem);
+		}
+        /// <summary>
+        /// Insert or remove a pair of items from a menu item collection.
+        /// </summary>
+        /// <param name="host"></param>
+        /// <param name="items"></param>
+        /// <param name="firstAnchor"></param>
+        /// <param name="firstItem"></param>
+        /// <param name="secondAnchor"></param>
+        /// <param name="secondItem"></param>
+		internal static void ShowMenuItemPair(IJobHost host, System.Collections.IList items, object firstAnchor, object firstItem, object secondAnchor, object secondItem)
+		{
+			// With no project context, or a main job state below 2, both items are removed from
+			// the collection.
+			if (host.GetProjectContext() == null || host.GetProjectContext().mainJobAdapter.GetState() < 2)
+			{
+				items.Remove(firstItem);
+				items.Remove(secondItem);
+			}
+			else
+			{
+				// The Contains check stops an item from being inserted twice when the menu state
+				// is refreshed repeatedly.
+				if (!items.Contains(firstItem))
+				{
+					// Inserts directly after the anchor. If the anchor is not in the list, IndexOf
+					// returns -1 and the item goes to position 0.
+					items.Insert(items.IndexOf(firstAnchor) + 1, firstItem);
+				}
+				
+				if (!items.Contains(secondItem))
+				{
+					// The first item is inserted before this lookup, so secondAnchor may itself be
+					// firstItem.
+					items.Insert(items.IndexOf(secondAnchor) + 1, secondItem);
+				}
+			}
+		}
+        /// <summary>
+        /// Insert or remove an item from a menu item collection.
+        /// </summary>
+        /// <param name="host"></param>
+        /// <param name="items"></param>
+        /// <param name="item"></param>
+        /// <param name="anchor"></param>
+		internal static void InsertOrRemoveItem(IJobHost host, System.Collections.IList items, object item, object anchor)
+		{
+			// Removal happens only when a context exists and reports known address download mode.
+			// With no context the item is inserted.
+			if (host.GetProjectContext() != null && host.GetProjectContext().IsKnownAddressDownloadMode())
+			{
+				items.Remove(item);
+			}
+			else
+			{
+				if (!items.Contains(item))
+				{
+					// Unlike ShowMenuItemPair, the item goes before the anchor, not after it.
+					items.Insert(items.IndexOf(anchor), item);
+				}
+			}
+		}
+        /// <summary>
+        /// Return main project context.
+        /// </summary>
+        /// <returns></returns>
+		public ProjectContext GetProjectContext()
+		{
+			return ((IJobHost)this.controller).GetProjectContext();
+		}
+        /// <summary>
+        /// Update menus on project load or unload.
+        /// </summary>
+        /// <param name="context"></param>
+        /// <param name="crawlController"></param>
+        /// <param name="downloadManager"></param>
+		public void ProcessProject(ProjectContext context, CrawlController crawlController, DownloadManager downloadManager)
+		{
+			// Order matters. View and history flags are set first, then job-dependent items, which
+			// may add or remove Tools entries.
+			this.BuildMenuState();
+			this.UpdateMenuState();
+		}
+        /// <summary>
+        /// Create Menus
+        /// </summary>
+		protected void CreatePresenters()
+		{
+            // Each index must match the top-level position given in CreateMenuItems (File 0
+            // through ToolBar 5), or a presenter receives the clicks of the wrong menu.
+            int fileIndex = this.FileMenuIndex;
+            this.fileMenuPresenter = new MainWindow(this.controller);
+			this.BindMenuEvents(fileIndex, this.fileMenuPresenter);
+			int projectIndex = this.ProjectMenuIndex;
+			this.projectMenuPresenter = new PreferenceEventHandler(this.controller);
+			this.BindMenuEvents(projectIndex, this.projectMenuPresenter);
+			int toolsIndex = this.ToolsMenuIndex;
+			this.toolsMenuPresenter = new DownloadController(this.controller);
+			this.BindMenuEvents(toolsIndex, this.toolsMenuPresenter);
+			int viewIndex = this.ViewMenuIndex;
+			this.helpMenuPresenter = new MainMenuHandler(this.controller);
+			// ViewMenuIndex is bound to the presenter stored as helpMenuPresenter, and
+			// HelpMenuIndex to the one stored as viewMenuPresenter.
+			this.BindMenuEvents(viewIndex, this.helpMenuPresenter);
+			int helpIndex = this.HelpMenuIndex;
+			this.viewMenuPresenter = new BrowserSessionController(this.controller);
+			this.BindMenuEvents(helpIndex, this.viewMenuPresenter);
+			// Each call to BindMenuEvents adds handlers without removing any, so CreatePresenters
+			// must run only once per menu instance.
+			int toolBarIndex = this.ToolBarIndex;
+			this.toolBarPresenter = new StartupController(this.controller);
+			this.BindMenuEvents(toolBarIndex, this.toolBarPresenter);
+		}
+        /// <summary>
+        /// <para>Routes the clicks of a top level menu and its sub items to an event sink</para>
+        /// </summary>
+		protected void BindMenuEvents(int menuIndex, IEventSink eventSink)
+		{
+			// One handler instance serves every item under this top menu, so the sink has to tell
+			// the clicked item apart from the sender.
+			EventHandler handler = new EventHandler(eventSink.HandleEvent);
+			
+			System.Windows.Forms.MenuItem topMenu = MenuAccessor.GetMenuItems(this, 358, 357)[menuIndex];
+			// Only two levels below the top menu are wired. Items nested deeper would get no click
+			// handler.
+			foreach (System.Windows.Forms.MenuItem menuItem in StreamHelper.ControlCollections.GetMenuItems(topMenu, 575, 561))
+			{
+				StreamHelper.MenuItemHelpers.AddClickHandler(menuItem, handler, 974, 973);
+				foreach (System.Windows.Forms.MenuItem subItem in StreamHelper.ControlCollections.GetMenuItems(menuItem, 153, 151))
+				{
+					StreamHelper.MenuItemHelpers.AddClickHandler(subItem, handler, 232, 235);
+				}
+			}
+		}
+        /// <summary>
+        /// Create menu items
+        /// </summary>
+		private void CreateMenuItems()
+		{
+			this.FileMenu = new System.Windows.Forms.MenuItem();
+			this.NewProjectItem = new System.Windows.Forms.MenuItem();
+			this.sharedItems.ExportMenuItem = new System.Windows.Forms.MenuItem();
+			this.OpenProjectItem = new System.Windows.Forms.MenuItem();
+			this.SaveProjectItem = new System.Windows.Forms.MenuItem();
+			this.SaveProjectAsItem = new System.Windows.Forms.MenuItem();
+			this.sharedItems.FileMenu = new System.Windows.Forms.MenuItem();
+			this.CloseProjectItem = new System.Windows.Forms.MenuItem();
+			this.ProjectPropertiesItem = new System.Windows.Forms.MenuItem();
+			this.RecentProjectsItem = new System.Windows.Forms.MenuItem();
+			this.sharedItems.EditMenu = new System.Windows.Forms.MenuItem();
+			this.FileMenuItem12 = new System.Windows.Forms.MenuItem();
+			this.ProjectMenu = new System.Windows.Forms.MenuItem();
+			this.ProjectMenuItem1 = new System.Windows.Forms.MenuItem();
+			this.ProjectMenuItem2 = new System.Windows.Forms.MenuItem();
+			this.ProjectMenuItem3 = new System.Windows.Forms.MenuItem();
+			this.sharedItems.ViewMenu = new System.Windows.Forms.MenuItem();
+			this.ProjectMenuItem5 = new System.Windows.Forms.MenuItem();
+			this.ToolsMenu = new System.Windows.Forms.MenuItem();
+			this.ToolsMenuItem1 = new System.Windows.Forms.MenuItem();
+			this.ToolsMenuItem2 = new System.Windows.Forms.MenuItem();
+			this.ToolsMenuItem3 = new System.Windows.Forms.MenuItem();
+			this.sharedItems.ToolsMenu = new System.Windows.Forms.MenuItem();
+			this.ToolsMenuItem5 = new System.Windows.Forms.MenuItem();
+			this.ToolsMenuItem6 = new System.Windows.Forms.MenuItem();
+			this.sharedItems.HelpMenu = new System.Windows.Forms.MenuItem();
+			this.ToolsMenuItem8 = new System.Windows.Forms.MenuItem();
+			this.ToolsMenuItem9 = new System.Windows.Forms.MenuItem();
+			this.sharedItems.OpenMenuItem = new System.Windows.Forms.MenuItem();
+			this.sharedItems.SaveMenuItem = new System.Windows.Forms.MenuItem();
+			this.SaveMenuSubItem1 = new System.Windows.Forms.MenuItem();
+			this.SaveMenuSubItem2 = new System.Windows.Forms.MenuItem();
+			this.SaveMenuSubItem3 = new System.Windows.Forms.MenuItem();
+			this.sharedItems.ExitMenuItem = new System.Windows.Forms.MenuItem();
+			this.ExitMenuSubItem1 = new System.Windows.Forms.MenuItem();
+			this.ExitMenuSubItem2 = new System.Windows.Forms.MenuItem();
+			this.ExitMenuSubItem3 = new System.Windows.Forms.MenuItem();
+			this.sharedItems.CopyMenuItem = new System.Windows.Forms.MenuItem();
+			this.ToolsMenuItem14 = new System.Windows.Forms.MenuItem();
+			this.ViewMenu = new System.Windows.Forms.MenuItem();
+			this.ToolbarItem = new System.Windows.Forms.MenuItem();
+			this.LinkStructureTreeItem = new System.Windows.Forms.MenuItem();
+			this.StatusBarItem = new System.Windows.Forms.MenuItem();
+			this.sharedItems.PasteMenuItem = new System.Windows.Forms.MenuItem();
+			this.sharedItems.SettingsMenuItem = new System.Windows.Forms.MenuItem();
+			this.SettingsSubItem1 = new System.Windows.Forms.MenuItem();
+			this.SettingsSubItem2 = new System.Windows.Forms.MenuItem();
+			this.sharedItems.AboutMenuItem = new System.Windows.Forms.MenuItem();
+			this.MinimizeToTrayItem = new System.Windows.Forms.MenuItem();
+			this.HelpMenu = new System.Windows.Forms.MenuItem();
+			this.HelpMenuItem1 = new System.Windows.Forms.MenuItem();
+			this.sharedItems.RefreshMenuItem = new System.Windows.Forms.MenuItem();
+			this.HelpMenuItem3 = new System.Windows.Forms.MenuItem();
+			this.sharedItems.ClearMenuItem = new System.Windows.Forms.MenuItem();
+			this.HelpMenuItem5 = new System.Windows.Forms.MenuItem();
+			this.HelpMenuItem6 = new System.Windows.Forms.MenuItem();
+			this.RecentProjectListMenu = new System.Windows.Forms.MenuItem();
+			this.RecentProjectItem1 = new System.Windows.Forms.MenuItem();
+			this.RecentProjectItem2 = new System.Windows.Forms.MenuItem();
+			this.RecentProjectItem3 = new System.Windows.Forms.MenuItem();
+			this.RecentProjectItem4 = new System.Windows.Forms.MenuItem();
+			this.ToolBarMenu = new System.Windows.Forms.MenuItem();
+			this.ToolBarMenuItem1 = new System.Windows.Forms.MenuItem();
+			this.ToolBarMenuItem2 = new System.Windows.Forms.MenuItem();
+
+			// This order fixes the top-level indices used by BindMenuEvents. It must stay in step
+			// with FileMenuIndex through ToolBarIndex.
+			this.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.FileMenu,
+				this.ProjectMenu,
+				this.ToolsMenu,
+				this.ViewMenu,
+				this.HelpMenu,
+				this.ToolBarMenu});
+
+			// File menu
+			this.FileMenu.Index = 0;
+			// Positions in this array must match the Index values assigned below.
+			// RecentProjectListMenu sits at position 9, between the items with Index 8 and Index
+			// 10.
+			this.FileMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.NewProjectItem,
+				this.sharedItems.ExportMenuItem,
+				this.OpenProjectItem,
+				this.SaveProjectItem,
+				this.SaveProjectAsItem,
+				this.sharedItems.FileMenu,
+				this.CloseProjectItem,
+				this.ProjectPropertiesItem,
+				this.RecentProjectsItem,
+				this.RecentProjectListMenu,
+				this.sharedItems.EditMenu,
+				this.FileMenuItem12});
+			this.FileMenu.Text = ProxyServerOptions.DecryptString(600300253, 4);
+			this.NewProjectItem.Index = 0;
+			this.NewProjectItem.Text = PrivacyPreference.DecodeString(540450116, 3);
+			this.sharedItems.ExportMenuItem.Index = 1;
+			this.sharedItems.ExportMenuItem.Text = StringTable.DecodeString(1548161428, 3);
+			this.OpenProjectItem.Index = 2;
+			this.OpenProjectItem.Text = DownloadManager.DecryptString(806474845, 6);
+			this.SaveProjectItem.Index = 3;
+			this.SaveProjectItem.Text = OptionsForm2.DecodeString(708810524, 2);
+			this.SaveProjectAsItem.Index = 4;
+			this.SaveProjectAsItem.Text = ProxyServerOptions.DecryptString(600300259, 2);
+			this.sharedItems.FileMenu.Index = 5;
+			this.sharedItems.FileMenu.Text = StringTable.DecodeString(1548161439, 8);
+			this.CloseProjectItem.Index = 6;
+			this.CloseProjectItem.Text = StringTable.DecodeString(1548161429, 6);
+			this.ProjectPropertiesItem.Index = 7;
+			this.ProjectPropertiesItem.Text = DownloadManager.DecryptString(806474857, 4);
+			this.RecentProjectsItem.Index = 8;
+			this.RecentProjectsItem.Text = StringTable.DecodeString(1548161425, 6);
+			this.sharedItems.EditMenu.Index = 10;
+			this.sharedItems.EditMenu.Text = StringTable.DecodeString(1548161429, 2);
+			this.FileMenuItem12.Index = 11;
+			this.FileMenuItem12.Text = ProxyServerOptions.DecryptString(600300272, 2);
+
+			// Project menu
+			this.ProjectMenu.Index = 1;
+			this.ProjectMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.ProjectMenuItem1,
+				this.ProjectMenuItem2,
+				this.ProjectMenuItem3,
+				this.sharedItems.ViewMenu,
+				this.ProjectMenuItem5});
+			this.ProjectMenu.Text = StartupController.DecodeString(527351819, 5);
+			this.ProjectMenuItem1.Index = 0;
+			this.ProjectMenuItem1.Text = SpiderResponse.DecodeString(1548445397, 0);
+			this.ProjectMenuItem2.Index = 1;
+			this.ProjectMenuItem2.Text = OptionsForm2.DecodeSecondString(338548327, 1);
+			this.ProjectMenuItem3.Index = 2;
+			this.ProjectMenuItem3.Text = MainPresenter.StatusWorker.LookupText(61049390, 5);
+			this.sharedItems.ViewMenu.Index = 3;
+			this.sharedItems.ViewMenu.Text = StringTable.DecodeString(1548161439, 8);
+			this.ProjectMenuItem5.Index = 4;
+			this.ProjectMenuItem5.Text = StartupController.DecodeString(527351814, 0);
+
+			// Tools menu
+			this.ToolsMenu.Index = 2;
+			// ShowMenuItemPair and InsertOrRemoveItem later move items in this collection relative
+			// to their anchors, so their positions can shift at run time.
+			this.ToolsMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.ToolsMenuItem1,
+				this.ToolsMenuItem2,
+				this.ToolsMenuItem3,
+				this.sharedItems.ToolsMenu,
+				this.ToolsMenuItem5,
+				this.ToolsMenuItem6,
+				this.sharedItems.HelpMenu,
+				this.ToolsMenuItem8,
+				this.ToolsMenuItem9,
+				this.sharedItems.OpenMenuItem,
+				this.sharedItems.SaveMenuItem,
+				this.sharedItems.ExitMenuItem,
+				this.sharedItems.CopyMenuItem,
+				this.ToolsMenuItem14});
+			this.ToolsMenu.Text = MainPresenter.StatusWorker.LookupText(61049402, 6);
+			this.ToolsMenuItem1.Index = 0;
+			this.ToolsMenuItem1.Text = LoginForm.DecodeString(1304427930, 1);
+			this.ToolsMenuItem2.Index = 1;
+			this.ToolsMenuItem2.Text = StartupController.DecodeString(527352055, 3);
+			this.ToolsMenuItem3.Index = 2;
+			this.ToolsMenuItem3.Text = SpiderResponse.DecodeString(1548444991, 5);
+			this.sharedItems.ToolsMenu.Index = 3;
+			this.sharedItems.ToolsMenu.Text = StringTable.DecodeString(1548161427, 4);
+			this.ToolsMenuItem5.Index = 4;
+			this.ToolsMenuItem5.Text = MainPresenter.StatusWorker.LookupText(61049419, 8);
+			this.ToolsMenuItem6.Index = 5;
+			this.ToolsMenuItem6.Text = LoginForm.DecodeString(1304427924, 6);
+			this.sharedItems.HelpMenu.Index = 6;
+			this.sharedItems.HelpMenu.Text = StringTable.DecodeString(1548161439, 8);
+			this.ToolsMenuItem8.Index = 7;
+			this.ToolsMenuItem8.Text = SpiderResponse.DecodeString(1548444976, 2);
+			this.ToolsMenuItem9.Index = 8;
+			this.ToolsMenuItem9.Text = OptionsForm2.DecodeSecondString(338548289, 8);
+			this.sharedItems.OpenMenuItem.Index = 9;
+			this.sharedItems.OpenMenuItem.Text = StringTable.DecodeString(1548161426, 5);
+			this.sharedItems.SaveMenuItem.Index = 10;
+			this.sharedItems.SaveMenuItem.Text = MainPresenter.StatusWorker.LookupText(61049425, 7);
+			// Save and Exit carry submenus, which is why BindMenuEvents walks a second level.
+			this.sharedItems.SaveMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.SaveMenuSubItem1,
+				this.SaveMenuSubItem2,
+				this.SaveMenuSubItem3});
+			this.SaveMenuSubItem1.Index = 0;
+			this.SaveMenuSubItem1.Text = ProxyServerOptions.DecryptString(600300281, 3);
+			this.SaveMenuSubItem2.Index = 1;
+			this.SaveMenuSubItem2.Text = PrivacyPreference.DecodeString(540450231, 2);
+			this.SaveMenuSubItem3.Index = 2;
+			this.SaveMenuSubItem3.Text = StringTable.DecodeString(1548161419, 8);
+			this.sharedItems.ExitMenuItem.Index = 11;
+			this.sharedItems.ExitMenuItem.Text = SpiderResponse.DecodeString(1548444941, 5);
+			this.sharedItems.ExitMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.ExitMenuSubItem1,
+				this.ExitMenuSubItem2,
+				this.ExitMenuSubItem3});
+			this.ExitMenuSubItem1.Index = 0;
+			this.ExitMenuSubItem1.Text = DownloadManager.DecryptString(806474865, 2);
+			this.ExitMenuSubItem2.Index = 1;
+			this.ExitMenuSubItem2.Text = OptionsForm2.DecodeString(708810508, 7);
+			this.ExitMenuSubItem3.Index = 2;
+			this.ExitMenuSubItem3.Text = ProxyServerOptions.DecryptString(600299790, 5);
+			this.sharedItems.CopyMenuItem.Index = 12;
+			this.sharedItems.CopyMenuItem.Text = StringTable.DecodeString(1548161430, 1);
+			this.ToolsMenuItem14.Index = 13;
+			this.ToolsMenuItem14.Text = PrivacyPreference.DecodeString(540450215, 1);
+
+			// View menu
+			this.ViewMenu.Index = 3;
+			this.ViewMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.ToolbarItem,
+				this.LinkStructureTreeItem,
+				this.StatusBarItem,
+				this.sharedItems.PasteMenuItem,
+				this.sharedItems.SettingsMenuItem,
+				this.sharedItems.AboutMenuItem,
+				this.MinimizeToTrayItem});
+			this.ViewMenu.Text = OptionsForm2.DecodeSecondString(338548292, 3);
+			// These checked flags are defaults only. BuildMenuState overwrites them from the view
+			// options when an application context exists.
+			this.ToolbarItem.Checked = true;
+			this.ToolbarItem.Index = 0;
+			this.ToolbarItem.Text = OptionsForm2.DecodeSecondString(338548314, 5);
+			this.LinkStructureTreeItem.Checked = true;
+			this.LinkStructureTreeItem.Index = 1;
+			this.LinkStructureTreeItem.Text = OptionsForm2.DecodeSecondString(338548399, 5);
+			this.StatusBarItem.Checked = true;
+			this.StatusBarItem.Index = 2;
+			this.StatusBarItem.Text = OptionsForm2.DecodeSecondString(338548407, 6);
+			this.sharedItems.PasteMenuItem.Index = 3;
+			this.sharedItems.PasteMenuItem.Text = StringTable.DecodeString(1548161426, 5);
+			this.sharedItems.SettingsMenuItem.Index = 4;
+			this.sharedItems.SettingsMenuItem.Text = LoginForm.DecodeString(1304427107, 6);
+			// The settings submenu items are added at explicit positions and are given no Index
+			// value.
+			this.sharedItems.SettingsMenuItem.MenuItems.Add(0, this.SettingsSubItem1);
+			this.sharedItems.SettingsMenuItem.MenuItems.Add(1, this.SettingsSubItem2);
+			this.SettingsSubItem1.Text = OptionsForm2.DecodeSecondString(338548359, 8);
+			this.SettingsSubItem2.Text = LoginForm.DecodeString(1304427128, 3);
+			this.sharedItems.AboutMenuItem.Index = 5;
+			this.sharedItems.AboutMenuItem.Text = StringTable.DecodeString(1548161425, 6);
+			this.MinimizeToTrayItem.Index = 6;
+			this.MinimizeToTrayItem.Text = SpiderResponse.DecodeString(1548444955, 6);
+
+			// Help menu
+			this.HelpMenu.Index = 4;
+			this.HelpMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.HelpMenuItem1,
+				this.sharedItems.RefreshMenuItem,
+				this.HelpMenuItem3,
+				this.sharedItems.ClearMenuItem,
+				this.HelpMenuItem5,
+				this.HelpMenuItem6});
+			this.HelpMenu.Text = MainPresenter.StatusWorker.LookupText(61049439, 6);
+			this.HelpMenuItem1.Index = 0;
+			this.HelpMenuItem1.Text = LoginForm.DecodeString(1304427085, 7);
+			this.sharedItems.RefreshMenuItem.Index = 1;
+			this.sharedItems.RefreshMenuItem.Text = StringTable.DecodeString(1548161439, 8);
+			this.HelpMenuItem3.Index = 2;
+			// The project name is read once at construction, so this text does not follow later
+			// changes to the name.
+			this.HelpMenuItem3.Text = this.controller.GetProjectName() + StringTable.DecodeString(1548161467, 8);
+			this.sharedItems.ClearMenuItem.Index = 3;
+			this.sharedItems.ClearMenuItem.Text = StringTable.DecodeString(1548161424, 7);
+			this.HelpMenuItem5.Index = 4;
+			this.HelpMenuItem5.Text = StartupController.DecodeString(527352043, 6);
+			this.HelpMenuItem6.Index = 5;
+			this.HelpMenuItem6.Text = SpiderResponse.DecodeString(1548445042, 8);
+
+			// Recent project history
+			this.RecentProjectListMenu.Index = 9;
+			// The four slots start with fixed text. BuildMenuState replaces it on every refresh
+			// once an application context exists.
+			this.RecentProjectListMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.RecentProjectItem1,
+				this.RecentProjectItem2,
+				this.RecentProjectItem3,
+				this.RecentProjectItem4});
+			this.RecentProjectListMenu.Text = DownloadManager.DecryptString(806474783, 7);
+			this.RecentProjectItem1.Index = 0;
+			this.RecentProjectItem1.Text = OptionsForm2.DecodeString(708810551, 3);
+			this.RecentProjectItem2.Index = 1;
+			this.RecentProjectItem2.Text = ProxyServerOptions.DecryptString(600299815, 0);
+			this.RecentProjectItem3.Index = 2;
+			this.RecentProjectItem3.Text = PrivacyPreference.DecodeString(540450199, 3);
+			this.RecentProjectItem4.Index = 3;
+			this.RecentProjectItem4.Text = StringTable.DecodeString(1548161450, 8);
+
+			// Toolbar menu
+			this.ToolBarMenu.Index = 5;
+			this.ToolBarMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.ToolBarMenuItem1,
+				this.ToolBarMenuItem2});
+			this.ToolBarMenu.Text = StringTable.DecodeString(1548161449, 0);
+			this.ToolBarMenuItem1.Index = 0;
+			this.ToolBarMenuItem1.Text = DownloadManager.DecryptString(806474794, 1);
+			this.ToolBarMenuItem2.Index = 1;
+			this.ToolBarMenuItem2.Text = OptionsForm2.DecodeString(708810543, 6);
+		}
+        /// <summary>
+        /// Both branches return text.Length, so the result does not depend on key1 or key2.
+        /// </summary>
+        internal static int GetStringLength(string text, int key1, int key2)
+        {
+            switch (key2 ^ key1)
+            {
+                case 28: return text.Length;
+                default: return text.Length;
+            }
+        }
+        /// <summary>
+        /// Both branches call File.Create on the path, so the key pair does not change the outcome.
+        /// </summary>
+        internal static System.IO.FileStream CreateFileStream(string path, int key1, int key2)
+        {
+            switch (key2 ^ key1)
+            {
+                case 105: return System.IO.File.Create(path);
+                default: return System.IO.File.Create(path);
+            }
+        }
+        internal static void SetToolBarImageList(System.Windows.Forms.ToolBar toolBar, System.Windows.Forms.ImageList imageList, int key1, int key2)
+        {
+            // The image list is assigned only when key2 XOR key1 equals 15. Any other pair leaves
+            // the toolbar unchanged.
+            switch (key2 ^ key1)
+            {
+                case 15: toolBar.ImageList = imageList; break;
+            }
+        }
+        internal static void SetLinkBehavior(System.Windows.Forms.LinkLabel linkLabel, System.Windows.Forms.LinkBehavior behavior, int key1, int key2)
+        {
+            // The behavior is assigned only when key2 XOR key1 equals 7. Any other pair does
+            // nothing.
+            switch (key2 ^ key1)
+            {
+                case 7: linkLabel.LinkBehavior = behavior; break;
+            }
+        }
+        internal static System.IntPtr GetControlHandle(System.Windows.Forms.Control control, int key1, int key2)
+        {
+            // Both branches read Control.Handle, which creates the native window if it does not
+            // yet exist.
+            switch (key2 ^ key1)
+            {
+                case 126: return control.Handle;
+                default: return control.Handle;
+            }
+        }
+        internal static int GetToolBarButtonImageIndex(System.Windows.Forms.ToolBarButton button, int key1, int key2)
+        {
+            // Both branches return the button's ImageIndex, whatever the key pair.
+            switch (key2 ^ key1)
+            {
+                case 64: return button.ImageIndex;
+                default: return button.ImageIndex;
+            }
+        }
+        internal static void SetGridHeaderFont(System.Windows.Forms.DataGrid grid, System.Drawing.Font font, int key1, int key2)
+        {
+            // The header font is set only when key2 XOR key1 equals 40. Any other pair does
+            // nothing.
+            switch (key2 ^ key1)
+            {
+                case 40: grid.HeaderFont = font; break;
+            }
+        }
+        internal static void SetColumnFormatInfo(System.Windows.Forms.DataGridTextBoxColumn column, System.IFormatProvider formatInfo, int key1, int key2)
+        {
+            // The format provider is assigned only when key2 XOR key1 equals 126. Any other pair
+            // does nothing.
+            switch (key2 ^ key1)
+            {
+                case 126: column.FormatInfo = formatInfo; break;
+            }
+        }
+        internal static System.Windows.Forms.TreeNode GetTreeNodeAt(System.Windows.Forms.TreeView treeView, int x, int y, int key1, int key2)
+        {
+            // Both branches return the node at the given client coordinates, or null when no node
+            // is there.
+            switch (key2 ^ key1)
+            {
+                case 123: return treeView.GetNodeAt(x, y);
+                default: return treeView.GetNodeAt(x, y);
+            }
+        }
+    }
+}

@@ -1,0 +1,452 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Management;
+using System.Net;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Velrinia.WebSpider;
+
+namespace Crawler
+{
+    /// <summary>
+    /// Routes menu and toolbar commands for the open crawl project to the host's processing and
+    /// dialog methods.
+    /// </summary>
+    public class DownloadController : IEventSink
+    {
+        protected IMainView host;
+
+        public DownloadController(IMainView mainView)
+        {
+            host = mainView;
+        }
+
+        /// <summary>
+        /// Menu items and toolbar controls that share a command go to the same handler. Branches
+        /// are tested in order, so a sender matching more than one branch is handled only by the
+        /// first match.
+        /// </summary>
+        public void HandleEvent(object sender, EventArgs e)
+        {
+            AppMainMenu menu = host.GetOptions();
+            NavigationToolBar toolBar = host.GetTreeModel();
+            // The menu and toolbar are fetched again on every event, so identity checks compare
+            // against the controls the host exposes now.
+            if (sender == menu.ႣႰ || sender == toolBar.SixthButton)
+            {
+                RunStateMachine(host);
+            }
+            else if (sender == menu.ႤႠ || sender == toolBar.SeventhButton)
+            {
+                BeginDownload(host);
+            }
+            else if (sender == menu.ႣႼ || sender == toolBar.EighthButton)
+            {
+                RequestPause(host);
+            }
+            else if (sender == menu.ႷႣ || sender == toolBar.NinthButton)
+            {
+                RequestCancel(host);
+            }
+            else if (sender == menu.ႷႷ || sender == toolBar.TenthButton)
+            {
+                RequestRetry(host);
+            }
+            else if (sender == menu.ႷႠ || sender == toolBar.EleventhButton)
+            {
+                MarkFinished(host);
+            }
+            else if (sender == menu.ႷႤ || sender == toolBar.TwelfthButton)
+            {
+                MarkFailed(host);
+            }
+            else if (sender == menu.ႷႰ || sender == toolBar.ThirteenthButton || sender == toolBar.FirstMenuItem)
+            {
+                ShowPrimaryDialog(host, ႨႷ.Ⴄ);
+            }
+            else if (sender == menu.ႷႼ || sender == toolBar.SecondMenuItem)
+            {
+                ShowPrimaryDialog(host, ႨႷ.Ⴓ);
+            }
+            else if (sender == menu.gk || sender == toolBar.ThirdMenuItem)
+            {
+                ShowPrimaryDialog(host, ႨႷ.Ⴈ);
+            }
+            else if (sender == menu.gl || sender == toolBar.FourteenthButton || sender == toolBar.FourthMenuItem)
+            {
+                ShowSecondaryDialog(host, ႨႷ.Ⴄ);
+            }
+            else if (sender == menu.gm || sender == toolBar.FourteenthButton || sender == toolBar.FifthMenuItem)
+            {
+                ShowSecondaryDialog(host, ႨႷ.Ⴓ);
+            }
+            else if (sender == menu.gn || sender == toolBar.FourteenthButton || sender == toolBar.SixthMenuItem)
+            {
+                ShowSecondaryDialog(host, ႨႷ.Ⴈ);
+            }
+            else if (sender == menu.go || sender == toolBar.FifteenthButton)
+            {
+                ShowProgressDialog(host);
+            }
+        }
+
+        /// <summary>
+        /// Runs one step of the project state machine and then hands the context, settings and
+        /// worker queue to the host's processor. A null context means no project is open, and
+        /// nothing happens.
+        /// </summary>
+        public static void RunStateMachine(IMainView mainView)
+        {
+            ProjectContext context = ((IJobHost)mainView).GetProjectContext();
+
+            if (context == null)
+            {
+                return;
+            }
+
+            // Only states 1, -1, 3 and 6 advance; any other state returns before ProcessProject,
+            // so the command does nothing then. 1 becomes 2, -1 becomes 0, 3 becomes 4, and 6
+            // becomes 0.
+            if (context.currentState == 1)
+            {
+                context.currentState = 2;
+            }
+            else if (context.currentState == -1)
+            {
+                context.currentState = 0;
+            }
+            else if (context.currentState == 3)
+            {
+                context.currentState = 4;
+            }
+            else if (context.currentState == 6)
+            {
+                // Both status flags are cleared before the state drops back to 0, so the next
+                // processing pass starts with parsing and download marked not running.
+                context.SetParsingStatus(false);
+                context.SetDownloadStatus(false);
+                context.currentState = 0;
+            }
+            else
+            {
+                return;
+            }
+
+            ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetProjectSettings(), ((IJobHost)mainView).GetWorkerQueue());
+        }
+
+        /// <summary>
+        /// Each command below sets one fixed state code and reprocesses the project. They do
+        /// nothing while no project context exists.
+        /// </summary>
+        public static void BeginDownload(IMainView mainView)
+        {
+            // The context is fetched again on every use instead of held in a local, so each call
+            // sees whatever the host returns at that moment.
+            if (((IJobHost)mainView).GetProjectContext() != null)
+            {
+                ((IJobHost)mainView).GetProjectContext().currentState = 1;
+                ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetProjectSettings(), ((IJobHost)mainView).GetWorkerQueue());
+            }
+        }
+
+        public static void RequestPause(IMainView mainView)
+        {
+            if (((IJobHost)mainView).GetProjectContext() != null)
+            {
+                ((IJobHost)mainView).GetProjectContext().currentState = 3;
+                ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetProjectSettings(), ((IJobHost)mainView).GetWorkerQueue());
+            }
+        }
+
+        public static void RequestCancel(IMainView mainView)
+        {
+            if (((IJobHost)mainView).GetProjectContext() != null)
+            {
+                ((IJobHost)mainView).GetProjectContext().currentState = 4;
+                ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetProjectSettings(), ((IJobHost)mainView).GetWorkerQueue());
+            }
+        }
+
+        public static void RequestRetry(IMainView mainView)
+        {
+            if (((IJobHost)mainView).GetProjectContext() != null)
+            {
+                ((IJobHost)mainView).GetProjectContext().currentState = 5;
+                ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetProjectSettings(), ((IJobHost)mainView).GetWorkerQueue());
+            }
+        }
+
+        public static void MarkFinished(IMainView mainView)
+        {
+            if (((IJobHost)mainView).GetProjectContext() != null)
+            {
+                ((IJobHost)mainView).GetProjectContext().currentState = 7;
+                ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetProjectSettings(), ((IJobHost)mainView).GetWorkerQueue());
+            }
+        }
+
+        public static void MarkFailed(IMainView mainView)
+        {
+            if (((IJobHost)mainView).GetProjectContext() != null)
+            {
+                ((IJobHost)mainView).GetProjectContext().currentState = 8;
+                ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetProjectSettings(), ((IJobHost)mainView).GetWorkerQueue());
+            }
+        }
+
+
+        /// <summary>
+        /// Opens the job list in parsing view. The mode picks which method is called on the form
+        /// before it is shown; a mode matching none of the three values shows the form unchanged.
+        /// </summary>
+        public static void ShowPrimaryDialog(IMainView mainView, short mode)
+        {
+            JobListForm form = new JobListForm(mainView, JobListForm.ParsingViewMode, ((IJobHost)mainView).GetProjectContext());
+
+            if (mode == ႨႷ.Ⴄ)
+            {
+                form.ႥႠ();
+            }
+            else if (mode == ႨႷ.Ⴓ)
+            {
+                form.ႥႷ();
+            }
+            else if (mode == ႨႷ.Ⴈ)
+            {
+                form.ႥႥ();
+            }
+
+            // Width and height in pixels for the dialog. The download view uses slightly different
+            // sizes.
+            DownloadPreference.ShowFormDialog(form, mainView, 480, 475);
+        }
+
+        /// <summary>
+        /// Same as ShowPrimaryDialog, but the job list opens in download view.
+        /// </summary>
+        public static void ShowSecondaryDialog(IMainView mainView, short mode)
+        {
+            JobListForm form = new JobListForm(mainView, JobListForm.DownloadViewMode, ((IJobHost)mainView).GetProjectContext());
+
+            if (mode == ႨႷ.Ⴄ)
+            {
+                form.ႥႠ();
+            }
+            else if (mode == ႨႷ.Ⴓ)
+            {
+                form.ႥႷ();
+            }
+            else if (mode == ႨႷ.Ⴈ)
+            {
+                form.ႥႥ();
+            }
+
+            DownloadPreference.ShowFormDialog(form, mainView, 483, 472);
+        }
+
+        /// <summary>
+        /// Opens the project settings dialog on the current context, which may be null when no
+        /// project is open.
+        /// </summary>
+        public static void ShowProgressDialog(IMainView mainView)
+        {
+            ProjectSettingsDialog dialog = new ProjectSettingsDialog(((IJobHost)mainView).GetProjectContext(), mainView);
+            DownloadPreference.ShowFormDialog(dialog, mainView, 552, 531);
+        }
+
+        /// <summary>
+        /// Groups the controls of the source dialog. Auto layout lets the runtime order the fields,
+        /// so the struct must not be marshalled.
+        /// </summary>
+        [StructLayout(LayoutKind.Auto)]
+        internal struct DialogControls
+        {
+            internal System.Windows.Forms.GroupBox SourceGroup;
+
+            internal System.Windows.Forms.Label UrlLabel;
+
+            internal System.Windows.Forms.Label PathLabel;
+
+            internal System.Windows.Forms.Label SizeLabel;
+
+            internal System.Windows.Forms.Label StatusLabel;
+
+            internal System.Windows.Forms.Label SpeedLabel;
+
+            internal System.Windows.Forms.Label TimeLabel;
+
+            internal System.Windows.Forms.TextBox UrlBox;
+
+            internal System.Windows.Forms.TextBox PathBox;
+
+            internal System.Windows.Forms.TextBox SizeBox;
+
+            internal System.Windows.Forms.TextBox SpeedBox;
+
+            internal System.Windows.Forms.TextBox TimeBox;
+
+            internal System.Windows.Forms.TextBox StatusBox;
+
+            internal System.Windows.Forms.Button BrowseButton;
+
+            internal System.Windows.Forms.Button StartButton;
+
+            internal System.ComponentModel.Container Components;
+
+            internal System.Windows.Forms.Label HeaderLabel;
+
+            internal System.Windows.Forms.Label HintLabel;
+
+            internal System.Windows.Forms.Label NoteLabel;
+
+            internal System.Windows.Forms.TextBox ProxyBox;
+
+            internal System.Windows.Forms.TextBox ProxyPortBox;
+
+            internal System.Windows.Forms.TextBox ProxyUserBox;
+        }
+
+        /// <summary>
+        /// Groups the controls of the options dialog, along with the host view it works on.
+        /// </summary>
+        [StructLayout(LayoutKind.Auto)]
+        internal struct OptionsControls
+        {
+            internal System.Windows.Forms.TabControl OptionsTabs;
+
+            internal System.Windows.Forms.Button OkButton;
+
+            internal System.Windows.Forms.Button CancelButton;
+
+            internal System.Windows.Forms.TabPage GeneralTab;
+
+            internal System.Windows.Forms.CheckBox AutoStartCheck;
+
+            internal System.Windows.Forms.Label FolderLabel;
+
+            internal System.Windows.Forms.Label LimitLabel;
+
+            internal System.Windows.Forms.Label DelayLabel;
+
+            internal System.Windows.Forms.Label RetryLabel;
+
+            internal System.Windows.Forms.Label TimeoutLabel;
+
+            internal System.Windows.Forms.Label AgentLabel;
+
+            internal System.Windows.Forms.Label ThreadLabel;
+
+            internal System.Windows.Forms.TextBox FolderBox;
+
+            internal System.Windows.Forms.TextBox LimitBox;
+
+            internal System.Windows.Forms.TextBox DelayBox;
+
+            internal System.Windows.Forms.TextBox RetryBox;
+
+            internal System.Windows.Forms.TextBox TimeoutBox;
+
+            internal System.Windows.Forms.Button FolderButton;
+
+            internal System.ComponentModel.Container ComponentList;
+
+            internal IMainView Host;
+        }
+
+        internal static WebHeaderCollection GetResponseHeaders(WebResponse response, int first, int second)
+        {
+            // Returns only when second XOR first equals 91; for any other pair the call never
+            // returns and blocks the calling thread. For example, first 90 and second 1 give 91
+            // and pass.
+            switch (second ^ first)
+            {
+                case 91:
+                    break;
+                default:
+                    while (true)
+                    {
+                    }
+            }
+
+            return response.Headers;
+        }
+
+        /// <summary>
+        /// Same guard as GetResponseHeaders, but the pair must XOR to 36 before rectangle.X is
+        /// read; any other pair spins forever.
+        /// </summary>
+        internal static int GetRectangleX(ref Rectangle rectangle, int first, int second)
+        {
+            switch (second ^ first)
+            {
+                case 36:
+                    break;
+                default:
+                    while (true)
+                    {
+                    }
+            }
+
+            return rectangle.X;
+        }
+
+        /// <summary>
+        /// Passes only when second XOR first is 36, for example 32 and 4; otherwise the loop below
+        /// never exits and no enumerator is created.
+        /// </summary>
+        internal static ManagementObjectCollection.ManagementObjectEnumerator GetObjectEnumerator(ManagementObjectCollection collection, int first, int second)
+        {
+            switch (second ^ first)
+            {
+                case 36:
+                    break;
+                default:
+                    while (true)
+                    {
+                    }
+            }
+
+            return collection.GetEnumerator();
+        }
+
+        /// <summary>
+        /// The location is assigned only after the pair XORs to 54; with any other pair the control
+        /// is never moved and the caller hangs.
+        /// </summary>
+        internal static void SetControlLocation(Control control, Point location, int first, int second)
+        {
+            switch (second ^ first)
+            {
+                case 54:
+                    break;
+                default:
+                    while (true)
+                    {
+                    }
+            }
+
+            control.Location = location;
+        }
+
+        /// <summary>
+        /// Requires second XOR first to be 18 before a row is created from the table's schema; any
+        /// other pair never returns.
+        /// </summary>
+        internal static DataRow CreateTableRow(DataTable table, int first, int second)
+        {
+            switch (second ^ first)
+            {
+                case 18:
+                    break;
+                default:
+                    while (true)
+                    {
+                    }
+            }
+
+            return table.NewRow();
+        }
+    }
+}

@@ -1,0 +1,814 @@
+using System;
+using System.Collections;
+using System.Text;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Security.AccessControl;
+using System.Security.Principal;
+using Microsoft.Win32;
+using System.Management;
+using Velrinia.WebSpider;
+
+
+namespace Crawler
+{
+	public class ProjectSettingsControl : System.Windows.Forms.UserControl, IViewHost
+	{
+        private Velrinia.WebSpider.LinkStructureTreeSavedObject.OptionsFormControls controls;
+
+		private ScanMode scanMode = ScanMode.Crawl;
+        public readonly string StartLabelKey = DownloadManager.DecryptString(806475267, 6);
+        public readonly string StopLabelKey = SpiderResponse.DecodeString(1548444920, 7);
+		public readonly string TitleKey = StringTable.DecodeString(1548165061, 3);
+
+
+        public static readonly string ProxyHostKey = Velrinia.Application.WebSpiderFamily.UserInterface.Model.ProxyServerOptions.DecryptString(600299252, 6);
+        public static readonly string StartUrlKey = OptionsForm2.DecodeSecondString(338548095, 5);
+
+        public enum ScanMode : short
+        {
+            Crawl = 0,
+            KnownAddresses = 1,
+        }
+	    
+		public ProjectSettingsControl(IMainView mainForm, ProjectContext projectContext)
+		{
+			//
+			// Required for Windows Form Designer support
+			//
+			InitializeComponent();
+
+            controls.proxyTextBox.MaxLength = int.MaxValue;
+            controls.proxyTextBox.Text = StartUrlKey;
+            WireTooltips();
+            // Puts the caret after the placeholder text so typing appends to it.
+            controls.proxyTextBox.Select(controls.proxyTextBox.Text.Length, 0);
+
+            controls.helperContext = mainForm;
+            controls.projectContext = projectContext;
+
+			this.ActiveControl = controls.proxyTextBox;
+
+            // With no saved favourites, the favourites button gets the first list image and its
+            // own tooltip, replacing those set by WireTooltips. Its click then does nothing.
+            if (this.controls.helperContext.GetAppContext().myFavoritesOptions.myFavoriteURLs == null)
+            {
+                controls.bannerPictureBox.Image = controls.iconImages.Images[0];
+                controls.toolTip.SetToolTip(controls.bannerPictureBox, Velrinia.Application.WebSpiderFamily.UserInterface.Model.ProxyServerOptions.DecryptString(600299385, 2));
+            }
+
+            ApplyProjectMode(projectContext);
+
+			ControlHelper.ProcessControls(this.Controls);
+		}
+		
+		/// <summary>
+		/// A missing project mode keeps the Crawl default. Any mode other than known addresses
+		/// means Crawl.
+		/// </summary>
+		protected void ApplyProjectMode(ProjectContext projectContext) {
+            object mode;
+            mode = projectContext.GetAdditionalProperty(ProjectContext.ADDITIONAL_PROPERTY_ID_ENUM.PROJECT_MODE);
+
+            if (null != mode)
+            {
+                scanMode = (ProjectContext.PROJECT_MODE_ENUM)mode == ProjectContext.PROJECT_MODE_ENUM.DOWNLOAD_FILES_AT_KNOWN_ADDRESSES ? ScanMode.KnownAddresses : ScanMode.Crawl;
+            }
+
+            if (scanMode == ScanMode.Crawl)
+				ShowIdleStatus();
+			else if (scanMode == ScanMode.KnownAddresses)
+				ShowLoadingStatus();
+		}
+
+        protected void WireTooltips()
+		{
+            controls.toolTip.SetToolTip(controls.proxyTextBox, StartupController.DecodeString(527352769, 4));
+            controls.toolTip.SetToolTip(controls.bannerPictureBox, LoginForm.DecodeString(1304426966, 4));
+            controls.toolTip.SetToolTip(controls.footerPictureBox, MainPresenter.StatusWorker.LookupText(61048870, 3));
+            controls.toolTip.SetToolTip(controls.startUrlTextBox, OptionsForm2.DecodeSecondString(338549427, 6));
+            controls.toolTip.SetToolTip(controls.domainTextBox, SpiderResponse.DecodeString(1548446510, 2));
+		}
+
+        /// <summary>
+        /// Only the components container is disposed here. Child controls go with base.Dispose.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+		{
+            if (disposing)
+            {
+                if (controls.optionsComponents != null)
+                {
+                    controls.optionsComponents.Dispose();
+                }
+            }
+
+			base.Dispose( disposing );
+		}
+
+		#region Component Designer generated code
+		/// <summary> 
+		/// Required method for Designer support - do not modify 
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+            controls.optionsComponents = new System.ComponentModel.Container();
+            System.Resources.ResourceManager resources = new
+               System.Resources.ResourceManager(typeof(ProjectSettingsControl));
+            controls.settingsPanel = new System.Windows.Forms.Panel();
+            controls.optionsGroup = new System.Windows.Forms.GroupBox();
+            controls.homepageLink = new System.Windows.Forms.LinkLabel();
+            controls.versionLabel = new System.Windows.Forms.Label();
+            controls.iconPictureBox = new System.Windows.Forms.PictureBox();
+            controls.threadsLabel = new System.Windows.Forms.Label();
+            controls.startUrlTextBox = new System.Windows.Forms.TextBox();
+            controls.limitLabel = new System.Windows.Forms.Label();
+            controls.domainTextBox = new System.Windows.Forms.TextBox();
+            controls.proxyGroup = new System.Windows.Forms.GroupBox();
+            controls.footerPictureBox = new System.Windows.Forms.PictureBox();
+            controls.bannerPictureBox = new System.Windows.Forms.PictureBox();
+            controls.logoPictureBox = new System.Windows.Forms.PictureBox();
+            controls.proxyTextBox = new System.Windows.Forms.TextBox();
+            controls.depthLabel = new System.Windows.Forms.Label();
+            controls.toolTip = new System.Windows.Forms.ToolTip(controls.optionsComponents);
+            controls.iconImages = new System.Windows.Forms.ImageList(controls.optionsComponents);
+            controls.settingsPanel.SuspendLayout();
+            controls.optionsGroup.SuspendLayout();
+            controls.proxyGroup.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // settingsPanel
+            // 
+            this.controls.settingsPanel.Controls.AddRange(new System.Windows.Forms.Control[] {
+            this.controls.optionsGroup,
+            this.controls.proxyGroup});
+            this.controls.settingsPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.controls.settingsPanel.Name = Velrinia.WebSpider.PrivacyPreference.DecodeString(540447540, 0);
+            this.controls.settingsPanel.Size = new System.Drawing.Size(416, 383);
+            this.controls.settingsPanel.TabIndex = 1;
+            // 
+            // optionsGroup
+            // 
+            this.controls.optionsGroup.Controls.AddRange(new System.Windows.Forms.Control[] {
+            this.controls.homepageLink,
+            this.controls.versionLabel,
+            this.controls.iconPictureBox,
+            this.controls.threadsLabel,
+            this.controls.startUrlTextBox,
+            this.controls.limitLabel,
+            this.controls.domainTextBox});
+            this.controls.optionsGroup.FlatStyle = System.Windows.Forms.FlatStyle.System;
+            this.controls.optionsGroup.Location = new System.Drawing.Point(16, 249);
+            this.controls.optionsGroup.Name = Velrinia.WebSpider.PrivacyPreference.DecodeString(540447556, 4);
+            this.controls.optionsGroup.Size = new System.Drawing.Size(384, 132);
+            this.controls.optionsGroup.TabIndex = 2;
+            this.controls.optionsGroup.TabStop = false;
+            this.controls.optionsGroup.Text = DownloadManager.DecryptString(806474190, 6);
+            // 
+            // homepageLink
+            // 
+            this.controls.homepageLink.LinkBehavior = System.Windows.Forms.LinkBehavior.HoverUnderline;
+            this.controls.homepageLink.LinkColor = LinkClassifier.PickColor(463, 442);
+            this.controls.homepageLink.Location = new System.Drawing.Point(48, 105);
+            this.controls.homepageLink.Name = Velrinia.WebSpider.PrivacyPreference.DecodeString(540447669, 7);
+            this.controls.homepageLink.Size = new System.Drawing.Size(328, 25);
+            this.controls.homepageLink.TabIndex = 7;
+            this.controls.homepageLink.TabStop = true;
+            this.controls.homepageLink.Text = MainPresenter.StatusWorker.LookupText(61048886, 7);
+            this.controls.homepageLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.OnLinkClicked);
+            // 
+            // versionLabel
+            // 
+            this.controls.versionLabel.Location = new System.Drawing.Point(48, 24);
+            this.controls.versionLabel.Name = Velrinia.Application.WebSpiderFamily.UserInterface.Model.ProxyServerOptions.DecryptString(600299501, 2);
+            this.controls.versionLabel.Size = new System.Drawing.Size(328, 38);
+            this.controls.versionLabel.TabIndex = 6;
+            this.controls.versionLabel.Text = MainPresenter.StatusWorker.LookupText(61048921, 8);
+            // 
+            // iconPictureBox
+            // 
+            this.controls.iconPictureBox.Image = ((System.Drawing.Bitmap)(resources.GetObject(Velrinia.WebSpider.PrivacyPreference.DecodeString(540447634, 5))));
+            this.controls.iconPictureBox.Location = new System.Drawing.Point(8, 24);
+            this.controls.iconPictureBox.Name = OptionsForm2.DecodeSecondString(338549478, 3);
+            this.controls.iconPictureBox.Size = new System.Drawing.Size(32, 40);
+            this.controls.iconPictureBox.TabIndex = 5;
+            this.controls.iconPictureBox.TabStop = false;
+            // 
+            // threadsLabel
+            // 
+            this.controls.threadsLabel.Location = new System.Drawing.Point(48, 73);
+            this.controls.threadsLabel.Name = OptionsForm2.DecodeSecondString(338549447, 3);
+            this.controls.threadsLabel.Size = new System.Drawing.Size(64, 23);
+            this.controls.threadsLabel.TabIndex = 3;
+            this.controls.threadsLabel.Text = MainPresenter.StatusWorker.LookupText(61048585, 6);
+            // 
+            // startUrlTextBox
+            // 
+            this.controls.startUrlTextBox.Location = new System.Drawing.Point(112, 73);
+            this.controls.startUrlTextBox.Name = StartupController.DecodeString(527352405, 7);
+            this.controls.startUrlTextBox.Size = new System.Drawing.Size(80, 20);
+            this.controls.startUrlTextBox.TabIndex = 1;
+            this.controls.startUrlTextBox.Text = SpiderResponse.DecodeString(1548444449, 6);
+            // 
+            // limitLabel
+            // 
+            this.controls.limitLabel.Location = new System.Drawing.Point(208, 73);
+            this.controls.limitLabel.Name = DownloadManager.DecryptString(806474218, 3);
+            this.controls.limitLabel.Size = new System.Drawing.Size(64, 23);
+            this.controls.limitLabel.TabIndex = 4;
+            this.controls.limitLabel.Text = OptionsForm2.DecodeString(708811065, 6);
+            // 
+            // domainTextBox
+            // 
+            this.controls.domainTextBox.Location = new System.Drawing.Point(272, 73);
+            this.controls.domainTextBox.Name = MainPresenter.StatusWorker.LookupText(61048597, 5);
+            this.controls.domainTextBox.PasswordChar = '*';
+            this.controls.domainTextBox.Size = new System.Drawing.Size(80, 20);
+            this.controls.domainTextBox.TabIndex = 2;
+            this.controls.domainTextBox.Text = SpiderResponse.DecodeString(1548444452, 3);
+            // 
+            // proxyGroup
+            // 
+            this.controls.proxyGroup.Controls.AddRange(new System.Windows.Forms.Control[] {
+            this.controls.footerPictureBox,
+            this.controls.bannerPictureBox,
+            this.controls.logoPictureBox,
+            this.controls.proxyTextBox,
+            this.controls.depthLabel});
+            this.controls.proxyGroup.FlatStyle = System.Windows.Forms.FlatStyle.System;
+            this.controls.proxyGroup.Location = new System.Drawing.Point(15, 20);
+            this.controls.proxyGroup.Name = LoginForm.DecodeString(1304426888, 3);
+            this.controls.proxyGroup.Size = new System.Drawing.Size(384, 219);
+            this.controls.proxyGroup.TabIndex = 1;
+            this.controls.proxyGroup.TabStop = false;
+            this.controls.proxyGroup.Text = SpiderResponse.DecodeString(1548446483, 3);
+            // 
+            // footerPictureBox
+            // 
+            this.controls.footerPictureBox.Image = ((System.Drawing.Bitmap)(resources.GetObject(OptionsForm2.DecodeString(708811062, 5))));
+            this.controls.footerPictureBox.Location = new System.Drawing.Point(355, 109);
+            this.controls.footerPictureBox.Name = MainPresenter.StatusWorker.LookupText(61048617, 7);
+            this.controls.footerPictureBox.Size = new System.Drawing.Size(24, 24);
+            this.controls.footerPictureBox.TabIndex = 5;
+            this.controls.footerPictureBox.TabStop = false;
+            this.controls.footerPictureBox.Click += new System.EventHandler(this.OnFooterClick);
+            // 
+            // bannerPictureBox
+            // 
+            this.controls.bannerPictureBox.Image = ((System.Drawing.Bitmap)(resources.GetObject(SpiderResponse.DecodeString(1548446591, 4))));
+            this.controls.bannerPictureBox.Location = new System.Drawing.Point(355, 80);
+            this.controls.bannerPictureBox.Name = DownloadManager.DecryptString(806474235, 2);
+            this.controls.bannerPictureBox.Size = new System.Drawing.Size(24, 24);
+            this.controls.bannerPictureBox.TabIndex = 4;
+            this.controls.bannerPictureBox.TabStop = false;
+            this.controls.bannerPictureBox.Click += new System.EventHandler(this.OnFavoritesClick);
+            // 
+            // logoPictureBox
+            // 
+            this.controls.logoPictureBox.Image = ((System.Drawing.Bitmap)(resources.GetObject(Velrinia.WebSpider.PrivacyPreference.DecodeString(540447730, 8))));
+            this.controls.logoPictureBox.Location = new System.Drawing.Point(8, 24);
+            this.controls.logoPictureBox.Name = OptionsForm2.DecodeSecondString(338549463, 3);
+            this.controls.logoPictureBox.Size = new System.Drawing.Size(32, 32);
+            this.controls.logoPictureBox.TabIndex = 3;
+            this.controls.logoPictureBox.TabStop = false;
+            // 
+            // proxyTextBox
+            // 
+            this.controls.proxyTextBox.AcceptsReturn = true;
+            this.controls.proxyTextBox.AllowDrop = true;
+            this.controls.proxyTextBox.Location = new System.Drawing.Point(48, 80);
+            this.controls.proxyTextBox.Multiline = true;
+            this.controls.proxyTextBox.Name = LoginForm.DecodeString(1304426905, 0);
+            this.controls.proxyTextBox.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.controls.proxyTextBox.Size = new System.Drawing.Size(305, 123);
+            this.controls.proxyTextBox.TabIndex = 1;
+            this.controls.proxyTextBox.Text = OptionsForm2.DecodeSecondString(338548095, 5);
+            this.controls.proxyTextBox.WordWrap = false;
+            this.controls.proxyTextBox.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnAddressDragDrop);
+            this.controls.proxyTextBox.DragEnter += new System.Windows.Forms.DragEventHandler(this.OnAddressDragEnter);
+            // 
+            // depthLabel
+            // 
+            this.controls.depthLabel.Location = new System.Drawing.Point(48, 24);
+            this.controls.depthLabel.Name = StringTable.DecodeString(1548165001, 7);
+            this.controls.depthLabel.Size = new System.Drawing.Size(328, 56);
+            this.controls.depthLabel.TabIndex = 0;
+            this.controls.depthLabel.Text = StartupController.DecodeString(527352391, 2);
+            // 
+            // iconImages
+            // 
+            this.controls.iconImages.ColorDepth = System.Windows.Forms.ColorDepth.Depth16Bit;
+            this.controls.iconImages.ImageSize = new System.Drawing.Size(24, 24);
+            this.controls.iconImages.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject(StartupController.DecodeString(527355223, 3))));
+            this.controls.iconImages.TransparentColor = System.Drawing.Color.Transparent;
+            // 
+            // ProjectSettingsControl
+            // 
+            this.Controls.AddRange(new System.Windows.Forms.Control[] {
+            this.controls.settingsPanel});
+            this.Name = OptionsForm2.DecodeString(708811092, 0);
+            this.Size = new System.Drawing.Size(416, 383);
+            this.controls.settingsPanel.ResumeLayout(false);
+            this.controls.optionsGroup.ResumeLayout(false);
+            this.controls.proxyGroup.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+		}
+		#endregion
+
+
+        protected void ShowIdleStatus()
+        {
+			controls.proxyGroup.Text = SpiderResponse.DecodeString(1548446480, 0);
+			controls.depthLabel.Text = Velrinia.Application.WebSpiderFamily.UserInterface.Model.ProxyServerOptions.DecryptString(600299023, 2);
+		}
+
+        protected void ShowLoadingStatus()
+        {
+			controls.proxyTextBox.Text = SpiderResponse.DecodeString(1548444463, 8);
+			controls.proxyGroup.Text = MainPresenter.StatusWorker.LookupText(61048640, 7);
+            controls.depthLabel.Text = StartupController.DecodeString(527355194, 6);
+		}
+		
+		public void SetScanMode(ScanMode mode)
+		{
+			scanMode = mode;
+			
+			if (mode == ScanMode.Crawl)
+				ShowIdleStatus();
+			else
+				ShowLoadingStatus();
+		}
+		
+		/// <summary>
+		/// Closing disposes the control, so it cannot be shown again afterwards.
+		/// </summary>
+		public void Close()
+		{
+			Dispose(true);
+		}
+
+		
+		/// <summary>
+		/// The address box is returned so the host can focus it.
+		/// </summary>
+		public System.Windows.Forms.Control GetHostControl()
+		{
+			return controls.proxyTextBox;
+		}
+		
+
+		public string GetTitle()
+		{
+			if (scanMode == ScanMode.Crawl)
+				return MainPresenter.StatusWorker.LookupText(61048656, 0);
+			else
+				return StartupController.DecodeString(527354977, 8);
+		}
+		
+
+		public string GetUrl()
+		{
+			if (scanMode == ScanMode.Crawl)
+				return OptionsForm2.DecodeString(708811121, 1);
+			else
+				return Velrinia.WebSpider.PrivacyPreference.DecodeString(540447705, 7);
+		}
+
+		
+		/// <summary>
+		/// Drops all jobs, pending downloads and the stored login. IsBusy relies on this to rebuild
+		/// everything from the box.
+		/// </summary>
+		public void Refresh2()
+		{
+            controls.projectContext.mainJobAdapter.ClearJobs();
+            controls.projectContext.pendingDownloadJobQueue.Clear();
+
+			controls.projectContext.webAuthentication = null;
+		}
+		
+
+		/// <summary>
+		/// Refills the box from the project only while it still shows a placeholder, so text the
+		/// user typed is never overwritten.
+		/// </summary>
+		public void Reset()
+		{
+			if (controls.proxyTextBox.Text.Equals(SpiderResponse.DecodeString(1548444449, 6))
+				|| controls.proxyTextBox.Text.Equals(StartUrlKey))
+			{
+				string[] urls;
+
+				if (scanMode == ScanMode.Crawl)
+				{
+					urls = controls.projectContext.mainJobAdapter.GetJobUrls();
+
+					// The holder job's key is not a real start address, so a list that starts with
+					// it is not shown.
+					if (urls != null && !urls[0].Equals(ProxyHostKey))
+						controls.proxyTextBox.Lines = urls;
+
+					// An empty list puts the start placeholder back so the box is never left
+					// blank.
+					if (controls.proxyTextBox.Lines.Length == 0)
+						controls.proxyTextBox.Text = StartUrlKey;
+				}
+				else if (scanMode == ScanMode.KnownAddresses)
+				{
+					int index;
+					urls = new string[controls.projectContext.pendingDownloadJobQueue.GetCount()];
+
+	                // get a list of the download jobs that were relevant
+	                // when the last update was performed on the project
+	                controls.projectContext.pendingDownloadJobQueue.Reset();
+
+	                index = 0;
+
+					while (controls.projectContext.pendingDownloadJobQueue.MoveNext())
+					{
+						urls[index] = ((JobType)controls.projectContext.pendingDownloadJobQueue.Current).url;
+						index++;
+					}
+				}
+			}
+			
+			// Puts the stored login back into the user name and password boxes.
+			if (controls.projectContext.webAuthentication != null)
+			{
+				if (controls.projectContext.webAuthentication.IsEncrypted())
+					controls.projectContext.webAuthentication.Encrypt();
+
+				controls.startUrlTextBox.Text = controls.projectContext.webAuthentication.GetUserName();
+				controls.domainTextBox.Text = controls.projectContext.webAuthentication.GetPassword();
+			}
+		}
+		
+
+		/// <summary>
+		/// Syncs the job list with the box. New lines become jobs. For each old job missing from
+		/// the box, the user is asked: Yes removes it, No keeps it, Cancel stops. On Cancel, jobs
+		/// added in the first loop stay added and the login is not updated.
+		/// </summary>
+		public bool CanNavigate()
+		{
+			if (!ValidateUrlList())
+				return false;
+			
+			string[] lines, jobUrls;
+			string item;
+			bool found;
+
+			lines = controls.proxyTextBox.Lines;
+
+            // get a list of the download jobs that were relevant
+            // when the last update was performed on the project
+            jobUrls = controls.projectContext.mainJobAdapter.GetJobUrls();
+
+			if (lines != null && scanMode == ScanMode.Crawl)
+			{
+				for (int i = 0; i < lines.Length; i++)
+				{
+					item = lines[i];
+
+					if (!controls.projectContext.mainJobAdapter.ContainsJob(item))
+						controls.projectContext.mainJobAdapter.AddJob(new Job2((short)0, item, null, null));
+				}
+
+				// The job list was read before the loop above added jobs, so only jobs that
+				// existed beforehand are offered for removal.
+				for (int i = 0; i < jobUrls.Length; i++)
+				{
+					item = jobUrls[i];
+					found = false;
+
+					for (int j = 0; j < lines.Length; j++)
+					{
+						if (item.Equals(lines[j]))
+						{
+							found = true;
+							break;
+						}
+					}
+
+					if (found)
+						continue;
+
+	                DialogResult result = MessageDialog.Show(ProjectSettingsDialog.GetRootControl(this), null, MainPresenter.StatusWorker.LookupText(61048694, 5), TitleKey.Replace(OptionsForm2.DecodeString(708811169, 3), item), null, StringTable.DecodeString(1548164784, 0), LoginForm.DecodeString(1304426090, 8));
+
+	                if (result == DialogResult.Yes)
+					{
+						((ISynchronizeInvoke)controls.helperContext).Invoke(((IJobHost)controls.helperContext).GetEventSource(), new object[] { controls.projectContext.mainJobAdapter.FindJob(item) });
+						controls.projectContext.mainJobAdapter.RemoveJob(item);
+					}
+					else if (result == DialogResult.Cancel)
+						return false;
+				}
+			}
+			else if (scanMode == ScanMode.KnownAddresses)
+				SubmitUrlJobs();
+
+			// A login is stored only when a user name other than the placeholder was typed.
+			// Otherwise any earlier login is cleared.
+			controls.projectContext.webAuthentication = (
+                controls.startUrlTextBox.Text != null &&
+                !controls.startUrlTextBox.Text.Equals(SpiderResponse.DecodeString(1548444453, 2)) ? 
+                    new Velrinia.WebSpider.Authentication(controls.startUrlTextBox.Text, controls.domainTextBox.Text, SpiderResponse.DecodeString(1548444463, 8)) : null
+                );
+
+			return true;
+		}
+		
+
+		/// <summary>
+		/// Unlike CanNavigate, this starts from an empty job list and queue, so every line in the
+		/// box becomes a fresh job and nothing is asked.
+		/// </summary>
+		public bool IsBusy()
+		{
+            string item = null;
+
+			Refresh2();
+		 
+			if (!ValidateUrlList())
+				return false;
+
+			if (scanMode == ScanMode.Crawl)
+			{
+				string[] lines = controls.proxyTextBox.Lines;
+
+				// add the new ones in
+				for (int i = 0; i < lines.Length; i++)
+				{
+					item = lines[i];
+
+					if (!controls.projectContext.mainJobAdapter.ContainsJob(item))
+						controls.projectContext.mainJobAdapter.AddJob(new Job2((short)0, item, null, null));
+				}
+			}
+			else if (scanMode == ScanMode.KnownAddresses)
+				QueueUrlJob();
+			
+			controls.projectContext.webAuthentication = (
+                controls.startUrlTextBox.Text != null &&
+                !controls.startUrlTextBox.Text.Equals(SpiderResponse.DecodeString(1548444451, 4)) ? 
+                    new Velrinia.WebSpider.Authentication(controls.startUrlTextBox.Text, controls.domainTextBox.Text, SpiderResponse.DecodeString(1548444450, 5)) : null
+                );
+
+			return true;
+		}
+
+		/// <summary>
+		/// Clears the tree and creates the single holder job keyed by ProxyHostKey. SubmitUrlJobs
+		/// then finds it and does not call back here. This relies on FindJob returning the job
+		/// AddJob just stored.
+		/// </summary>
+		protected void QueueUrlJob()
+		{
+			JobType job;
+
+			controls.helperContext.GetTreeView().Nodes.Clear();
+
+			job = new Job2((short)0, ProxyHostKey, null, null);
+			controls.projectContext.mainJobAdapter.AddJob(job);
+
+			controls.projectContext.mainJobAdapter.MoveIndexForward();
+			controls.projectContext.mainJobAdapter.RecalculateStatistics(false);
+
+			((ISynchronizeInvoke)controls.helperContext).Invoke(((IJobHost)controls.helperContext).GetFilterList(), new object[] { job });
+
+			SubmitUrlJobs();
+		}
+
+		/// <summary>
+		/// Sends every line of the box as a link under the holder job, with mode 1 and the pending
+		/// download queue, to the host's rule set on the host's thread. It creates the holder job
+		/// first when it is absent.
+		/// </summary>
+		protected void SubmitUrlJobs()
+		{
+			JobType job = controls.projectContext.mainJobAdapter.FindJob(ProxyHostKey);
+
+			if (job == null)
+			{
+				QueueUrlJob();
+				return;
+			}
+
+			ArrayList links = new ArrayList();
+			string[] lines = controls.proxyTextBox.Lines;
+
+			for (int i = 0; i < lines.Length; i++)
+			{
+				string item = lines[i];
+				links.Add(new CollectionHelpers(item, (string)null));
+			}
+
+			((ISynchronizeInvoke)controls.helperContext).Invoke(((IJobHost)controls.helperContext).GetRuleSet(), new object[] { (short)1, links, controls.projectContext.pendingDownloadJobQueue, job });
+		}
+		
+		/// <summary>
+		/// Rewrites the box so it holds only the normalized addresses, each followed by the
+		/// separator. It returns false and leaves the box unrebuilt at the first address that
+		/// fails.
+		/// </summary>
+		public bool ValidateUrlList()
+		{
+            string address, normalized;
+            string[] lines;
+
+			controls.proxyTextBox.Text = controls.proxyTextBox.Text.Trim();
+
+			if (scanMode == ScanMode.Crawl &&
+				controls.proxyTextBox.Text.Equals(SpiderResponse.DecodeString(1548444450, 5)))
+			{
+				MessageBox.Show(this, StopLabelKey, ProjectSettingsDialog.GetRootControl(this).Text, MessageBoxButtons.OK);
+				base.ActiveControl = controls.proxyTextBox;
+				return false;
+			}
+			
+			address = SpiderResponse.DecodeString(1548444454, 1);
+			lines = controls.proxyTextBox.Lines;
+
+			for (int i = 0; lines.Length > i; i++)
+			{
+				string item = lines[i];
+
+				// Blank lines are dropped rather than rejected.
+				if (item.Trim().Equals(SpiderResponse.DecodeString(1548444455, 0)))
+					continue;
+
+				normalized = NormalizeUrl(item);
+
+				if (normalized == null)
+				{
+					MessageBox.Show(this, StartLabelKey.Replace(OptionsForm2.DecodeSecondString(338547591, 0), item), ProjectSettingsDialog.GetRootControl(this).Text, MessageBoxButtons.OK);
+					return false;
+				}
+
+				address = address + normalized + OptionsForm2.DecodeSecondString(338547590, 1);
+			}
+
+			controls.proxyTextBox.Text = address.Trim();
+
+			return true;
+		}
+		
+
+		public static string NormalizeUrl(string address)
+		{
+			address = address.Trim();
+
+			if (address.StartsWith(MainPresenter.StatusWorker.LookupText(61048714, 3)))
+				address = OptionsForm2.DecodeSecondString(338548094, 4) + address;
+
+			try
+			{
+				address = address.TrimEnd('/');
+
+				int lastSlash = address.LastIndexOf('/');
+
+				// The two indexes can only be equal when both are -1. So a slash is added only
+				// when the address has no query and no fragment.
+				if (address.IndexOf('?') == address.IndexOf('#'))
+				{
+					if (address.IndexOf(':') + 2 == lastSlash)
+						address = address + '/';
+					else if (lastSlash != -1 && address.Substring(lastSlash).IndexOf('.') == -1)
+						address = address + '/';
+				}
+
+				// Used only for its exception. An unparsable address lands in the catch and yields
+				// null.
+				new Uri(address);
+				return address;
+			}
+			catch {}
+
+			return null;
+		}
+		
+		/// <summary>
+		/// Replaces the box text when it is only a placeholder. Otherwise it adds the address on a
+		/// new line.
+		/// </summary>
+		private void AppendAddress(string address)
+		{
+			string separator = OptionsForm2.DecodeSecondString(338547590, 1);
+
+			controls.proxyTextBox.Text = controls.proxyTextBox.Text.Trim();
+
+			if (controls.proxyTextBox.Text.Equals(OptionsForm2.DecodeSecondString(338548093, 7))
+				|| controls.proxyTextBox.Text.Equals(SpiderResponse.DecodeString(1548444451, 4)))
+				controls.proxyTextBox.Text = address + separator;
+			else
+				controls.proxyTextBox.Text += separator + address + separator;
+		}
+		
+		/// <summary>
+		/// The menu is built on the first click and reused, so favourites changed later are not
+		/// shown until the control is recreated.
+		/// </summary>
+		private void OnFavoritesClick(object sender, System.EventArgs e)
+		{
+			if (controls.helperContext.GetAppContext().myFavoritesOptions.myFavoriteURLs == null)
+				return;
+			
+			if (controls.bannerPictureBox.ContextMenu == null) 
+			{
+                controls.bannerPictureBox.ContextMenu = new ContextMenu();
+                System.EventHandler handler = new System.EventHandler(this.OnFavoriteMenuItemClick);
+
+                string[] favorites = controls.helperContext.GetAppContext().myFavoritesOptions.myFavoriteURLs;
+
+                for (int i = 0; i < favorites.Length; i++)
+                {
+                    string favorite;
+                    favorite = favorites[i];
+                    controls.bannerPictureBox.ContextMenu.MenuItems.Add(new MenuItem(favorite, handler));
+                }
+			}
+			
+			controls.bannerPictureBox.ContextMenu.Show(controls.bannerPictureBox, new System.Drawing.Point(0, controls.bannerPictureBox.Height));
+		}
+		
+		/// <summary>
+		/// Adds the chosen favourite, on its own line unless the box is empty or holds the
+		/// placeholder.
+		/// </summary>
+		private void OnFavoriteMenuItemClick(object sender, System.EventArgs e)
+		{
+			if (!(sender is MenuItem))
+				return;
+
+            string myMenu = ((MenuItem)sender).Text;
+            controls.proxyTextBox.Text = controls.proxyTextBox.Text.Trim();
+
+			if (controls.proxyTextBox.Text.Equals(OptionsForm2.DecodeSecondString(338548093, 7)))
+				controls.proxyTextBox.Text = String.Empty;
+
+			if (!controls.proxyTextBox.Text.Equals(String.Empty))
+				myMenu = OptionsForm2.DecodeSecondString(338547585, 6) + myMenu;
+
+			controls.proxyTextBox.Text += myMenu;
+		}
+		
+		/// <summary>
+		/// Each entry from the dialog is joined with a separator and added as one block.
+		/// </summary>
+		private void OnFooterClick(object sender, System.EventArgs e)
+		{
+			OptionsForm myDialog = new OptionsForm();
+			
+			if (System.Windows.Forms.DialogResult.OK == myDialog.ShowDialog(this))
+			{
+	            string[] entries = myDialog.ReadEntries();
+
+	            StringBuilder builder = new StringBuilder(SpiderResponse.DecodeString(1548444455, 0));
+
+	            for (int i = 0; i < entries.Length; i++)
+	            {
+	                builder.Append(entries[i]);
+	                builder.Append(OptionsForm2.DecodeSecondString(338547589, 2));
+	            }
+
+				AppendAddress(builder.ToString());
+			}
+
+			myDialog.Close();
+		}
+		
+		/// <summary>
+		/// Launch failures are swallowed so a missing handler cannot crash the page.
+		/// </summary>
+		private void OnLinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
+		{
+			try
+			{
+				System.Diagnostics.Process.Start(Velrinia.WebSpider.PrivacyPreference.DecodeString(540447263, 1), controls.helperContext.GetLastError() + DownloadManager.DecryptString(806474118, 2));
+			}
+			catch {}
+		}
+
+		/// <summary>
+		/// Only text drops are accepted; anything else shows the no-drop cursor.
+		/// </summary>
+		private void OnAddressDragEnter(object sender, DragEventArgs e)
+		{
+			if (e.Data.GetDataPresent(DataFormats.Text))
+				e.Effect = DragDropEffects.Copy;
+			else
+				e.Effect = DragDropEffects.None;
+		}
+
+		private void OnAddressDragDrop(object sender, DragEventArgs e)
+		{
+            object myData = e.Data.GetData(DataFormats.Text);
+
+            if (myData != null)
+                AppendAddress(myData.ToString());
+		}
+	}
+}

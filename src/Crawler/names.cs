@@ -1,0 +1,191 @@
+using System;
+using System.ComponentModel;
+using System.Net;
+using System.Reflection;
+using System.Resources;
+using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+using System.Windows.Forms;
+namespace Crawler
+{
+	public class MainMenuHandler : IEventSink
+	{
+		protected IMainView Form;
+
+		public MainMenuHandler(IMainView view)
+		{
+			Form = view;
+		}
+		public void HandleEvent(object sender, EventArgs e)
+		{
+			AppMainMenu menu = Form.GetOptions();
+			if(sender is MenuItem)
+			{
+				// ႠႷ and ႠႳ are left out here because they route to HidePanels and ShowPanels,
+				// which set gq, gr and ႠႭ themselves.
+				if(sender != (object) menu.ႠႷ && sender != (object) menu.ႠႳ)
+				{
+					TextNormalizer.Ⴓ((MenuItem) sender, !ႰႠ.ListViewHelper.ႤႭ((MenuItem) sender, 142, 194), 290, 264);
+				}
+			}
+			// Only the first matching item is acted on. A sender that matches none of these items
+			// changes no view setting.
+			if(sender == (object) menu.gq)
+			{
+				SetToolbarVisible(ႰႠ.ListViewHelper.ႤႭ(menu.gq, 788, 856));
+			}
+			else if(sender == (object) menu.gr)
+			{
+				SetLinkTreeVisible(ႰႠ.ListViewHelper.ႤႭ(menu.gr, 1022, 946));
+			}
+			else if(sender == (object) menu.ႠႭ)
+			{
+				SetStatusBarVisible(ႰႠ.ListViewHelper.ႤႭ(menu.ႠႭ, 327, 267));
+			}
+			else if(sender == (object) menu.ႠႷ)
+			{
+				this.HidePanels();
+			}
+			else if(sender == (object) menu.ႠႳ)
+			{
+				this.ShowPanels();
+			}
+			else if(sender == (object) menu.ႠႨ)
+			{
+				// This reads the item's Checked state directly rather than going through
+				// ListViewHelper.ႤႭ like the other items.
+				SetMinimizeToTray(menu.ႠႨ.Checked);
+			}
+		}
+		public void HidePanels()
+		{
+			AppMainMenu menu = Form.GetOptions();
+			// Each menu item is set before its panel, so the menu and the panels end up in the
+			// same state.
+			TextNormalizer.Ⴓ(menu.gq, false, 757, 735);
+			TextNormalizer.Ⴓ(menu.gr, false, 202, 224);
+			TextNormalizer.Ⴓ(menu.ႠႭ, false, 930, 904);
+			SetToolbarVisible(false);
+			SetLinkTreeVisible(false);
+			SetStatusBarVisible(false);
+		}
+		public void ShowPanels()
+		{
+			AppMainMenu menu = Form.GetOptions();
+			TextNormalizer.Ⴓ(menu.gq, true, 542, 564);
+			TextNormalizer.Ⴓ(menu.gr, true, 772, 814);
+			TextNormalizer.Ⴓ(menu.ႠႭ, true, 439, 413);
+			SetToolbarVisible(true);
+			SetLinkTreeVisible(true);
+			SetStatusBarVisible(true);
+		}
+		public void SetToolbarVisible(bool visible)
+		{
+			FileFilter.SetControlVisible(Form.GetTreeModel(), visible, 667, 645);
+			// Every setter applies the change to the form and then stores it in viewOptions, so
+			// the saved settings follow what is shown.
+			Form.GetAppContext().viewOptions.toolbarVisible = visible;
+		}
+		public void SetLinkTreeVisible(bool visible)
+		{
+			// The link tree visibility is applied through SetBusy, which receives the visibility
+			// flag.
+			Form.SetBusy(visible);
+			Form.GetAppContext().viewOptions.linkStructureTreeVisible = visible;
+		}
+		public void SetStatusBarVisible(bool visible)
+		{
+			FileFilter.SetControlVisible(Form.GetStatusBar(), visible, 504, 486);
+			Form.GetAppContext().viewOptions.statusBarVisible = visible;
+		}
+		public void SetMinimizeToTray(bool minimize)
+		{
+			Form.SetControlsEnabled(minimize, true);
+			Form.GetAppContext().viewOptions.minimizedToSystemTray = minimize;
+		}
+		/// <summary>
+		/// keyA and keyB are not read by this helper.
+		/// </summary>
+		internal static void SetProtocolVersion(HttpWebRequest request, Version version, int keyA, int keyB)
+		{
+			request.ProtocolVersion = version;
+		}
+		internal static bool ValidateContainer(ContainerControl container, int keyA, int keyB)
+		{
+			return container.Validate();
+		}
+		[StructLayout(LayoutKind.Auto)]
+		internal struct CipherHolder
+		{
+			internal SymmetricAlgorithm Cipher;
+		}
+	}
+}
+namespace Velrinia.Application.WebSpiderFamily.UserInterface.Model
+{
+	[Serializable]
+	public class ViewOptions : ICloneable
+	{
+		public bool toolbarVisible;
+		public bool linkStructureTreeVisible;
+		public bool contentPanelVisible;
+		public bool statusBarVisible;
+		public bool minimizedToSystemTray;
+
+		/// <summary>
+		/// The defaults show every panel and leave minimizing to the tray off.
+		/// </summary>
+		public ViewOptions()
+		{
+			toolbarVisible = true;
+			linkStructureTreeVisible = true;
+			contentPanelVisible = true;
+			statusBarVisible = true;
+			minimizedToSystemTray = false;
+		}
+		public object Clone()
+		{
+			// Clone starts from the constructor defaults and then copies all five fields. A new
+			// field must also be copied here, or clones will fall back to its default.
+			ViewOptions result = new ViewOptions();
+			result.toolbarVisible = toolbarVisible;
+			result.linkStructureTreeVisible = linkStructureTreeVisible;
+			result.contentPanelVisible = contentPanelVisible;
+			result.statusBarVisible = statusBarVisible;
+			result.minimizedToSystemTray = minimizedToSystemTray;
+			return result;
+		}
+		internal static object GetResourceObject(ResourceManager resources, string name, int keyA, int keyB)
+		{
+			return resources.GetObject(name);
+		}
+		internal static void SetCreatePrompt(SaveFileDialog dialog, bool createPrompt, int keyA, int keyB)
+		{
+			dialog.CreatePrompt = createPrompt;
+		}
+		internal static bool IsDigitChar(char value, int keyA, int keyB)
+		{
+			return char.IsDigit(value);
+		}
+		internal static object InvokeDelegate(Delegate method, object[] args, int keyA, int keyB)
+		{
+			return method.DynamicInvoke(args);
+		}
+		internal static object InvokeMemberByName(Type type, string name, BindingFlags flags, Binder binder, object target, object[] args, int keyA, int keyB)
+		{
+			return type.InvokeMember(name, flags, binder, target, args);
+		}
+		internal static void SetCredentials(WebRequest request, ICredentials credentials, int keyA, int keyB)
+		{
+			request.Credentials = credentials;
+		}
+		internal static void SetToolbarWrappable(ToolBar toolBar, bool wrappable, int keyA, int keyB)
+		{
+			toolBar.Wrappable = wrappable;
+		}
+		internal static ISite GetSite(Component component, int keyA, int keyB)
+		{
+			return component.Site;
+		}
+	}
+}

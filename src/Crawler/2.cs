@@ -197,6 +197,16 @@ namespace Crawler
 		void SetControlsEnabled(bool enabled, bool running);
 
 		System.Drawing.Icon GetIcon();
+
+		/// <summary>
+		/// Puts back the application context captured before a dialog changed it.
+		/// </summary>
+		void RestoreState(Velrinia.Application.WebSpiderFamily.UserInterface.Model.ApplicationContext context);
+
+		/// <summary>
+		/// Called once a second by the statistics updater while a project runs.
+		/// </summary>
+		void enforceTrialVersionDownloadLimitation();
 	}
 	public interface IPausable
 	{

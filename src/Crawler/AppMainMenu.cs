@@ -280,8 +280,8 @@ namespace Crawler
 					break;
 			}
 			
-			// ToolsMenuItem6 and ToolsMenuItem9 are shown after their anchors only once the main
-			// job state reaches 2.
+			// ToolsMenuItem6 and ToolsMenuItem9 are shown after their anchors only once the project
+			// has at least two starting addresses.
 			ShowMenuItemPair(this.controller, this.ToolsMenu.MenuItems, this.ToolsMenuItem5, this.ToolsMenuItem6, this.ToolsMenuItem8, this.ToolsMenuItem9);
 			// The shared Save item is placed just before the shared Exit item unless the project
 			// is in known address download mode.
@@ -298,9 +298,9 @@ namespace Crawler
         /// <param name="secondItem"></param>
 		internal static void ShowMenuItemPair(IJobHost host, System.Collections.IList items, object firstAnchor, object firstItem, object secondAnchor, object secondItem)
 		{
-			// With no project context, or a main job state below 2, both items are removed from
-			// the collection.
-			if (host.GetProjectContext() == null || host.GetProjectContext().mainJobAdapter.GetState() < 2)
+			// With no project context, or fewer than two starting addresses, both items are removed
+			// from the collection.
+			if (host.GetProjectContext() == null || host.GetProjectContext().mainJobAdapter.JobCount() < 2)
 			{
 				items.Remove(firstItem);
 				items.Remove(secondItem);

@@ -28,23 +28,23 @@ namespace Crawler
             AppMainMenu menu = holder.container.GetOptions();
             // Senders are matched by reference against the current menu items. A sender that
             // matches none of them is ignored.
-            if (sender == menu.HomePageItem)
+            if (sender == menu.HelpMenuItem1)
             {
                 OpenHomePage();
             }
-            else if (sender == menu.ProxyItem)
+            else if (sender == menu.HelpMenuItem3)
             {
                 OpenProxyPage();
             }
-            else if (sender == menu.DetailsItem)
+            else if (sender == menu.HelpMenuItem5)
             {
                 ShowDetails();
             }
-            else if (sender == menu.PrivacyItem)
+            else if (sender == menu.HelpMenuItem6)
             {
                 OpenPrivacyPolicy(null);
             }
-            else if (sender == holder.container.GetTreeModel().PrivacyItem)
+            else if (sender == holder.container.GetTreeModel().SeventeenthButton)
             {
                 OpenPrivacyPolicy(null);
             }

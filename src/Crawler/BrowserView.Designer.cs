@@ -60,7 +60,7 @@ namespace Crawler
 			else
 				NavigateHome();
 			
-			ControlHelper.ProcessControls(this.Controls);
+			Velrinia.Tool.Windows.WinXPControlStyle.apply(this.Controls);
 		}
 		
 		protected override void Dispose(bool disposing)
@@ -100,7 +100,7 @@ namespace Crawler
 		{
 			if (controls.Settings.HasErrors())
 			{
-				Navigate(((IJobHost)controls.Settings).GetProjectContext().GetPreferences().savePreference.GetSavePath());
+				Navigate(((IJobHost)controls.Settings).GetProjectContext().GetPreferences().savePreference.GetSaveDirectory());
 			}
 			else
 			{
@@ -181,7 +181,7 @@ namespace Crawler
 		{
 			object empty = null;
 			
-			if (StreamHelper.NormalizeUrl(url, 315, 275) == SpiderResponse.DecodeString(1548444463, 8))
+			if (StreamHelper.TrimText(url, 315, 275) == SpiderResponse.DecodeString(1548444463, 8))
 			{
 				return;
 			}
@@ -533,12 +533,12 @@ namespace Crawler
 			}
 			else if (url.Equals(StartupController.DecodeString(527353874, 8)))
 			{
-				controls.Settings.GetOptions().GetHelpMenuPresenter().ShowDetails();
+				controls.Settings.GetOptions().GetHelpMenuPresenter().HidePanels();
 				cancel = true;
 			}
 			else if (url.Equals(StartupController.DecodeString(527353869, 6)))
 			{
-				controls.Settings.GetOptions().GetHelpMenuPresenter().OpenProxyPage();
+				controls.Settings.GetOptions().GetHelpMenuPresenter().ShowPanels();
 				cancel = true;
 			}
 			else if (url.Equals(StartupController.DecodeString(527354105, 5)))
@@ -644,6 +644,46 @@ namespace Crawler
 		void OnLogoMouseLeave(object sender, System.EventArgs e)
 		{
 			controls.Logo.Image = controls.ToolIcons.Images[0];
+		}
+
+		internal static void SetMenuItemEnabled(MenuItem item, bool enabled, int key1, int key2)
+		{
+			item.Enabled = enabled;
+		}
+
+		internal static System.Collections.IEnumerator GetItemsEnumerator(System.Collections.IEnumerable list, int key1, int key2)
+		{
+			return list.GetEnumerator();
+		}
+
+		internal static FormWindowState GetWindowState(Form form, int key1, int key2)
+		{
+			return form.WindowState;
+		}
+
+		internal static void HideControl(Control control, int key1, int key2)
+		{
+			control.SuspendLayout();
+		}
+
+		internal static Color GetBorderColor(int key1, int key2)
+		{
+			return SystemColors.Control;
+		}
+
+		internal static uint ParseUInt(string text, int key1, int key2)
+		{
+			return uint.Parse(text);
+		}
+
+		internal static void SetApartmentState(System.Threading.Thread thread, System.Threading.ApartmentState state, int key1, int key2)
+		{
+			thread.ApartmentState = state;
+		}
+
+		internal static IAsyncResult BeginReadStream(System.IO.Stream stream, byte[] buffer, int offset, int count, AsyncCallback callback, object state, int key1, int key2)
+		{
+			return stream.BeginRead(buffer, offset, count, callback, state);
 		}
 	}
 }

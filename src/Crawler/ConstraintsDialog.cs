@@ -57,7 +57,7 @@ namespace Crawler
             this.SelectGeneralPage ();
             this.LoadConstraints ();
 
-			ControlHelper.ProcessControls(this.Controls);
+			Velrinia.Tool.Windows.WinXPControlStyle.apply(this.Controls);
 		}
 		protected  void InitializeToolTips ()
 		{
@@ -398,7 +398,7 @@ namespace Crawler
             if (constraints.IsVisible())
                 controls.excludeTextBox.Text = this.JoinLines(constraints.GetExcludePatterns());
             if (constraints.IsLocked())
-                controls.StringLookup.Text = this.JoinLines(constraints.GetUrlInclusions());
+                controls.StringLookup.Text = this.JoinLines(constraints.GetStartUrls());
             if (constraints.IsReadOnly())
                 controls.allowedHostsTextBox.Text = this.JoinLines(constraints.GetAllowedHosts());
             if (constraints.IsHidden())
@@ -489,8 +489,8 @@ namespace Crawler
             // box saves whatever text it holds.
             constraints.SetIncludePatterns(this.GetLines(controls.includeTextBox));
             constraints.SetExcludePatterns(this.GetLines(controls.excludeTextBox));
-            // The address box is saved through SetStartUrls, while LoadConstraints fills it from
-            // GetUrlInclusions.
+            // The address box is saved through SetStartUrls, and LoadConstraints fills it from
+            // GetStartUrls.
             constraints.SetStartUrls(this.GetLines(controls.StringLookup));
             constraints.SetAllowedHosts(this.GetLines(controls.allowedHostsTextBox));
             constraints.SetBlockedHosts(this.GetLines(controls.blockedHostsTextBox));

@@ -111,7 +111,7 @@ namespace Crawler
             this.Controls.ParsingPauseTextBox.Text = preference.connectionPauseSec.ToString();
             this.Controls.ParseScriptsCheckBox.Checked = preference.shouldParseScripts;
             // Shows the page extensions as one string built by JoinWords.
-            this.Controls.PageExtensionsTextBox.Text = DownloadConstraintsPanel.JoinWords(preference.pageInfo.GetExtensions());
+            this.Controls.PageExtensionsTextBox.Text = DownloadConstraintsPanel.JoinWords(preference.pageInfo.GetKeys());
         }
 
         /// <summary>

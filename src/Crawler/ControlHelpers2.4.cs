@@ -46,7 +46,7 @@ namespace Crawler
 		} // Refresh2
 
 		public void Reset() {
-			this.SetPreferences();
+			this.LoadPreferences();
 		} // Reset
 
 		/// <summary>
@@ -190,6 +190,24 @@ namespace Crawler
 		private void OnLinkTagsClicked(object sender, EventArgs e) {
 			new LinkEditorForm (Controls.preferences.parsingPreference.linkTagCollection).ShowDialog(this);
 		} // OnLinkTagsClicked
+
+		private void OnButton1Click(object sender, EventArgs e) {
+			// Browses for the temporary folder, starting from the folder in the box.
+			FolderBrowserDialog dialog = new FolderBrowserDialog();
+			dialog.SelectedPath = Controls.TempDirectoryTextBox.Text;
+			if (DialogResult.OK == dialog.ShowDialog(this))
+				Controls.TempDirectoryTextBox.Text = dialog.SelectedPath;
+			dialog.Dispose();
+		} // OnButton1Click
+
+		private void OnButton2Click(object sender, EventArgs e) {
+			// Browses for the save folder, starting from the folder in the box.
+			FolderBrowserDialog dialog = new FolderBrowserDialog();
+			dialog.SelectedPath = Controls.SaveDirectoryTextBox.Text;
+			if (DialogResult.OK == dialog.ShowDialog(this))
+				Controls.SaveDirectoryTextBox.Text = dialog.SelectedPath;
+			dialog.Dispose();
+		} // OnButton2Click
 
 		private void OnDownloadOptionChanged(object sender, EventArgs e) {
 			if (Controls.useDefaultDownloadRadioButton.Checked) {

@@ -12,5 +12,18 @@ namespace Crawler
             toolBar.AutoSize = autoSize;
         }
 
+        internal static bool IsWhitespaceChar(char c, int key1, int key2)
+        {
+            return char.IsWhiteSpace(c);
+        }
+
+        /// <summary>
+        /// Closes the given form; key1 and key2 are never read.
+        /// </summary>
+        internal static void ActivateOrCloseForm(Form form, int key1, int key2)
+        {
+            form.Close();
+        }
+
     }
 }

@@ -18,7 +18,7 @@ namespace Crawler
         public ThreadPriority[] PriorityLevels;
         private new MainPresenter.StatusWorker.PageControls Controls;
 
-        public ControlHelpers2(ApplicationContext context)
+        public ControlHelpers2(Velrinia.Application.WebSpiderFamily.UserInterface.Model.ApplicationContext context)
         {
             this.CaptionText = DownloadManager.DecryptString(806474599, 5);
             this.FallbackText = SpiderResponse.DecodeString(1548446097, 1);
@@ -72,7 +72,7 @@ namespace Crawler
             // code has run.
             this.InitializeComponent();
             this.RefreshSavePath();
-            this.ApplyPreferences();
+            this.LoadPreferences();
             // The same filter is attached to each of the six input fields.
             KeyInputFilter.AttachFilter(this.Controls.inputControl1);
             KeyInputFilter.AttachFilter(this.Controls.inputControl2);
@@ -81,7 +81,7 @@ namespace Crawler
             KeyInputFilter.AttachFilter(this.Controls.inputControl5);
             KeyInputFilter.AttachFilter(this.Controls.inputControl6);
             // Styling is applied after the preferences have been loaded into the controls.
-            ControlHelper.ProcessControls(Utilities.GetControls(this, 0xf0, 0x85));
+            Velrinia.Tool.Windows.WinXPControlStyle.apply(Utilities.GetControls(this, 0xf0, 0x85));
             // The initial focus is set last, once the layout and styling are complete.
             this.Controls.initialFocusControl.Select();
         }
@@ -121,7 +121,7 @@ namespace Crawler
                 case ProjectContext.PROJECT_MODE_ENUM.EXPLORE_WEBSITE_STRUCTURES:
                     // Selects the page at index 1 before any removal here; with the full set just
                     // restored, that is tabPage2, which stays present in this mode.
-                    StreamHelper.SetSelectedTab(this.Controls.tabControl, StreamHelper.ControlCollections.GetTabPages(this.Controls.tabControl, 0xc6, 0xe9)[1], 0x87, 0xf4);
+                    StreamHelper.SelectTab(this.Controls.tabControl, StreamHelper.ControlCollections.GetTabPages(this.Controls.tabControl, 0xc6, 0xe9)[1], 0x87, 0xf4);
                     StreamHelper.ControlCollections.GetTabPages(this.Controls.tabControl, 0x3e4, 0x3cb).Remove(this.Controls.tabPage1);
                     this.Controls.tabControl.TabPages.Remove(this.Controls.tabPage3);
                     this.Controls.tabControl.TabPages.Remove(this.Controls.tabPage4);

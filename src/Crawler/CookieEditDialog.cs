@@ -25,7 +25,7 @@ namespace Crawler
 			this.controls.SessionCookie = cookie;
 			ShowCookie();
 			InitializeToolTips();
-			ControlHelper.ProcessControls(Utilities.GetControls(this, 220, 169));
+			Velrinia.Tool.Windows.WinXPControlStyle.apply(Utilities.GetControls(this, 220, 169));
 		}
 
 		private void InitializeToolTips()
@@ -293,6 +293,58 @@ namespace Crawler
 		private void cancelButton_Click(object sender, System.EventArgs e)
 		{
 			Velrinia.WebSpider.LinkTag.SetDialogResult(this, DialogResult.Cancel, 998, 1003);
+		}
+
+		/// <summary>
+		/// Checks the trimmed name, value and domain in that order and reports only the first
+		/// rule that fails, focusing its box. An empty value and an empty path are allowed.
+		/// </summary>
+		private bool ValidateInput()
+		{
+			string name = controls.UrlTextBox.Text.Trim();
+			string value = controls.PathTextBox.Text.Trim();
+			string domain = controls.UserNameTextBox.Text.Trim();
+			string message = null;
+			if (name.Length == 0)
+			{
+				message = PathCaption;
+				base.ActiveControl = controls.UrlTextBox;
+			}
+			else if (name[0] == '$')
+			{
+				message = NameCaption;
+				base.ActiveControl = controls.UrlTextBox;
+			}
+			else if (name.IndexOfAny(new char[] { '=', ';', ',', '\n', '\r', '\t' }) != -1)
+			{
+				message = DomainCaption;
+				base.ActiveControl = controls.UrlTextBox;
+			}
+			else if (value.IndexOfAny(new char[] { ';', ',' }) != -1)
+			{
+				message = ValueCaption;
+				base.ActiveControl = controls.PathTextBox;
+			}
+			else if (domain.Length == 0)
+			{
+				message = TitleText;
+				base.ActiveControl = controls.UserNameTextBox;
+			}
+			if (message == null)
+			{
+				return true;
+			}
+			MessageDialog.ShowNotice(this, null, this.Text, message, null);
+			if (base.ActiveControl is TextBox)
+			{
+				((TextBox) base.ActiveControl).SelectAll();
+			}
+			return false;
+		}
+
+		internal static int GetSizeHeight(ref Size size, int key1, int key2)
+		{
+			return size.Height;
 		}
 
 		[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]

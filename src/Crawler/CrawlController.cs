@@ -194,7 +194,7 @@ namespace Crawler
 			}
 			try
 			{
-				state.JobHost.GetProjectContext().suspendedParsingJobs.Remove(state.Worker.Job);
+				state.JobHost.GetProjectContext().suspendedParsingJobs.Add(state.Worker.Job);
 			}
 			catch
 			{
@@ -245,7 +245,7 @@ namespace Crawler
 			// Parsing counts as finished only when the pending and the suspended parsing queues
 			// are both empty.
 			if (context != null)
-				context.parsingStatus = context.pendingParsingJobQueue.GetCount() < 1 && context.suspendedParsingJobs.GetCount() < 1;
+				context.parsingStatus = context.pendingParsingJobQueue.Size() < 1 && context.suspendedParsingJobs.Size() < 1;
 			if (state.Worker == null)
 				return;
 			// The thread is rebuilt and then started, because a thread object cannot be started a

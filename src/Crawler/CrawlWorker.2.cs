@@ -96,6 +96,93 @@ namespace Crawler
       }
     }
 
+    /// <summary>
+    /// Turns the path that the save method built for an address into the local path. A whole
+    /// address loses its scheme, so its host becomes the first folder; '/' becomes the separator;
+    /// characters that a file name cannot hold become WordSeparator; a page whose name does not
+    /// end in .htm or .html gets HtmlExtension when the mirroring preference asks for it; and the
+    /// file name is converted when the preference asks for it for pages or for other files. A
+    /// fragment stays at the end. The hash of a converted name is taken from the address, so two
+    /// addresses with the same name get different files. isRewritten tells that the caller
+    /// already put a name of its own in place of the address; both kinds of path are handled
+    /// alike here.
+    /// </summary>
+    public static string RewriteLink(string text, string url, bool isPage, bool isRewritten, char separator, Velrinia.WebSpider.MirroringPreference mirroring)
+    {
+      if (text == null)
+        return null;
+      string fragment = string.Empty;
+      int index = text.IndexOf('#');
+      if (index != -1)
+      {
+        fragment = text.Substring(index);
+        text = text.Substring(0, index);
+      }
+      index = text.IndexOf("://");
+      if (index != -1)
+        text = text.Substring(index + 3);
+      index = Math.Max(text.LastIndexOf('/'), text.LastIndexOf(separator));
+      string folder = text.Substring(0, index + 1);
+      string name = text.Substring(index + 1);
+      if (separator != '/')
+        folder = folder.Replace('/', separator);
+      char[] invalidChars = new char[] { ':', '*', '?', '"', '<', '>', '|' };
+      for (int i = 0; i < invalidChars.Length; i++)
+      {
+        folder = folder.Replace(invalidChars[i], WordSeparator);
+        name = name.Replace(invalidChars[i], WordSeparator);
+      }
+      if (name.Length != 0)
+      {
+        string lowerName = name.ToLower();
+        if (isPage && mirroring.shouldAppendDefaultPageFileExtension && !lowerName.EndsWith(HtmlExtension) && !lowerName.EndsWith(HtmlExtension + "l"))
+          name += HtmlExtension;
+        Velrinia.WebSpider.MirroringPreference.FileNameConversionPreference conversion = mirroring.fileNameConversionPreference;
+        if (conversion == Velrinia.WebSpider.MirroringPreference.FileNameConversionPreference.ConvertBothPageAndMediaFileNames
+          || (isPage && conversion == Velrinia.WebSpider.MirroringPreference.FileNameConversionPreference.ConvertOnlyPageFileNames)
+          || (!isPage && conversion == Velrinia.WebSpider.MirroringPreference.FileNameConversionPreference.ConvertOnlyMediaFileNames))
+        {
+          index = url.IndexOf('#');
+          name = ConvertFileName(name, index == -1 ? url : url.Substring(0, index), mirroring.fileNameConversionFormat);
+        }
+      }
+      return folder + name + fragment;
+    }
+
+    /// <summary>
+    /// Shortens a file name to the rules of the format, keeping its extension. HashCode replaces
+    /// the name by the hash of the address, at most ten digits.
+    /// </summary>
+    private static string ConvertFileName(string name, string url, Velrinia.WebSpider.MirroringPreference.FileNameConversionFormat format)
+    {
+      int index = name.LastIndexOf('.');
+      string extension = index == -1 ? string.Empty : name.Substring(index);
+      string baseName = index == -1 ? name : name.Substring(0, index);
+      int length;
+      switch (format)
+      {
+        case Velrinia.WebSpider.MirroringPreference.FileNameConversionFormat.HashCode:
+          return ((uint) url.GetHashCode()).ToString() + extension;
+        case Velrinia.WebSpider.MirroringPreference.FileNameConversionFormat.ISO_9660_8_3:
+          if (extension.Length > 4)
+            extension = extension.Substring(0, 4);
+          length = 8 + extension.Length;
+          break;
+        case Velrinia.WebSpider.MirroringPreference.FileNameConversionFormat.Joliet:
+          length = 64;
+          break;
+        case Velrinia.WebSpider.MirroringPreference.FileNameConversionFormat.MacintoshHFS:
+          length = 31;
+          break;
+        default:
+          length = 255;
+          break;
+      }
+      if (baseName.Length + extension.Length > length)
+        baseName = baseName.Substring(0, Math.Max(1, length - extension.Length));
+      return baseName + extension;
+    }
+
     public static byte[] ToByteArray(string text)
     {
       // Each char is truncated to one byte, so characters above 255 lose their high byte.

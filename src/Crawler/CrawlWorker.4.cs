@@ -21,7 +21,7 @@ namespace Crawler
 				// are loaded.
 				TimeSpanAccumulator.ClearCookies(Cookies);
 
-				string[] urls = project.mainJobAdapter.GetStartUrls();
+				string[] urls = project.mainJobAdapter.GetJobUrls();
 
 				foreach (string url in urls)
 				{
@@ -41,6 +41,15 @@ namespace Crawler
 
 		private int ReadNextByte()
 		{
+			// A byte put back by the tag reader was counted and kept when it was first read, so it
+			// is only returned again.
+			if (PendingByte != -1)
+			{
+				int pending = PendingByte;
+				PendingByte = -1;
+				return pending;
+			}
+
 			while (true)
 			{
 				// The buffer is refilled only once every byte between StartOffset and EndOffset
@@ -255,7 +264,7 @@ namespace Crawler
 					break;
 
 				// retry a start address without its trailing slash
-				if (url[url.Length - 1] != '/' || !Project.mainJobAdapter.IsStartJob(Job))
+				if (url[url.Length - 1] != '/' || !Project.mainJobAdapter.HasJob(Job))
 				{
 					throw new WebException(StringTable.DecodeString(1548161183, 3) + url);
 				}

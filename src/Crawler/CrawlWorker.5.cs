@@ -30,7 +30,7 @@ namespace Crawler
 			{
 				// HeadEndIndex is set only once, because the -1 check stops later matching tags
 				// from moving it.
-				if (Aborted && state.HeadEndIndex == -1 && PreferenceForm.IsEqual(tagName, DownloadManager.DecryptString(806475825, 6), 309, 381))
+				if (Aborted && state.ByteCount == -1 && PreferenceForm.IsEqual(tagName, DownloadManager.DecryptString(806475825, 6), 309, 381))
 				{
 					// If the tag is not already saved, skip the rest of the tag up to '>' (62) or
 					// end of stream (-1). The recorded index then falls after the tag.
@@ -43,7 +43,7 @@ namespace Crawler
 						}
 						while (value != -1 && value != 62);
 					}
-					state.HeadEndIndex = StringTable.GetListCount(ContentBytes, 998, 924);
+					state.ByteCount = StringTable.GetListCount(ContentBytes, 998, 924);
 					return;
 				}
 
@@ -99,7 +99,7 @@ namespace Crawler
 							SpiderResponse.InsertItem(ContentBytes, position + 1, (byte)120, 118, 73);
 						}
 						path = ReadQuotedValue();
-						state.BaseDirectory = UrlHelper.GetBaseDirectory(path.Path);
+						state.Url = UrlHelper.GetBaseDirectory(path.Path);
 					}
 					else
 					{
@@ -302,7 +302,7 @@ namespace Crawler
 							if (PreferenceForm.IsEqual(attributeName, linkTag.baseAttName, 788, 860))
 							{
 								baseValue = path.Path;
-								if (Aborted && IsDeepSearch && LinkParser.IsValidLink(baseValue))
+								if (Aborted && IsDeepSearch && LinkParser.MarkVisited(baseValue))
 								{
 									// The offset uses the same "buffer length minus value length
 									// minus one" rule as the URI positions.
@@ -386,7 +386,7 @@ namespace Crawler
 				// and the URI are always joined with '/'.
 				if (!UrlHelper.HasSchemeBeforeQuery(baseValue))
 				{
-					builder.Append(state.BaseDirectory);
+					builder.Append(state.Url);
 				}
 				builder.Append(baseValue);
 				builder.Append('/');
@@ -395,7 +395,7 @@ namespace Crawler
 			}
 			else if (!UrlHelper.HasSchemeBeforeQuery(uri))
 			{
-				url = UrlHelper.CombineUrl(state.BaseDirectory, state.RootUrl, uri);
+				url = UrlHelper.CombineUrl(state.Url, state.Referer, uri);
 			}
 
 			if (description != null)
@@ -423,14 +423,239 @@ namespace Crawler
 
 			CollectionHelpers entry = new CollectionHelpers(url, description, status);
 			bool filtered = false;
-			bool accepted = LinkParser.Accept(ref entry, AllowedPatterns, BlockedPatterns, ref filtered);
+			bool accepted = LinkParser.ShouldCrawl(ref entry, AllowedPatterns, BlockedPatterns, ref filtered);
 
 			// Links are rewritten only when both flags are set. Filtered or rejected links are
 			// still passed on, with their outcome.
 			if (Aborted && IsDeepSearch)
 			{
-				RewriteLinks(uri, filtered, accepted, linkPosition, entry.Status);
+				RewriteLinks(uri, filtered, accepted, linkPosition, entry.Ⴄ);
 			}
+		}
+
+		/// <summary>
+		/// Empties and returns the buffer that link texts are built in.
+		/// </summary>
+		protected StringBuilder GetTextBuffer()
+		{
+			state.ResponseText.Length = 0;
+			return state.ResponseText;
+		}
+
+		/// <summary>
+		/// Empties and returns the buffer that tag names and attribute values are read into.
+		/// </summary>
+		protected StringBuilder GetTagBuffer()
+		{
+			state.HeaderText.Length = 0;
+			return state.HeaderText;
+		}
+
+		/// <summary>
+		/// Reads the name of the tag whose '&lt;' was just read. IsSaved tells that the tag ended
+		/// with its name. A comment is skipped whole, and a '&lt;' that starts no name gives a null
+		/// name.
+		/// </summary>
+		protected PathFlag ReadTagName()
+		{
+			PathFlag tag = PendingTag;
+			if (tag.Path != null)
+			{
+				PendingTag = new PathFlag(null, false);
+				return tag;
+			}
+
+			StringBuilder name = GetTagBuffer();
+			int value = ReadNextByte();
+			while (value != -1 && value != '>' && !char.IsWhiteSpace((char)value) && (value != '/' || name.Length == 0))
+			{
+				name.Append((char)value);
+				if (name.Length == 3 && name[0] == '!' && name[1] == '-' && name[2] == '-')
+				{
+					// The comment ends at the first "-->".
+					int previous = 0;
+					int beforePrevious = 0;
+					while ((value = ReadNextByte()) != -1 && (value != '>' || previous != '-' || beforePrevious != '-'))
+					{
+						beforePrevious = previous;
+						previous = value;
+					}
+					return new PathFlag(null, true);
+				}
+				value = ReadNextByte();
+			}
+
+			// The '/' of an empty tag such as <br/> is left for ReadAttributeValue, which skips it.
+			if (value == '/')
+			{
+				PendingByte = value;
+			}
+			return new PathFlag(name.Length == 0 ? null : name.ToString(), value == -1 || value == '>');
+		}
+
+		/// <summary>
+		/// Reads the name of the next attribute of the tag; the value is read by ReadQuotedValue.
+		/// Returns null when the tag ends first.
+		/// </summary>
+		protected string ReadAttributeValue()
+		{
+			int value = ReadNextByte();
+			while (value != -1 && (char.IsWhiteSpace((char)value) || value == '/'))
+			{
+				value = ReadNextByte();
+			}
+			if (value == -1 || value == '>')
+			{
+				return null;
+			}
+
+			StringBuilder name = GetTagBuffer();
+			while (value != -1 && value != '=' && value != '>' && value != '/' && !char.IsWhiteSpace((char)value))
+			{
+				name.Append((char)value);
+				value = ReadNextByte();
+			}
+
+			// The character that ended the name is read again by ReadQuotedValue.
+			if (value == '=' || value == '>' || value == '/')
+			{
+				PendingByte = value;
+			}
+			return name.ToString();
+		}
+
+		/// <summary>
+		/// Reads the value of the attribute just named, quoted or not, one character per byte.
+		/// Path is null for an attribute without a value. IsSaved tells that the tag ended with
+		/// the value.
+		/// </summary>
+		protected PathFlag ReadQuotedValue()
+		{
+			int value = ReadNextByte();
+			while (value != -1 && char.IsWhiteSpace((char)value))
+			{
+				value = ReadNextByte();
+			}
+			if (value != '=')
+			{
+				// What follows belongs to the next attribute or ends the tag.
+				if (value != -1)
+				{
+					PendingByte = value;
+				}
+				return new PathFlag(null, value == -1);
+			}
+
+			value = ReadNextByte();
+			while (value != -1 && char.IsWhiteSpace((char)value))
+			{
+				value = ReadNextByte();
+			}
+
+			StringBuilder text = GetTagBuffer();
+			if (value == '"' || value == '\'')
+			{
+				int quote = value;
+				while ((value = ReadNextByte()) != -1 && value != quote)
+				{
+					text.Append((char)value);
+				}
+				return new PathFlag(text.ToString(), value == -1);
+			}
+
+			while (value != -1 && value != '>' && !char.IsWhiteSpace((char)value))
+			{
+				text.Append((char)value);
+				value = ReadNextByte();
+			}
+			return new PathFlag(text.ToString(), value == -1 || value == '>');
+		}
+
+		/// <summary>
+		/// Reads the body of the element up to and including its end tag, and returns the body one
+		/// character per byte, so that positions in it match the kept page bytes. Without an end
+		/// tag the rest of the page is read.
+		/// </summary>
+		protected string ReadElementBody(string tagName)
+		{
+			StringBuilder body = GetTextBuffer();
+			string endTag = ("</" + tagName).ToLower();
+			int value;
+			while ((value = ReadNextByte()) != -1)
+			{
+				body.Append((char)value);
+				if (EndsWithText(body, endTag))
+				{
+					body.Length -= endTag.Length;
+					while (value != -1 && value != '>')
+					{
+						value = ReadNextByte();
+					}
+					break;
+				}
+			}
+			return body.ToString();
+		}
+
+		/// <summary>
+		/// Reads the text of the element up to its end tag and returns it decoded with the charset
+		/// of the page. Tags inside the element are parsed for links as they come; a tag that
+		/// opens another element of the same kind ends this one and is put back for the page
+		/// scanner.
+		/// </summary>
+		protected string ExtractElementValue(string tagName)
+		{
+			ArrayList text = new ArrayList();
+			string name = tagName.ToLower();
+			int value;
+			while ((value = ReadNextByte()) != -1)
+			{
+				if (value != '<')
+				{
+					text.Add((byte)value);
+					continue;
+				}
+
+				PathFlag tag = ReadTagName();
+				if (tag.Path == null)
+				{
+					continue;
+				}
+				string tagText = tag.Path.ToLower();
+				if (tagText == "/" + name)
+				{
+					while (!tag.IsSaved && value != -1 && value != '>')
+					{
+						value = ReadNextByte();
+					}
+					break;
+				}
+				if (tagText == name)
+				{
+					PendingByte = '<';
+					PendingTag = tag;
+					break;
+				}
+				ParseLinks(ref tag);
+			}
+			return EncodingResolver.ResolveEncoding(state.Charset, state.Language).GetString((byte[])text.ToArray(ByteType));
+		}
+
+		private static bool EndsWithText(StringBuilder builder, string text)
+		{
+			int start = builder.Length - text.Length;
+			if (start < 0)
+			{
+				return false;
+			}
+			for (int i = 0; i < text.Length; i++)
+			{
+				if (char.ToLower(builder[start + i]) != text[i])
+				{
+					return false;
+				}
+			}
+			return true;
 		}
 	}
 }

@@ -107,17 +107,17 @@ namespace Crawler
                 this.ResetState2();
                 if (Aborted)
                 {
-				    if(Project.completedParsingJobs.ႠႰ()==0)
+				    if(Project.completedParsingJobs.Size()==0)
 				    {
 					    SaveResults();
 				    }
                 }
-                while (Project.suspendedParsingJobs.ႠႰ()>0)
+                while (Project.suspendedParsingJobs.Size()>0)
                 {
-                    Job = Project.suspendedParsingJobs.ႠႨ();
+                    Job = Project.suspendedParsingJobs.Remove();
                     ProcessJob();
                 }
-                if (Project.pendingParsingJobQueue.ႠႰ() == 0)
+                if (Project.pendingParsingJobQueue.Size() == 0)
                 {
                     JobType aJob = Project.GetCurrentJob();
                     // A current job that already has a queue is skipped in favour of the next one.
@@ -129,7 +129,7 @@ namespace Crawler
                 }
 				while(!this.state.IsRunning)
 				{
-					Job=Project.pendingParsingJobQueue.ႠႨ();
+					Job=Project.pendingParsingJobQueue.Remove();
 					if(ProcessJob())
 					{
 						continue;
@@ -230,6 +230,96 @@ namespace Crawler
         {
             this.state.IsDone=value;
         }
+
+		/// <summary>
+		/// Parses the page job held in Job: downloads it, saves the kept page bytes, records the
+		/// job as completed or failed, counts its bytes, and hands the links found on it to the
+		/// host. Returns false when there is no job.
+		/// </summary>
+		protected bool ProcessJob()
+		{
+			if(Job==null)
+			{
+				return false;
+			}
+			ResetCounters();
+			PendingByte=-1;
+			PendingTag=new PathFlag(null,false);
+			this.state.ByteCount=-1;
+			this.state.ErrorMessage=null;
+			this.state.Charset=null;
+			this.state.Language=null;
+			if(Aborted)
+			{
+				ContentBytes.Clear();
+			}
+			try
+			{
+				Download(Job.url);
+				if(Aborted)
+				{
+					SaveFile();
+				}
+				Project.AddCompletedParsingJob(Job);
+			}
+			catch(Exception)
+			{
+				CloseStreams();
+				// A page stopped by Disconnect is kept as suspended by the controller, not failed.
+				if(!IsAborted)
+				{
+					Project.AddFailedParsingJob(Job);
+				}
+			}
+			Project.GetJobStatistics().AddParsingBytes(Attempts);
+			// Links found before a failure were already marked as seen, so they are handed on too.
+			NotifyProgress((short)(Job.level+1));
+			ClearResults();
+			return true;
+		}
+
+		/// <summary>
+		/// Clears the stop flag that Disconnect leaves, so the worker runs again on a new thread.
+		/// </summary>
+		protected void ResetState2()
+		{
+			IsAborted=false;
+		}
+
+		/// <summary>
+		/// Stops the page being read: the request is aborted and the response and its stream are
+		/// closed. The worker then leaves its loop.
+		/// </summary>
+		public void Disconnect()
+		{
+			IsAborted=true;
+			try
+			{
+				if(Request!=null)
+				{
+					Request.Abort();
+				}
+			}
+			catch
+			{
+			}
+			CloseStreams();
+		}
+
+		/// <summary>
+		/// Writes the start of the index page: its content type, when the last page parsed had
+		/// one, and its title.
+		/// </summary>
+		private void WriteDocument(StreamWriter writer, string title, string contentType)
+		{
+			writer.WriteLine("<html>");
+			writer.WriteLine("<head>");
+			if(contentType!=null)
+			{
+				writer.WriteLine(System.Text.Encoding.ASCII.GetString(PrefixBytes)+contentType+System.Text.Encoding.ASCII.GetString(SuffixBytes));
+			}
+			writer.WriteLine("<title>"+title+"</title>");
+		}
 
 
 

@@ -71,9 +71,27 @@ namespace Crawler
 		public static readonly System.Type ByteType;
 		private static string[] ReservedWords;
 		private StringTable.AsyncRequestState.JobState state;
+		// A byte and a tag name that the tag reader read ahead and put back; ReadNextByte and
+		// ReadTagName return them before reading on.
+		private int PendingByte = -1;
+		private PathFlag PendingTag;
 		#endregion
 
 		#region Constructors, Destructors
+
+		static CrawlWorker()
+		{
+			// Starting capacities of the lists of page links and of file links found on one page.
+			ConnectionLimit = 64;
+			InitialLinkCapacity = 64;
+			// A saved page gets a meta tag with its content type right after its head tag; these
+			// are the bytes before and after the content type.
+			PrefixBytes = ToByteArray("<meta http-equiv=\"Content-Type\" content=\"");
+			SuffixBytes = ToByteArray("\">");
+			ByteType = typeof(byte);
+			// Text that marks a quoted token of script code as code rather than an address.
+			ReservedWords = new string[] { " ", "+", "(", ")", "[", "]", "{", "}", ";", "<", ">", "\\", "==", "&&", "||" };
+		}
 
 		public CrawlWorker(CrawlController controller, IJobHost jobHost)
 		{
@@ -115,12 +133,12 @@ namespace Crawler
 			{
 				if (this.state.Credential == null)
 				{
-					this.state.Credential = new System.Net.NetworkCredential(this.Project.webAuthentication.Ⴅ(), this.Project.webAuthentication.Ⴐ());
+					this.state.Credential = new System.Net.NetworkCredential(this.Project.webAuthentication.GetUserName(), this.Project.webAuthentication.GetPassword());
 				}
 				else
 				{
-					((System.Net.NetworkCredential)this.state.Credential).UserName = this.Project.webAuthentication.Ⴅ();
-					((System.Net.NetworkCredential)this.state.Credential).Password = this.Project.webAuthentication.Ⴐ();
+					((System.Net.NetworkCredential)this.state.Credential).UserName = this.Project.webAuthentication.GetUserName();
+					((System.Net.NetworkCredential)this.state.Credential).Password = this.Project.webAuthentication.GetPassword();
 				}
 			}
 			else
@@ -133,13 +151,13 @@ namespace Crawler
 		{
 			// When this check fails, Proxy is set to null, so a proxy from an earlier load is not
 			// kept.
-			if (this.Dispatcher.GetAuthenticationProvider().Ⴓ().ႰႷ())
+			if (this.Dispatcher.GetAuthenticationProvider().GetCredentialInfo().IsEnabled())
 			{
-				this.Proxy = new System.Net.WebProxy(this.Dispatcher.GetAuthenticationProvider().Ⴓ().ႰႤ(), this.Dispatcher.GetAuthenticationProvider().Ⴓ().ႭႼ());
+				this.Proxy = new System.Net.WebProxy(this.Dispatcher.GetAuthenticationProvider().GetCredentialInfo().GetUserName(), this.Dispatcher.GetAuthenticationProvider().GetCredentialInfo().GetPriority());
 
-				if (this.Dispatcher.GetAuthenticationProvider().Ⴓ().ႰႳ() != null)
+				if (this.Dispatcher.GetAuthenticationProvider().GetCredentialInfo().GetAuthMethod() != null)
 				{
-					this.Proxy.Credentials = new System.Net.NetworkCredential(this.Dispatcher.GetAuthenticationProvider().Ⴓ().ႰႳ().Ⴅ(), this.Dispatcher.GetAuthenticationProvider().Ⴓ().ႰႳ().Ⴐ());
+					this.Proxy.Credentials = new System.Net.NetworkCredential(this.Dispatcher.GetAuthenticationProvider().GetCredentialInfo().GetAuthMethod().GetUserName(), this.Dispatcher.GetAuthenticationProvider().GetCredentialInfo().GetAuthMethod().GetPassword());
 				}
 			}
 			else
@@ -189,7 +207,7 @@ namespace Crawler
 			ReadTimeout = (int)(1000 * this.Project.preferences.parsingPreference.connectionPauseSec);
 			
 			//*** Cookie preferences
-			Velrinia.WebSpider.CookiePreference _CookiePreferences = this.Project.preferences.ႠႥ();
+			Velrinia.WebSpider.CookiePreference _CookiePreferences = this.Project.preferences.GetCookiePreference();
 			// With no cookie preference, AcceptCookies keeps its previous value, which starts as
 			// true.
 			if (_CookiePreferences != null)
@@ -213,7 +231,7 @@ namespace Crawler
 			this.ParseScripts = this.Project.preferences.parsingPreference.shouldParseScripts;
 			
 			//*** mirroringPreference 
-			this.Mirroring = this.Project.preferences.ႠႨ();
+			this.Mirroring = this.Project.preferences.GetMirroringPreference();
 			
 			// A missing mirroring preference is replaced by a new default instance, so the
 			// shouldLocalizeLinks read below always has an object to read from.
@@ -280,8 +298,8 @@ namespace Crawler
 			}
 			else
 			{
-				CharSearch.Ⴗ(this.AllowedPatterns, 227, 142);
-				CharSearch.Ⴗ(this.BlockedPatterns, 608, 525);
+				CharSearch.ClearList(this.AllowedPatterns, 227, 142);
+				CharSearch.ClearList(this.BlockedPatterns, 608, 525);
 			}
 
 			// LinkParser is created once, with the project current at that moment. Later projects
@@ -322,7 +340,7 @@ namespace Crawler
 
 						// The job is queued only after the reset and reload, so it goes into the
 						// queue of the project that was just loaded.
-						this.Project.pendingParsingJobQueue.ႷႰ(job); 
+						this.Project.pendingParsingJobQueue.Add(job); 
 					}
 				}
 				this.Dispatcher.Invoke(this.StatusCallbackField, new object[] {job});

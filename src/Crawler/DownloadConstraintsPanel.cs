@@ -64,7 +64,7 @@ namespace Crawler
 
 			BuildContextMenu();
 
-			ControlHelper.ProcessControls( Controls );
+			Velrinia.Tool.Windows.WinXPControlStyle.apply( Controls );
 		}
 
 		/// <summary>
@@ -427,7 +427,7 @@ namespace Crawler
 		public void UpdateStatistics()
 		{
 			ProxySettingsPanel.MaskButton( ui.HelpButton, ui.CurrentProject.downloadConstrains.GetIncludePatterns(), ui.CurrentProject.downloadConstrains.GetExcludePatterns() );
-			ProxySettingsPanel.MaskButton( ui.CancelButton, ui.CurrentProject.downloadConstrains.GetUrlInclusions(), ui.CurrentProject.downloadConstrains.GetAllowedHosts() );
+			ProxySettingsPanel.MaskButton( ui.CancelButton, ui.CurrentProject.downloadConstrains.GetStartUrls(), ui.CurrentProject.downloadConstrains.GetAllowedHosts() );
 			ProxySettingsPanel.MaskButton( ui.OkButton, ui.CurrentProject.downloadConstrains.GetBlockedHosts(), ui.CurrentProject.downloadConstrains.GetMimeTypes() );
 		}
 		/// <summary>
@@ -587,14 +587,14 @@ namespace Crawler
 		{
 			ConstraintsDialog dialog = new ConstraintsDialog( ConstraintsDialog.KindDownload, ref ui.CurrentProject );
 			// Same dialog as the first filter button, opened on its second page.
-			dialog.SelectSecondPage();
+			dialog.SelectFilesPage();
 			Velrinia.WebSpider.DownloadPreference.ShowFormDialog( dialog, this, 534, 557 );
 			UpdateStatistics();
 		}
 		private void OnThirdFilterClick( object sender, EventArgs e )
 		{
 			ConstraintsDialog dialog = new ConstraintsDialog( ConstraintsDialog.KindDownload, ref ui.CurrentProject );
-			dialog.SelectThirdPage();
+			dialog.SelectAdvancedPage();
 			Velrinia.WebSpider.DownloadPreference.ShowFormDialog( dialog, this, 973, 1014 );
 			UpdateStatistics();
 		}

@@ -33,59 +33,59 @@ namespace Crawler
             NavigationToolBar toolBar = host.GetTreeModel();
             // The menu and toolbar are fetched again on every event, so identity checks compare
             // against the controls the host exposes now.
-            if (sender == menu.ႣႰ || sender == toolBar.SixthButton)
+            if (sender == menu.ToolsMenuItem1 || sender == toolBar.SixthButton)
             {
                 RunStateMachine(host);
             }
-            else if (sender == menu.ႤႠ || sender == toolBar.SeventhButton)
+            else if (sender == menu.ToolsMenuItem2 || sender == toolBar.SeventhButton)
             {
                 BeginDownload(host);
             }
-            else if (sender == menu.ႣႼ || sender == toolBar.EighthButton)
+            else if (sender == menu.ToolsMenuItem3 || sender == toolBar.EighthButton)
             {
                 RequestPause(host);
             }
-            else if (sender == menu.ႷႣ || sender == toolBar.NinthButton)
+            else if (sender == menu.ToolsMenuItem5 || sender == toolBar.NinthButton)
             {
                 RequestCancel(host);
             }
-            else if (sender == menu.ႷႷ || sender == toolBar.TenthButton)
+            else if (sender == menu.ToolsMenuItem6 || sender == toolBar.TenthButton)
             {
                 RequestRetry(host);
             }
-            else if (sender == menu.ႷႠ || sender == toolBar.EleventhButton)
+            else if (sender == menu.ToolsMenuItem8 || sender == toolBar.EleventhButton)
             {
                 MarkFinished(host);
             }
-            else if (sender == menu.ႷႤ || sender == toolBar.TwelfthButton)
+            else if (sender == menu.ToolsMenuItem9 || sender == toolBar.TwelfthButton)
             {
                 MarkFailed(host);
             }
-            else if (sender == menu.ႷႰ || sender == toolBar.ThirteenthButton || sender == toolBar.FirstMenuItem)
+            else if (sender == menu.SaveMenuSubItem1 || sender == toolBar.ThirteenthButton || sender == toolBar.FirstMenuItem)
             {
                 ShowPrimaryDialog(host, ႨႷ.Ⴄ);
             }
-            else if (sender == menu.ႷႼ || sender == toolBar.SecondMenuItem)
+            else if (sender == menu.SaveMenuSubItem2 || sender == toolBar.SecondMenuItem)
             {
                 ShowPrimaryDialog(host, ႨႷ.Ⴓ);
             }
-            else if (sender == menu.gk || sender == toolBar.ThirdMenuItem)
+            else if (sender == menu.SaveMenuSubItem3 || sender == toolBar.ThirdMenuItem)
             {
                 ShowPrimaryDialog(host, ႨႷ.Ⴈ);
             }
-            else if (sender == menu.gl || sender == toolBar.FourteenthButton || sender == toolBar.FourthMenuItem)
+            else if (sender == menu.ExitMenuSubItem1 || sender == toolBar.FourteenthButton || sender == toolBar.FourthMenuItem)
             {
                 ShowSecondaryDialog(host, ႨႷ.Ⴄ);
             }
-            else if (sender == menu.gm || sender == toolBar.FourteenthButton || sender == toolBar.FifthMenuItem)
+            else if (sender == menu.ExitMenuSubItem2 || sender == toolBar.FourteenthButton || sender == toolBar.FifthMenuItem)
             {
                 ShowSecondaryDialog(host, ႨႷ.Ⴓ);
             }
-            else if (sender == menu.gn || sender == toolBar.FourteenthButton || sender == toolBar.SixthMenuItem)
+            else if (sender == menu.ExitMenuSubItem3 || sender == toolBar.FourteenthButton || sender == toolBar.SixthMenuItem)
             {
                 ShowSecondaryDialog(host, ႨႷ.Ⴈ);
             }
-            else if (sender == menu.go || sender == toolBar.FifteenthButton)
+            else if (sender == menu.ToolsMenuItem14 || sender == toolBar.FifteenthButton)
             {
                 ShowProgressDialog(host);
             }
@@ -207,15 +207,15 @@ namespace Crawler
 
             if (mode == ႨႷ.Ⴄ)
             {
-                form.ႥႠ();
+                form.ShowPendingJobs();
             }
             else if (mode == ႨႷ.Ⴓ)
             {
-                form.ႥႷ();
+                form.ShowCompletedJobs();
             }
             else if (mode == ႨႷ.Ⴈ)
             {
-                form.ႥႥ();
+                form.ShowFailedJobs();
             }
 
             // Width and height in pixels for the dialog. The download view uses slightly different
@@ -232,15 +232,15 @@ namespace Crawler
 
             if (mode == ႨႷ.Ⴄ)
             {
-                form.ႥႠ();
+                form.ShowPendingJobs();
             }
             else if (mode == ႨႷ.Ⴓ)
             {
-                form.ႥႷ();
+                form.ShowCompletedJobs();
             }
             else if (mode == ႨႷ.Ⴈ)
             {
-                form.ႥႥ();
+                form.ShowFailedJobs();
             }
 
             DownloadPreference.ShowFormDialog(form, mainView, 483, 472);

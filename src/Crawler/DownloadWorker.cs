@@ -66,15 +66,15 @@ namespace Crawler
 
 		protected void ApplyProxy()
 		{
-			if (!this.Host.GetAuthenticationProvider().GetProxySettings().IsEnabled())
+			if (!this.Host.GetAuthenticationProvider().GetCredentialInfo().IsEnabled())
 			{
 				this.Proxy = null;
 				return;
 			}
-			this.Proxy = new WebProxy(this.Host.GetAuthenticationProvider().GetProxySettings().GetUserName(), this.Host.GetAuthenticationProvider().GetProxySettings().GetPriority());
-			if (this.Host.GetAuthenticationProvider().GetProxySettings().GetAuthMethod() != null)
+			this.Proxy = new WebProxy(this.Host.GetAuthenticationProvider().GetCredentialInfo().GetUserName(), this.Host.GetAuthenticationProvider().GetCredentialInfo().GetPriority());
+			if (this.Host.GetAuthenticationProvider().GetCredentialInfo().GetAuthMethod() != null)
 			{
-				ProxySettings2.SetCredentials(this.Proxy, new NetworkCredential(this.Host.GetAuthenticationProvider().GetProxySettings().GetAuthMethod().GetUserName(), this.Host.GetAuthenticationProvider().GetProxySettings().GetAuthMethod().GetPassword()), 167, 143);
+				ProxySettings2.SetCredentials(this.Proxy, new NetworkCredential(this.Host.GetAuthenticationProvider().GetCredentialInfo().GetAuthMethod().GetUserName(), this.Host.GetAuthenticationProvider().GetCredentialInfo().GetAuthMethod().GetPassword()), 167, 143);
 			}
 		}
 
@@ -333,7 +333,7 @@ namespace Crawler
 		{
 			this.ReplaceExistingFile(source, destination);
 			this.workerArgs.Context.AddCompletedDownloadJob(this.CurrentJob);
-			this.workerArgs.Context.GetJobStatistics().AddDownloadedBytes(size);
+			this.workerArgs.Context.GetJobStatistics().AddDownloadBytes(size);
 		}
 
 		public void ProcessJob(Velrinia.WebSpider.JobType job, string partialPath)
@@ -484,7 +484,7 @@ namespace Crawler
 							job = Velrinia.WebSpider.RetryJob.WrapWithRetry(job, this.SavePath, this.workerArgs.Context, true);
 						}
 					}
-					this.workerArgs.Context.AddFailedDownloadJob(this.CurrentJob);
+					this.workerArgs.Context.AddFailedDownloadJob(job);
 				}
 			}
 			this.workerArgs.IsActive = true;
@@ -585,7 +585,7 @@ namespace Crawler
 		{
 			if (this.CurrentJob == null)
 			{
-				if (!this.Host.GetProjectSettings().IsRunnable())
+				if (!this.Host.GetProjectSettings().IsWorkerRunning())
 				{
 					try
 					{
@@ -643,7 +643,7 @@ namespace Crawler
 					}
 					this.DownloadedBytes = 0L;
 					this.TotalBytes = -1L;
-					Velrinia.WebSpider.JobType job = this.workerArgs.Context.suspendedDownloadJobs.Dequeue();
+					Velrinia.WebSpider.JobType job = this.workerArgs.Context.suspendedDownloadJobs.Remove();
 					if (job != null)
 					{
 						this.CurrentJob = job;
@@ -659,7 +659,7 @@ namespace Crawler
 					}
 					else
 					{
-						this.CurrentJob = this.workerArgs.Context.pendingDownloadJobQueue.Dequeue();
+						this.CurrentJob = this.workerArgs.Context.pendingDownloadJobQueue.Remove();
 						this.SavePath = null;
 						this.DispatchJob();
 					}
@@ -722,7 +722,7 @@ namespace Crawler
 			bool isRewritten = false;
 			if (isFolder && UrlHelper.GetCharAt(url, AppMainMenu.GetStringLength(url, 858, 838) - 1, 283, 268) == '/')
 			{
-				if (CharSearch.IndexOfChar(url, '?', 979, 945) == -1)
+				if (CharSearch.IndexOf(url, '?', 979, 945) == -1)
 				{
 					url = CollectionHelpers.Concat(url, SpiderResponse.DecodeString(1548444112, 2), 597, 589);
 				}
@@ -770,7 +770,7 @@ namespace Crawler
 			{
 				'/'
 			}, 361, 359);
-			int num = CharSearch.IndexOfChar(url, ':', 892, 798) + 3;
+			int num = CharSearch.IndexOf(url, ':', 892, 798) + 3;
 			if (num >= AppMainMenu.GetStringLength(url, 20, 8))
 			{
 				return SpiderResponse.DecodeString(1548444449, 6);

@@ -130,10 +130,10 @@ namespace Crawler
 		[StructLayout(LayoutKind.Auto)]
 		internal struct RuleLists
 		{
-			internal ArrayList First;
-			internal ArrayList Second;
-			internal ArrayList Third;
-			internal ArrayList Fourth;
+			internal ArrayList Ⴓ;
+			internal ArrayList Ⴀ;
+			internal ArrayList Ⴍ;
+			internal ArrayList Ⴃ;
 		}
 	}
 }

@@ -52,7 +52,7 @@ namespace Crawler
             }
             this.FillFields();
             this.SetLabelTexts();
-            ControlHelper.ProcessControls(base.Controls);
+            Velrinia.Tool.Windows.WinXPControlStyle.apply(base.Controls);
         }
 
         /// <summary>

@@ -70,7 +70,7 @@ namespace Crawler
             // methods and the tab handler test for null before they fill them.
             this.ui.linksListView = null;
             this.ui.logListView = null;
-            ControlHelper.ProcessControls(base.Controls);
+            Velrinia.Tool.Windows.WinXPControlStyle.apply(base.Controls);
         }
 
         #endregion
@@ -661,7 +661,7 @@ namespace Crawler
                 }
                 // The flags are computed from the job at the head of the queue, not from the
                 // selected rows.
-                JobType job = this.GetCurrentQueue().PeekJob();
+                JobType job = this.GetCurrentQueue().Peek();
                 // Indexes 6 and 7 match the run-selected and run-selected-forced menu entries;
                 // both stay off while the queue runs or when the head job reports it cannot run.
                 if (busy || !job.IsRunnable())
@@ -702,7 +702,7 @@ namespace Crawler
                 {
                     states[15] = false;
                 }
-                JobType job = this.GetCurrentQueue().PeekJob();
+                JobType job = this.GetCurrentQueue().Peek();
                 if (busy || !job.IsRunnable())
                 {
                     states[8] = false;

@@ -40,7 +40,7 @@ namespace Crawler
 			OptionsForm.SetSelectedIndex(controls.FirstComboBox, 1, 903, 1018);
 			base.ActiveControl = controls.FirstTextBox;
 
-			ControlHelper.ProcessControls(base.Controls);
+			Velrinia.Tool.Windows.WinXPControlStyle.apply(base.Controls);
 		}
 
 		protected override void Dispose(bool disposing)

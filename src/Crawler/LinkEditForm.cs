@@ -83,7 +83,7 @@ namespace Crawler
             // several times here; LoadLink sets it once more at the end.
             LoadLink(filter);
 
-            ControlHelper.ProcessControls(Utilities.GetControls(this, 651, 766));
+            Velrinia.Tool.Windows.WinXPControlStyle.apply(Utilities.GetControls(this, 651, 766));
         }
 
         #endregion
@@ -126,7 +126,7 @@ namespace Crawler
             BrowserView.HideControl(this, 752, 707);
 
             // _group_Link
-            MainPresenter.StatusWorker.GetControls(_group_Link, 46, 99).AddRange(new Control[]
+            Utilities.GetControls(_group_Link, 46, 99).AddRange(new Control[]
             {
                 _group_Preview,
                 _comboBox_HasDes,
@@ -146,7 +146,7 @@ namespace Crawler
             JobQueue.SetTabStop(_group_Link, false, 116, 93);
 
             // _group_Preview
-            MainPresenter.StatusWorker.GetControls(_group_Preview, 495, 418).AddRange(new Control[] { _box_Preview });
+            Utilities.GetControls(_group_Preview, 495, 418).AddRange(new Control[] { _box_Preview });
             ObjectWarehouse.SetFlatStyle(_group_Preview, FlatStyle.System, 829, 857);
             MainWindow.SetControlLocation(_group_Preview, new Point(248, 10), 531, 553);
             OptionsForm.SetControlName(_group_Preview, StartupController.DecodeString(527352277, 6), 151, 169);
@@ -318,7 +318,7 @@ namespace Crawler
         public static string BuildLinkPreview(string tagName, string uriAttName, string baseAttName, string hasDescription)
         {
             if(tagName == null
-                || PreferenceForm.IsEqual(StreamHelper.PrepareText(tagName, 865, 841), SpiderResponse.DecodeString(1548444448, 7), 418, 490))
+                || PreferenceForm.IsEqual(StreamHelper.TrimText(tagName, 865, 841), SpiderResponse.DecodeString(1548444448, 7), 418, 490))
             {
                 return null;
             }
@@ -409,13 +409,13 @@ namespace Crawler
             // Checks run in order and stop at the first failure; focus moves to the offending box.
             string message = null;
 
-            if(PreferenceForm.IsEqual(StreamHelper.PrepareText(Authentication.GetControlText(_box_TagName, 575, 561), 986, 1010), SpiderResponse.DecodeString(1548444454, 1), 59, 115))
+            if(PreferenceForm.IsEqual(StreamHelper.TrimText(Authentication.GetControlText(_box_TagName, 575, 561), 986, 1010), SpiderResponse.DecodeString(1548444454, 1), 59, 115))
             {
                 message = HelpText;
                 ActiveControl = _box_TagName;
             }
-            else if(PreferenceForm.IsEqual(StreamHelper.PrepareText(Authentication.GetControlText(_box_UriAttName, 530, 540), 586, 610), SpiderResponse.DecodeString(1548444450, 5), 882, 826)
-                && !PreferenceForm.IsEqual(FilterRuleCollection.NormalizePath(StreamHelper.PrepareText(Authentication.GetControlText(_box_TagName, 1020, 1010), 630, 606), 538, 554), MainPresenter.StatusWorker.LookupText(61049652, 7), 480, 424))
+            else if(PreferenceForm.IsEqual(StreamHelper.TrimText(Authentication.GetControlText(_box_UriAttName, 530, 540), 586, 610), SpiderResponse.DecodeString(1548444450, 5), 882, 826)
+                && !PreferenceForm.IsEqual(FilterRuleCollection.NormalizePath(StreamHelper.TrimText(Authentication.GetControlText(_box_TagName, 1020, 1010), 630, 606), 538, 554), MainPresenter.StatusWorker.LookupText(61049652, 7), 480, 424))
             {
                 message = TitleText;
                 ActiveControl = _box_UriAttName;

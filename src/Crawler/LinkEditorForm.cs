@@ -4,15 +4,10 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Web;
-using Velrinia.ServerUtility;
-using Velrinia.Utility.Web;
-using Velrinia.Utility.Sorting;
 using Velrinia.Utility.Data;
-using Velrinia.Diagnostics;
 using Velrinia.WebSpider;
 using Velrinia.Application;
 using Velrinia.Application.WebSpiderFamily.UserInterface.Model;
-using Velrinia.Application.WebSpiderFamily.UserInterface.Model.Request;
 
 
 namespace Crawler
@@ -60,7 +55,7 @@ namespace Crawler
 			InitializeComponent();
 			LoadLinks();
 
-			ControlHelper.ProcessControls(this.Controls);
+			Velrinia.Tool.Windows.WinXPControlStyle.apply(this.Controls);
 		} // constructor
 
 

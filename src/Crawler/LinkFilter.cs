@@ -217,7 +217,7 @@ namespace Crawler
             int colonIndex;
 
             hostName = DownloadWorker.ExtractHost(url);
-            colonIndex = CharSearch.Ⴓ(hostName, ':', 442, 472);
+            colonIndex = CharSearch.IndexOf(hostName, ':', 442, 472);
 
             if (colonIndex == -1)
             {
@@ -347,7 +347,7 @@ namespace Crawler
 
             value = link.Ⴗ;
 
-            if (filter.IsLocked() && !ContainsAny(value, filter.Ⴜ()))
+            if (filter.IsLocked() && !ContainsAny(value, filter.GetStartUrls()))
             {
                 return false;
             }
@@ -459,7 +459,7 @@ namespace Crawler
                 return SpiderResponse.DecodeString(1548444455, 0);
             }
 
-            if (slashIndex == (CharSearch.Ⴓ(url, ':', 441, 475) + 2))
+            if (slashIndex == (CharSearch.IndexOf(url, ':', 441, 475) + 2))
             {
                 return null;
             }

@@ -14,6 +14,12 @@ namespace Crawler
 	/// </summary>
 	public class LoginForm : Form
 	{
+		// Stand-in for the hidden-string decoder: the texts are not in the tree.
+		public static string DecodeString(int id, int key)
+		{
+			return "#" + (id ^ key);
+		}
+
 		public readonly string Caption;
 
 		private struct Parameters
@@ -50,7 +56,7 @@ namespace Crawler
 			// The hint must be set after InitializeComponent, which sets its own text on the hint
 			// box and would overwrite it.
 			JobType.SetControlText(par.hint_textbox, authentication.hint, 760, 650);
-			ControlHelper.ProcessControls(Controls);
+			Velrinia.Tool.Windows.WinXPControlStyle.apply(Controls);
 		}
 
 		/// <summary>
@@ -182,6 +188,21 @@ namespace Crawler
 		private void cancel_button_Click(object sender, EventArgs e)
 		{
 			LinkTag.SetDialogResult(this, DialogResult.Cancel, 555, 550);
+		}
+
+		internal static void SerializeTo(System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter, System.IO.Stream stream, object graph, int key1, int key2)
+		{
+			formatter.Serialize(stream, graph);
+		}
+
+		internal static void SetEnabled(Control control, bool enabled, int key1, int key2)
+		{
+			control.Enabled = enabled;
+		}
+
+		internal static void BindSelectionChanged(ComboBox comboBox, EventHandler handler, int key1, int key2)
+		{
+			comboBox.SelectedIndexChanged += handler;
 		}
 
 		[StructLayout(LayoutKind.Auto)]

@@ -128,7 +128,7 @@ namespace Crawler
 			int first = -1, second = -1;
 			// The two values are only filled in by this call; when it returns false they are shown
 			// to the user, otherwise the failure handler runs instead of the message box.
-			if(CharSearch.Ⴄ(ref first, ref second))
+			if(Velrinia.Tool.Windows.Internet.isConnected(ref first, ref second))
 			{
 				if(state.Extra != null) Velrinia.Application.WebSpiderFamily.UserInterface.Model.ViewOptions.InvokeDelegate(state.Extra, new object[]{state.Body}, 250, 236);
 				return;
@@ -290,7 +290,7 @@ namespace Crawler
 			{
 				// If the line has no separator the search yields -1 in the usual convention, so
 				// the whole line is returned unchanged.
-				return line.Substring(CharSearch.Ⴓ(line, '=', 599, 565) + 1);
+				return line.Substring(CharSearch.IndexOf(line, '=', 599, 565) + 1);
 			} // GetValue
 
 			/// <summary>

@@ -9,6 +9,8 @@ using Microsoft.Win32;
 using Velrinia.Application.WebSpiderFamily.UserInterface.Model;
 using Velrinia.WebSpider;
 using ApplicationContext = Velrinia.Application.WebSpiderFamily.UserInterface.Model.ApplicationContext;
+using OpenFileDialog = System.Windows.Forms.OpenFileDialog;
+using SaveFileDialog = System.Windows.Forms.SaveFileDialog;
 
 namespace Crawler
 {
@@ -88,23 +90,23 @@ namespace Crawler
             {
                 SaveProject(((IJobHost)holder.container).GetProjectContext(), ((IJobHost)holder.container).GetProjectSettings(), holder.container);
             }
-            else if (sender == (object)menu.RecentProject1Item)
+            else if (sender == (object)menu.RecentProjectItem1)
             {
                 this.OpenRecentProject(0);
             }
-            else if (sender == (object)menu.RecentProject2Item)
+            else if (sender == (object)menu.RecentProjectItem2)
             {
                 this.OpenRecentProject(1);
             }
-            else if (sender == (object)menu.RecentProject3Item)
+            else if (sender == (object)menu.RecentProjectItem3)
             {
                 this.OpenRecentProject(2);
             }
-            else if (sender == (object)menu.RecentProject4Item)
+            else if (sender == (object)menu.RecentProjectItem4)
             {
                 this.OpenRecentProject(3);
             }
-            else if (sender == (object)menu.ExitItem)
+            else if (sender == (object)menu.FileMenuItem12)
             {
                 CloseApplication(holder.container);
             }
@@ -153,7 +155,7 @@ namespace Crawler
             holder.container.ShowStatus(HelperMethods.StringResources.ResourceKey12);
             ((IProjectProcessor)holder.container).ProcessProject(null, null, null);
 
-            holder.container.GetCrawler().ReleaseResources();
+            holder.container.GetCrawler().NavigateHome();
             Job.CollectGarbage(658, 764);
 
             GC.WaitForPendingFinalizers();
@@ -701,7 +703,7 @@ namespace Crawler
         {
             string path = ((IJobHost)holder.container).GetProjectContext().saveFilePath;
 
-            if (path == null || PreferenceForm.IsEqual(StreamHelper.GetFileExtension(path, 764, 724), SpiderResponse.DecodeString(1548444453, 2), 889, 817))
+            if (path == null || PreferenceForm.IsEqual(StreamHelper.TrimText(path, 764, 724), SpiderResponse.DecodeString(1548444453, 2), 889, 817))
             {
                 return SaveProject(((IJobHost)holder.container).GetProjectContext(), ((IJobHost)holder.container).GetProjectSettings(), holder.container);
             }

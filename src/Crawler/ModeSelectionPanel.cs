@@ -84,7 +84,7 @@ namespace Crawler
 		/// </summary>
 		public static string GetModeLabel(ProjectContext project)
 		{
-			object modeValue= project.GetAdditionalProperty(ProjectContext.ADDITIONAL_PROPERTY_ID_ENUM.PROJECT_MODE_BASIC_PROPERTY_ID);
+			object modeValue= project.GetAdditionalProperty(ProjectContext.ADDITIONAL_PROPERTY_ID_ENUM.PROJECT_MODE);
 			if(modeValue==null)
 			{
 				return "None";
@@ -354,25 +354,25 @@ namespace Crawler
 			{
 				// This check runs after the defaults were copied, so a blocked choice still leaves
 				// the project with default preferences. No mode property is written in that case.
-				if(this.dialog.GetHost().GetEditionName()=="RestrictedEdition")
+				if(this.dialog.GetHost().GetProjectPath()=="RestrictedEdition")
 				{
 					MessageBox.Show(this, this.radioButton_MirrorWholeWebsite.Text, this.dialog.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					// Returning false keeps the user on this page.
 					return false;
 				}
-				dialog.GetProject().SetAdditionalProperty(ProjectContext.ADDITIONAL_PROPERTY_ID_ENUM.PROJECT_MODE_BASIC_PROPERTY_ID, ProjectContext.PROJECT_MODE_ENUM.COPY_WEBSITE_FOR_OFFLINE_BROWSING);
+				dialog.GetProject().SetAdditionalProperty(ProjectContext.ADDITIONAL_PROPERTY_ID_ENUM.PROJECT_MODE, ProjectContext.PROJECT_MODE_ENUM.COPY_WEBSITE_FOR_OFFLINE_BROWSING);
 				dialog.UseFullPageList();
 				this.ApplyOfflineMode();
 			}
 			else if(this.radioButton_CrawlForInterestedFiles.Checked==true)
 			{
-				dialog.GetProject().SetAdditionalProperty(ProjectContext.ADDITIONAL_PROPERTY_ID_ENUM.PROJECT_MODE_BASIC_PROPERTY_ID, ProjectContext.PROJECT_MODE_ENUM.CRAWL_WEBSITE_FOR_FILES);
+				dialog.GetProject().SetAdditionalProperty(ProjectContext.ADDITIONAL_PROPERTY_ID_ENUM.PROJECT_MODE, ProjectContext.PROJECT_MODE_ENUM.CRAWL_WEBSITE_FOR_FILES);
 				dialog.UseFullPageList();
 				this.ApplyFileDownloadMode();
 			}
 			else if(this.radioButton_DownloadListOfFiles.Checked==true)
 			{
-				dialog.GetProject().SetAdditionalProperty(ProjectContext.ADDITIONAL_PROPERTY_ID_ENUM.PROJECT_MODE_BASIC_PROPERTY_ID, ProjectContext.PROJECT_MODE_ENUM.DOWNLOAD_FILES_AT_KNOWN_ADDRESSES);
+				dialog.GetProject().SetAdditionalProperty(ProjectContext.ADDITIONAL_PROPERTY_ID_ENUM.PROJECT_MODE, ProjectContext.PROJECT_MODE_ENUM.DOWNLOAD_FILES_AT_KNOWN_ADDRESSES);
 				// This mode uses the reduced page list and changes no download, save or link
 				// settings beyond the defaults copied above.
 				dialog.UseReducedPageList();
@@ -380,13 +380,13 @@ namespace Crawler
 			}
 			else if(this.radioButton_CreateMirrors.Checked==true)
 			{
-				dialog.GetProject().SetAdditionalProperty(ProjectContext.ADDITIONAL_PROPERTY_ID_ENUM.PROJECT_MODE_BASIC_PROPERTY_ID, ProjectContext.PROJECT_MODE_ENUM.CREATE_WEBSITE_MIRRORS);
+				dialog.GetProject().SetAdditionalProperty(ProjectContext.ADDITIONAL_PROPERTY_ID_ENUM.PROJECT_MODE, ProjectContext.PROJECT_MODE_ENUM.CREATE_WEBSITE_MIRRORS);
 				dialog.UseFullPageList();
 				this.ApplyMirrorMode();
 			}
 			else if(this.radioButton_VisualizeWebSite.Checked==true)
 			{
-				dialog.GetProject().SetAdditionalProperty(ProjectContext.ADDITIONAL_PROPERTY_ID_ENUM.PROJECT_MODE_BASIC_PROPERTY_ID, ProjectContext.PROJECT_MODE_ENUM.EXPLORE_WEBSITE_STRUCTURES);
+				dialog.GetProject().SetAdditionalProperty(ProjectContext.ADDITIONAL_PROPERTY_ID_ENUM.PROJECT_MODE, ProjectContext.PROJECT_MODE_ENUM.EXPLORE_WEBSITE_STRUCTURES);
 				dialog.UseFullPageList();
 				this.ApplyExploreMode();
 			}
@@ -428,7 +428,7 @@ namespace Crawler
 			// Any category in the host's favourite file types replaces the built-in list for that
 			// category. If a category appears more than once, the last entry wins. Categories not
 			// found keep the built-in list.
-			DownloadConstrains.FileTypeSizeInfo[] mySelection= this.dialog.GetHost().GetDefaultOptions().myFavoritesOptions.myFavoriteFileTypes;
+			DownloadConstrains.FileTypeSizeInfo[] mySelection= this.dialog.GetHost().GetAppContext().myFavoritesOptions.myFavoriteFileTypes;
 			for(int i= 0; i< mySelection.Length; ++i)
 			{
 				DownloadConstrains.FileTypeSizeInfo tempFileTypeInfo= mySelection[i];
@@ -504,7 +504,7 @@ namespace Crawler
 		public void CopyDefaultPreferences()
 		{
 			Preferences projectPreferences= this.dialog.GetProject().preferences;
-			Preferences defaultPreferences= this.dialog.GetHost().GetDefaultOptions().preferences;
+			Preferences defaultPreferences= this.dialog.GetHost().GetAppContext().preferences;
 			// Every pass starts restricted to the main server. Only the file-download mode lifts
 			// this.
 			this.dialog.GetProject().parsingConstrains.isMainServerOnly= true;

@@ -52,13 +52,13 @@ namespace Crawler
 		{
 			// The border pen, button height and text font live in the shared controls struct that
 			// the painting code reads.
-			this.controls.BorderPen = new Pen(Color.FromArgb(201, 201, 194), 1f);
-			this.controls.ButtonHeight = 42;
+			this.controls.pen = new Pen(Color.FromArgb(201, 201, 194), 1f);
+			this.controls.value = 42;
 			this.Controller = controller;
 			this.InitializeComponent();
 			// The text font is one point larger than the control font and is created after
 			// InitializeComponent has set up the control.
-			this.controls.TextFont = new Font(Font.FontFamily, Font.Size + 1f);
+			this.controls.font = new Font(Font.FontFamily, Font.Size + 1f);
 			this.AssignButtonImages();
 			// The first state pass runs with no project, crawl or download, so the enabled state
 			// comes only from the menu.
@@ -71,22 +71,22 @@ namespace Crawler
 			MouseDown += new MouseEventHandler(this.HandleMouseDown);
 			MouseUp += new MouseEventHandler(this.HandleMouseUp);
 			MouseLeave += new EventHandler(this.HandleMouseLeave);
-			ControlHelper.ProcessControls(Controls);
+			Velrinia.Tool.Windows.WinXPControlStyle.apply(Controls);
 			return;
 		}
 
 		protected void HandleMouseLeave(object sender, EventArgs e)
 		{
 			// Leaving the bar clears both pressed and hover state, so no button stays highlighted.
-			this.controls.PressedButton = null;
-			this.controls.HotButton = null;
+			this.controls.button5 = null;
+			this.controls.button6 = null;
 			this.Refresh();
 			return;
 		}
 
 		protected void HandleMouseUp(object sender, MouseEventArgs e)
 		{
-			this.controls.PressedButton = null;
+			this.controls.button5 = null;
 			this.Refresh();
 			return;
 		}
@@ -96,9 +96,9 @@ namespace Crawler
 			ToolBarButton ToolBarButton = this.GetButtonAt(e.X);
 			// Repainting only when the button under the cursor changes avoids a Refresh on every
 			// mouse move.
-			if (ToolBarButton != this.controls.HotButton)
+			if (ToolBarButton != this.controls.button6)
 			{
-				this.controls.HotButton = ToolBarButton;
+				this.controls.button6 = ToolBarButton;
 				this.Refresh();
 			}
 			return;
@@ -107,9 +107,9 @@ namespace Crawler
 		protected void HandleMouseDown(object sender, MouseEventArgs e)
 		{
 			ToolBarButton ToolBarButton = this.GetButtonAt(e.X);
-			if (ToolBarButton != this.controls.PressedButton)
+			if (ToolBarButton != this.controls.button5)
 			{
-				this.controls.PressedButton = ToolBarButton;
+				this.controls.button5 = ToolBarButton;
 				this.Refresh();
 			}
 			return;
@@ -136,13 +136,13 @@ namespace Crawler
 			Pen Pen;
 			if (!button.Enabled)
 			{
-				Pen = this.controls.BorderPen;
+				Pen = this.controls.pen;
 			}
 			else
 			{
 				if (hot)
 				{
-					ControlPaint.DrawButton(graphics, button.Rectangle.X + button.Rectangle.Width - width, button.Rectangle.Top, width, this.controls.ButtonHeight - 2, pressed ? ButtonState.Pushed : ButtonState.Flat);
+					ControlPaint.DrawButton(graphics, button.Rectangle.X + button.Rectangle.Width - width, button.Rectangle.Top, width, this.controls.value - 2, pressed ? ButtonState.Pushed : ButtonState.Flat);
 				}
 				Pen = Pens.Black;
 			}
@@ -150,7 +150,7 @@ namespace Crawler
 			// lines shrink from 6 to 4 to 2 pixels into a downward triangle, e.g. width 15 puts x
 			// 5 pixels into the strip.
 			int x = button.Rectangle.X + button.Rectangle.Width - width + (width - 5) / 2;
-			int y = (this.controls.ButtonHeight - 3) / 2;
+			int y = (this.controls.value - 3) / 2;
 			graphics.DrawLine(Pen, x, y, x + 5, y);
 			graphics.DrawLine(Pen, x + 1, y + 1, x + 5 - 1, y + 1);
 			graphics.DrawLine(Pen, x + 2, y + 2, x + 5 - 2, y + 2);
@@ -163,7 +163,7 @@ namespace Crawler
 				Rectangle bounds = button.Rectangle;
 				int lineX = bounds.X + (bounds.Width - 2) / 2;
 				int top = bounds.Y + 2;
-				int bottom = this.controls.ButtonHeight - 5;
+				int bottom = this.controls.value - 5;
 				graphics.DrawLine(Pens.Gray, lineX, top, lineX, bottom);
 				graphics.DrawLine(Pens.White, lineX + 1, top, lineX + 1, bottom);
 				return;
@@ -191,13 +191,13 @@ namespace Crawler
 				{
 					// Hover and pressed states both use the brightened copy at the same index,
 					// along with the hot-track text color.
-					Image = this.controls.HotImages.Images[button.ImageIndex];
+					Image = this.controls.imageList.Images[button.ImageIndex];
 					brush = SystemBrushes.HotTrack;
 				}
 				graphics.DrawImage(Image, x, y);
 				if (button.Text != SpiderResponse.DecodeString(1548444463, 8))
 				{
-					graphics.DrawString(button.Text, this.controls.TextFont, brush, x + Image.Width + 4, button.Rectangle.Top + (this.controls.ButtonHeight - this.controls.TextFont.Height) / 2);
+					graphics.DrawString(button.Text, this.controls.font, brush, x + Image.Width + 4, button.Rectangle.Top + (this.controls.value - this.controls.font.Height) / 2);
 				}
 			}
 			else
@@ -219,13 +219,13 @@ namespace Crawler
 			// Pressed wins over hot, so a button held down never shows the hover look.
 			foreach (ToolBarButton ToolBarButton in Buttons)
 			{
-				if (this.controls.PressedButton == ToolBarButton)
+				if (this.controls.button5 == ToolBarButton)
 				{
 					this.DrawButton(e.Graphics, ToolBarButton, false, true);
 				}
 				else
 				{
-					if (this.controls.HotButton == ToolBarButton)
+					if (this.controls.button6 == ToolBarButton)
 					{
 						this.DrawButton(e.Graphics, ToolBarButton, true, false);
 					}
@@ -323,7 +323,7 @@ namespace Crawler
 			// The hot list is cloned from the controller's list right after it is assigned, so
 			// both have the same count and order.
 			ImageList = this.Controller.GetImageList();
-			this.controls.HotImages = CloneImageList(ImageList);
+			this.controls.imageList = CloneImageList(ImageList);
 			this.FirstButton.ImageIndex = 0;
 			this.SecondButton.ImageIndex = 1;
 			this.ThirdButton.ImageIndex = 2;
@@ -363,15 +363,15 @@ namespace Crawler
 			// When the project actions menu is off, every action button is disabled whatever its
 			// own menu item says. Buttons thirteen to fifteen have no menu item of their own and
 			// follow this flag alone.
-			if (menu.ProjectActionsItem.Enabled)
+			if (menu.ToolsMenu.Enabled)
 			{
-				SixthButton.Enabled = menu.SixthButtonItem.Enabled;
-				SeventhButton.Enabled = menu.SeventhButtonItem.Enabled;
-				EighthButton.Enabled = menu.EighthButtonItem.Enabled;
-				NinthButton.Enabled = menu.NinthButtonItem.Enabled;
-				this.TenthButton.Enabled = menu.TenthButtonItem.Enabled;
-				this.EleventhButton.Enabled = menu.EleventhButtonItem.Enabled;
-				this.TwelfthButton.Enabled = menu.TwelfthButtonItem.Enabled;
+				SixthButton.Enabled = menu.ToolsMenuItem1.Enabled;
+				SeventhButton.Enabled = menu.ToolsMenuItem2.Enabled;
+				EighthButton.Enabled = menu.ToolsMenuItem3.Enabled;
+				NinthButton.Enabled = menu.ToolsMenuItem5.Enabled;
+				this.TenthButton.Enabled = menu.ToolsMenuItem6.Enabled;
+				this.EleventhButton.Enabled = menu.ToolsMenuItem8.Enabled;
+				this.TwelfthButton.Enabled = menu.ToolsMenuItem9.Enabled;
 				this.ThirteenthButton.Enabled = true;
 				this.FourteenthButton.Enabled = true;
 				this.FifteenthButton.Enabled = true;
@@ -429,7 +429,7 @@ namespace Crawler
 			this.ThirdButton = new ToolBarButton();
 			FourthButton = new ToolBarButton();
 			this.FifthButton = new ToolBarButton();
-			this.controls.FirstSeparator = new ToolBarButton();
+			this.controls.button1 = new ToolBarButton();
 			SixthButton = new ToolBarButton();
 			SeventhButton = new ToolBarButton();
 			EighthButton = new ToolBarButton();
@@ -437,13 +437,13 @@ namespace Crawler
 			this.TenthButton = new ToolBarButton();
 			this.EleventhButton = new ToolBarButton();
 			this.TwelfthButton = new ToolBarButton();
-			this.controls.SecondSeparator = new ToolBarButton();
+			this.controls.button2 = new ToolBarButton();
 			this.ThirteenthButton = new ToolBarButton();
 			this.FourteenthButton = new ToolBarButton();
 			this.FifteenthButton = new ToolBarButton();
-			this.controls.ThirdSeparator = new ToolBarButton();
+			this.controls.button3 = new ToolBarButton();
 			this.SixteenthButton = new ToolBarButton();
-			this.controls.FourthSeparator = new ToolBarButton();
+			this.controls.button4 = new ToolBarButton();
 			this.SeventeenthButton = new ToolBarButton();
 			this.EighteenthButton = new ToolBarButton();
 			Hide();
@@ -455,7 +455,7 @@ namespace Crawler
 				this.ThirdButton,
 				FourthButton,
 				this.FifthButton,
-				this.controls.FirstSeparator,
+				this.controls.button1,
 				SixthButton,
 				SeventhButton,
 				EighthButton,
@@ -463,13 +463,13 @@ namespace Crawler
 				this.TenthButton,
 				this.EleventhButton,
 				this.TwelfthButton,
-				this.controls.SecondSeparator,
+				this.controls.button2,
 				this.ThirteenthButton,
 				this.FourteenthButton,
 				this.FifteenthButton,
-				this.controls.ThirdSeparator,
+				this.controls.button3,
 				this.SixteenthButton,
-				this.controls.FourthSeparator,
+				this.controls.button4,
 				this.SeventeenthButton,
 				this.EighteenthButton
 			});
@@ -487,7 +487,7 @@ namespace Crawler
 			this.ThirdButton.ToolTipText = ProxyServerOptions.DecryptString(600297595, 2);
 			FourthButton.ToolTipText = DownloadManager.DecryptString(806477769, 7);
 			this.FifthButton.ToolTipText = OptionsForm2.DecodeString(708812137, 0);
-			this.controls.FirstSeparator.Style = ToolBarButtonStyle.Separator;
+			this.controls.button1.Style = ToolBarButtonStyle.Separator;
 			SixthButton.ToolTipText = ProxyServerOptions.DecryptString(600297611, 2);
 			SeventhButton.ToolTipText = StringTable.DecodeString(1548163609, 0);
 			EighthButton.ToolTipText = OptionsForm2.DecodeString(708812181, 1);
@@ -495,7 +495,7 @@ namespace Crawler
 			this.TenthButton.ToolTipText = DownloadManager.DecryptString(806472885, 1);
 			this.EleventhButton.ToolTipText = ProxyServerOptions.DecryptString(600297626, 5);
 			this.TwelfthButton.ToolTipText = StringTable.DecodeString(1548163592, 1);
-			this.controls.SecondSeparator.Style = ToolBarButtonStyle.Separator;
+			this.controls.button2.Style = ToolBarButtonStyle.Separator;
 			EventHandler menuHandler = new EventHandler(this.Controller.GetOptions().GetToolsMenuPresenter().HandleEvent);
 			this.ThirteenthButton.ToolTipText = OptionsForm2.DecodeString(708812167, 2);
 			this.ThirteenthButton.Style = ToolBarButtonStyle.DropDownButton;
@@ -518,9 +518,9 @@ namespace Crawler
 			});
 			this.FourteenthButton.DropDownMenu = secondMenu;
 			this.FifteenthButton.ToolTipText = OptionsForm2.DecodeString(708812214, 1);
-			this.controls.ThirdSeparator.Style = ToolBarButtonStyle.Separator;
+			this.controls.button3.Style = ToolBarButtonStyle.Separator;
 			this.SixteenthButton.ToolTipText = ProxyServerOptions.DecryptString(600297679, 7);
-			this.controls.FourthSeparator.Style = ToolBarButtonStyle.Separator;
+			this.controls.button4.Style = ToolBarButtonStyle.Separator;
 			this.SeventeenthButton.ToolTipText = PrivacyPreference.DecodeString(540448108, 3) + base.ProductName;
 			this.EighteenthButton.Text = SpiderResponse.DecodeString(1548447478, 3);
 			this.EighteenthButton.ToolTipText = MainPresenter.StatusWorker.LookupText(61048027, 4) + base.ProductName + OptionsForm2.DecodeString(708812193, 3);

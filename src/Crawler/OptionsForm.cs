@@ -7,7 +7,7 @@ using Velrinia.Application.WebSpiderFamily.UserInterface.Model;
 
 namespace Crawler
 {
-	public class OptionsForm : System.Windows.Forms.Form
+	public partial class OptionsForm : System.Windows.Forms.Form
 	{
         private ControlState.DialogControls controls;
 		public OptionsForm()

@@ -2,6 +2,22 @@ namespace Crawler
 {
     public partial class OptionsForm2 : System.Windows.Forms.Form
     {
+        // Stand-in for the hidden-string decoder: the texts are not in the tree.
+        public static string DecodeString(int id, int key)
+        {
+            return "#" + (id ^ key);
+        }
+
+        // Stand-in for the hidden-string decoder: the texts are not in the tree.
+        public static string DecodeSecondString(int id, int key)
+        {
+            return "#" + (id ^ key);
+        }
+
+        internal static object GetHashtableValue(System.Collections.Hashtable table, short key, int keyA, int keyB) => table[key];
+
+        internal static void SetToolTipAutoPopDelay(System.Windows.Forms.ToolTip toolTip, int delay, int keyA, int keyB) => toolTip.AutoPopDelay = delay;
+
 
         public readonly string ValidationMessage;
 
@@ -41,53 +57,53 @@ namespace Crawler
             this.controls.applicationContext = context;
             this.InitializeComponent();
             // The favorites box gets no length limit, so long URL lists are not cut off.
-            FilterRule.SetMaxLength(this.controls.favoriteUrlsTextBox, int.MaxValue, 329, 283);
+            FilterRule.SetMaxLength(this.controls.folderTextBox, int.MaxValue, 329, 283);
             Velrinia.WebSpider.JobType.SetControlText(this, CollectionHelpers.Concat(mainView.GetProjectName(), Velrinia.WebSpider.PrivacyPreference.DecodeString(540449321, 8), 234, 242), 837, 823);
             // The options are loaded before the key filters are attached, so filling the boxes
             // with text is not affected by the filters.
             this.LoadOptions(mainView);
-            KeyInputFilter.AttachFilter(this.controls.autoSaveMinutesTextBox);
-            KeyInputFilter.AttachFilter(this.controls.freeDiskSpaceTextBox);
+            KeyInputFilter.AttachFilter(this.controls.limitTextBox);
+            KeyInputFilter.AttachFilter(this.controls.connectionTextBox);
             KeyInputFilter.AttachFilter(this.controls.proxyPortTextBox);
             // This runs after InitializeComponent and LoadOptions, so it sees the complete control
             // tree, including the text filled in.
-            global::Crawler.ControlHelper.ProcessControls(this.Controls);
+            global::Velrinia.Tool.Windows.WinXPControlStyle.apply(this.Controls);
         }
 
         public void ShowSpiderTab()
         {
-            StreamHelper.SelectTab(this.controls.optionsTabControl, this.controls.spiderTabPage, 881, 770);
+            StreamHelper.SelectTab(this.controls.tabControl, this.controls.filesTabPage, 881, 770);
         }
 
         public void ShowStorageTab()
         {
-            StreamHelper.SelectTab(this.controls.optionsTabControl, this.controls.storageTabPage, 718, 701);
+            StreamHelper.SelectTab(this.controls.tabControl, this.controls.connectionTabPage, 718, 701);
         }
 
         public void ShowFavoritesTab()
         {
             // Despite its name, this method selects the connection tab page.
-            StreamHelper.SelectTab(this.controls.optionsTabControl, this.controls.connectionTabPage, 854, 805);
+            StreamHelper.SelectTab(this.controls.tabControl, this.controls.proxyTabPage, 854, 805);
         }
 
         public void LoadGeneralOptions(global::Crawler.IMainView mainView)
         {
             Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions generalOptions = mainView.GetAppContext().generalOptions;
-            OptionBinder.SetCheckBoxChecked(this.controls.autoRunCheckBox, generalOptions.autoRunOpenedProject, 232, 153);
-            OptionBinder.SetCheckBoxChecked(this.controls.autoExitCheckBox, generalOptions.autoExitProgramOnCompletion, 391, 502);
-            OptionBinder.SetCheckBoxChecked(this.controls.autoShutdownCheckBox, generalOptions.autoShutdownSystemOnCompletion, 107, 26);
-            OptionBinder.SetCheckBoxChecked(this.controls.autoSaveCheckBox, generalOptions.autoSaveProject, 90, 43);
-            Velrinia.WebSpider.JobType.SetControlText(this.controls.autoSaveMinutesTextBox, generalOptions.autoSaveProjectMinutes.ToString(), 425, 475);
+            OptionBinder.SetCheckBoxChecked(this.controls.viewCheckBox, generalOptions.autoRunOpenedProject, 232, 153);
+            OptionBinder.SetCheckBoxChecked(this.controls.secondBehaviourCheckBox, generalOptions.autoExitProgramOnCompletion, 391, 502);
+            OptionBinder.SetCheckBoxChecked(this.controls.thirdBehaviourCheckBox, generalOptions.autoShutdownSystemOnCompletion, 107, 26);
+            OptionBinder.SetCheckBoxChecked(this.controls.limitCheckBox, generalOptions.autoSaveProject, 90, 43);
+            Velrinia.WebSpider.JobType.SetControlText(this.controls.limitTextBox, generalOptions.autoSaveProjectMinutes.ToString(), 425, 475);
             // The minutes box is usable only while auto-save is checked.
-            LoginForm.SetEnabled(this.controls.autoSaveMinutesTextBox, generalOptions.autoSaveProject, 283, 311);
-            OptionBinder.SetCheckBoxChecked(this.controls.soundsEnabledCheckBox, generalOptions.sounds.enabled, 692, 709);
-            OptionBinder.SetCheckBoxChecked(this.controls.recentProjectHistoryCheckBox, generalOptions.recentProjectHistoryEnabled, 158, 239);
+            LoginForm.SetEnabled(this.controls.limitTextBox, generalOptions.autoSaveProject, 283, 311);
+            OptionBinder.SetCheckBoxChecked(this.controls.fourthBehaviourCheckBox, generalOptions.sounds.enabled, 692, 709);
+            OptionBinder.SetCheckBoxChecked(this.controls.resetCheckBox, generalOptions.recentProjectHistoryEnabled, 158, 239);
             // The startup mode enum value is used directly as the combo box index, so the item
             // order must match the enum order. The same applies to display mode below.
-            global::Crawler.OptionsForm.SetSelectedIndex(this.controls.startupModeComboBox, (System.Byte)(generalOptions.startupMode), 506, 391);
-            OptionBinder.SetCheckBoxChecked(this.controls.minimizeToTrayCheckBox, generalOptions.minimizeToTray, 329, 312);
-            ((System.Windows.Forms.ListControl)(this.controls.displayModeComboBox)).SelectedIndex = (System.Int32)(generalOptions.displayMode);
-            this.controls.showToolTipsCheckBox.Checked = generalOptions.showToolTips;
+            global::Crawler.OptionsForm.SetSelectedIndex(this.controls.viewComboBox, (System.Byte)(generalOptions.startupMode), 506, 391);
+            OptionBinder.SetCheckBoxChecked(this.controls.behaviourCheckBox, generalOptions.minimizeToTray, 329, 312);
+            ((System.Windows.Forms.ListControl)(this.controls.behaviourComboBox)).SelectedIndex = (System.Int32)(generalOptions.displayMode);
+            this.controls.dependentCheckBox.Checked = generalOptions.showToolTips;
             // These handlers are called with null arguments to bring dependent control states in
             // line with the values just loaded. They are not responding to a user event here.
             this.UpdateApplyEnabled(null, null);
@@ -103,14 +119,14 @@ namespace Crawler
             if (rules.Length < 1) return;
             // The rows are added between BeginListUpdate and EndUpdate, so the list repaints once
             // instead of after every row.
-            MainPresenter.BeginListUpdate(this.controls.fileTypesListView, 720, 644);
+            MainPresenter.BeginListUpdate(this.controls.fileTypeListView, 720, 644);
             foreach (Velrinia.WebSpider.DownloadConstrains.FileTypeSizeInfo info in rules)
             {
                 // The four subitems must stay in this order, because CollectFileTypeRules reads
                 // them back by index 1 to 3.
-                ListViewHelper.GetItems(this.controls.fileTypesListView, 350, 367).Add(new System.Windows.Forms.ListViewItem(new string[] { info.category, DownloadConstraintsPanel.JoinWords(info.extensions), DownloadConstraintsPanel.FormatMinSize(info.sizeRange), DownloadConstraintsPanel.FormatMaxSize(info.sizeRange) }));
+                ListViewHelper.GetItems(this.controls.fileTypeListView, 350, 367).Add(new System.Windows.Forms.ListViewItem(new string[] { info.category, DownloadConstraintsPanel.JoinWords(info.extensions), DownloadConstraintsPanel.FormatMinSize(info.sizeRange), DownloadConstraintsPanel.FormatMaxSize(info.sizeRange) }));
             }
-            this.controls.fileTypesListView.EndUpdate();
+            this.controls.fileTypeListView.EndUpdate();
         }
 
         public void LoadFavorites(global::Crawler.IMainView mainView)
@@ -118,7 +134,7 @@ namespace Crawler
             Velrinia.Application.WebSpiderFamily.UserInterface.Model.MyFavoritesOptions favoritesOptions = mainView.GetAppContext().myFavoritesOptions;
             if (favoritesOptions.myFavoriteURLs != null)
             {
-                global::Crawler.ControlHelpers3.SetLines(this.controls.favoriteUrlsTextBox, favoritesOptions.myFavoriteURLs, 923, 1022);
+                global::Crawler.ControlHelpers3.SetLines(this.controls.folderTextBox, favoritesOptions.myFavoriteURLs, 923, 1022);
             }
             this.LoadFileTypeRules(favoritesOptions.myFavoriteFileTypes);
         }
@@ -126,7 +142,7 @@ namespace Crawler
         public void LoadProxyOptions(global::Crawler.IMainView mainView)
         {
             Velrinia.Application.WebSpiderFamily.UserInterface.Model.ProxyServerOptions proxyOptions = mainView.GetAppContext().proxyServerOptions;
-            OptionBinder.SetCheckBoxChecked(this.controls.proxyEnabledCheckBox, proxyOptions.proxyServerEnabled, 947, 962);
+            OptionBinder.SetCheckBoxChecked(this.controls.useProxyCheckBox, proxyOptions.proxyServerEnabled, 947, 962);
             // The address, port and credentials are filled in only while the proxy is enabled.
             // When it is disabled, the fields stay at their designer values and are greyed out.
             if (proxyOptions.proxyServerEnabled)
@@ -156,7 +172,7 @@ namespace Crawler
             // The stored limit is in bytes and is shown in whole megabytes. Integer division drops
             // any remainder, so 524288000 bytes shows as 500, and anything under 1048576 bytes
             // shows as 0.
-            Velrinia.WebSpider.JobType.SetControlText(this.controls.freeDiskSpaceTextBox, (memoryOptions.freeDiskSpaceLimitBytes / 1048576).ToString(), 438, 452);
+            Velrinia.WebSpider.JobType.SetControlText(this.controls.connectionTextBox, (memoryOptions.freeDiskSpaceLimitBytes / 1048576).ToString(), 438, 452);
         }
 
         public void LoadOptions(global::Crawler.IMainView mainView)
@@ -169,24 +185,24 @@ namespace Crawler
             // to its host panel at a fixed offset.
             this.controls.downloadPreferencePage = new global::Crawler.ControlHelpers2(mainView.GetAppContext());
             MainWindow.SetControlLocation(this.controls.downloadPreferencePage, new System.Drawing.Point(10, 46), 145, 171);
-            MainPresenter.StatusWorker.GetControls(this.controls.downloadPageHost, 128, 205).Add(this.controls.downloadPreferencePage);
+            Utilities.GetControls(this.controls.infoTabPage, 128, 205).Add(this.controls.downloadPreferencePage);
         }
 
         public bool SaveGeneralOptions(global::Crawler.IMainView mainView)
         {
             System.Boolean result = true;
             Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions generalOptions = mainView.GetAppContext().generalOptions;
-            generalOptions.autoRunOpenedProject = global::Crawler.SettingsForm2.IsChecked(this.controls.autoRunCheckBox, 332, 265);
-            generalOptions.autoExitProgramOnCompletion = global::Crawler.SettingsForm2.IsChecked(this.controls.autoExitCheckBox, 624, 565);
-            generalOptions.autoShutdownSystemOnCompletion = global::Crawler.SettingsForm2.IsChecked(this.controls.autoShutdownCheckBox, 792, 861);
-            generalOptions.autoSaveProject = global::Crawler.SettingsForm2.IsChecked(this.controls.autoSaveCheckBox, 909, 968);
+            generalOptions.autoRunOpenedProject = global::Crawler.SettingsForm2.IsChecked(this.controls.viewCheckBox, 332, 265);
+            generalOptions.autoExitProgramOnCompletion = global::Crawler.SettingsForm2.IsChecked(this.controls.secondBehaviourCheckBox, 624, 565);
+            generalOptions.autoShutdownSystemOnCompletion = global::Crawler.SettingsForm2.IsChecked(this.controls.thirdBehaviourCheckBox, 792, 861);
+            generalOptions.autoSaveProject = global::Crawler.SettingsForm2.IsChecked(this.controls.limitCheckBox, 909, 968);
             // The minutes are parsed and checked only while auto-save is on. With it off, the
             // previous minutes value is kept, whatever the box holds.
-            if (global::Crawler.SettingsForm2.IsChecked(this.controls.autoSaveCheckBox, 515, 582))
+            if (global::Crawler.SettingsForm2.IsChecked(this.controls.limitCheckBox, 515, 582))
             {
                 try
                 {
-                    generalOptions.autoSaveProjectMinutes = BrowserView.ParseUInt(Velrinia.WebSpider.Authentication.GetControlText(this.controls.autoSaveMinutesTextBox, 309, 315), 0, 109);
+                    generalOptions.autoSaveProjectMinutes = BrowserView.ParseUInt(Velrinia.WebSpider.Authentication.GetControlText(this.controls.limitTextBox, 309, 315), 0, 109);
                     // Zero minutes is treated like unparsable input, so it goes through the same
                     // catch path that selects the General tab and shows ValidationMessage.
                     if (generalOptions.autoSaveProjectMinutes == 0) throw new System.Exception(Velrinia.WebSpider.PrivacyPreference.DecodeString(540449323, 1));
@@ -197,23 +213,23 @@ namespace Crawler
                     // general settings below are still copied even though the method returns
                     // false.
                     result = false;
-                    StreamHelper.SelectTab(this.controls.optionsTabControl, this.controls.generalTabPage, 767, 652);
-                    this.ActiveControl = this.controls.autoSaveMinutesTextBox;
+                    StreamHelper.SelectTab(this.controls.tabControl, this.controls.generalTabPage, 767, 652);
+                    this.ActiveControl = this.controls.limitTextBox;
                     UiHelpers.ShowMessage(this, this.ValidationMessage, Velrinia.WebSpider.Authentication.GetControlText(this, 6, 8), System.Windows.Forms.MessageBoxButtons.OK, 126, 122);
-                    LinkEditorForm.SelectAllText(this.controls.autoSaveMinutesTextBox, 965, 919);
+                    LinkEditorForm.SelectAllText(this.controls.limitTextBox, 965, 919);
                 }
             }
             // The selected index is cast straight back to the enum, which relies on the same item
             // order used when loading.
-            generalOptions.startupMode = (global::Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.StartupMode)(MessageDialog.GetSelectedIndex(this.controls.startupModeComboBox, 559, 529));
-            generalOptions.minimizeToTray = global::Crawler.SettingsForm2.IsChecked(this.controls.minimizeToTrayCheckBox, 1011, 950);
-            generalOptions.displayMode = (global::Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.DisplayMode)(((System.Windows.Forms.ListControl)(this.controls.displayModeComboBox)).SelectedIndex);
-            generalOptions.showToolTips = this.controls.showToolTipsCheckBox.Checked;
-            generalOptions.recentProjectHistoryEnabled = this.controls.recentProjectHistoryCheckBox.Checked;
-            generalOptions.sounds.enabled = this.controls.soundsEnabledCheckBox.Checked;
+            generalOptions.startupMode = (global::Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.StartupMode)(MessageDialog.GetSelectedIndex(this.controls.viewComboBox, 559, 529));
+            generalOptions.minimizeToTray = global::Crawler.SettingsForm2.IsChecked(this.controls.behaviourCheckBox, 1011, 950);
+            generalOptions.displayMode = (global::Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.DisplayMode)(((System.Windows.Forms.ListControl)(this.controls.behaviourComboBox)).SelectedIndex);
+            generalOptions.showToolTips = this.controls.dependentCheckBox.Checked;
+            generalOptions.recentProjectHistoryEnabled = this.controls.resetCheckBox.Checked;
+            generalOptions.sounds.enabled = this.controls.fourthBehaviourCheckBox.Checked;
             // The recent-projects menu item is updated immediately, before the remaining sections
             // have been validated.
-            mainView.GetOptions().recentProjectsMenuItem.Enabled = this.controls.recentProjectHistoryCheckBox.Checked;
+            mainView.GetOptions().RecentProjectListMenu.Enabled = this.controls.resetCheckBox.Checked;
             return result;
         }
 
@@ -221,12 +237,12 @@ namespace Crawler
         {
             // An empty list view returns without assigning, so previously stored file-type rules
             // remain. Rows therefore cannot be cleared down to none through this path.
-            if (ListViewHelper.GetItems(this.controls.fileTypesListView, 80, 97).Count < 1) return;
-            Velrinia.WebSpider.DownloadConstrains.FileTypeSizeInfo[] rules = new Velrinia.WebSpider.DownloadConstrains.FileTypeSizeInfo[ListViewHelper.GetItems(this.controls.fileTypesListView, 934, 919).Count];
+            if (ListViewHelper.GetItems(this.controls.fileTypeListView, 80, 97).Count < 1) return;
+            Velrinia.WebSpider.DownloadConstrains.FileTypeSizeInfo[] rules = new Velrinia.WebSpider.DownloadConstrains.FileTypeSizeInfo[ListViewHelper.GetItems(this.controls.fileTypeListView, 934, 919).Count];
             int index = 0;
-            for (index = 0; index < this.controls.fileTypesListView.Items.Count; index++)
+            for (index = 0; index < this.controls.fileTypeListView.Items.Count; index++)
             {
-                System.Windows.Forms.ListViewItem item = ListViewHelper.GetItems(this.controls.fileTypesListView, 839, 886)[index];
+                System.Windows.Forms.ListViewItem item = ListViewHelper.GetItems(this.controls.fileTypeListView, 839, 886)[index];
                 // Each row is read back by column position: category, extensions, minimum size and
                 // maximum size. This matches the order in which LoadFileTypeRules builds the row.
                 rules[index] = new Velrinia.WebSpider.DownloadConstrains.FileTypeSizeInfo(global::Crawler.SettingsForm.GetItemText(item, 798, 775), DownloadConstraintsPanel.SplitWords(Velrinia.WebSpider.MainJobStatistics.GetSubItems(item, 192, 240)[1].Text), JobOptionsForm.ParseSizeRange(Velrinia.WebSpider.MainJobStatistics.GetSubItems(item, 516, 564)[2].Text, Velrinia.WebSpider.MainJobStatistics.GetSubItems(item, 508, 460)[3].Text));
@@ -239,16 +255,16 @@ namespace Crawler
             Velrinia.Application.WebSpiderFamily.UserInterface.Model.MyFavoritesOptions favoritesOptions = mainView.GetAppContext().myFavoritesOptions;
             // The box is rewritten with its trimmed text first, so that the Lines read below carry
             // no leading or trailing blank lines.
-            Velrinia.WebSpider.JobType.SetControlText(this.controls.favoriteUrlsTextBox, StreamHelper.TrimText(Velrinia.WebSpider.Authentication.GetControlText(this.controls.favoriteUrlsTextBox, 858, 852), 288, 264), 487, 405);
+            Velrinia.WebSpider.JobType.SetControlText(this.controls.folderTextBox, StreamHelper.TrimText(Velrinia.WebSpider.Authentication.GetControlText(this.controls.folderTextBox, 858, 852), 288, 264), 487, 405);
             // When the trimmed text matches the compared string, the favorites list is stored as
             // null rather than as an array of lines.
-            if (PreferenceForm.IsEqual(Velrinia.WebSpider.Authentication.GetControlText(this.controls.favoriteUrlsTextBox, 929, 943), global::Crawler.SpiderResponse.DecodeString(1548444449, 6), 47, 103))
+            if (PreferenceForm.IsEqual(Velrinia.WebSpider.Authentication.GetControlText(this.controls.folderTextBox, 929, 943), global::Crawler.SpiderResponse.DecodeString(1548444449, 6), 47, 103))
             {
                 favoritesOptions.myFavoriteURLs = null;
             }
             else
             {
-                favoritesOptions.myFavoriteURLs = this.controls.favoriteUrlsTextBox.Lines;
+                favoritesOptions.myFavoriteURLs = this.controls.folderTextBox.Lines;
             }
             this.CollectFileTypeRules(favoritesOptions);
             return true;
@@ -261,8 +277,8 @@ namespace Crawler
             Velrinia.Application.WebSpiderFamily.UserInterface.Model.ProxyServerOptions proxyOptions = mainView.GetAppContext().proxyServerOptions;
             // The enabled flag is stored before validation, so it stays saved even when the
             // address or port is rejected.
-            proxyOptions.proxyServerEnabled = global::Crawler.SettingsForm2.IsChecked(this.controls.proxyEnabledCheckBox, 947, 1014);
-            if (global::Crawler.SettingsForm2.IsChecked(this.controls.proxyEnabledCheckBox, 1005, 936))
+            proxyOptions.proxyServerEnabled = global::Crawler.SettingsForm2.IsChecked(this.controls.useProxyCheckBox, 947, 1014);
+            if (global::Crawler.SettingsForm2.IsChecked(this.controls.useProxyCheckBox, 1005, 936))
             {
                 // A blank address is rejected, and the stored address keeps its old value.
                 // Checking continues so that a port error found next can replace the message and
@@ -302,7 +318,7 @@ namespace Crawler
                 // focused text box is selected so it can be retyped right away.
                 if (!(result))
                 {
-                    this.controls.optionsTabControl.SelectedTab = this.controls.connectionTabPage;
+                    this.controls.tabControl.SelectedTab = this.controls.proxyTabPage;
                     System.Windows.Forms.MessageBox.Show(this, message, this.Text, (System.Windows.Forms.MessageBoxButtons.OK));
                     if (this.ActiveControl is System.Windows.Forms.TextBox)
                     {
@@ -323,17 +339,17 @@ namespace Crawler
                 // The box holds whole megabytes and the stored limit is in bytes, so the parsed
                 // value is multiplied by 1048576. For example, 500 becomes 524288000 bytes. A
                 // parse failure leaves the previous stored limit unchanged and is reported below.
-                memoryOptions.freeDiskSpaceLimitBytes = OptionBinder.ParseUlong(Velrinia.WebSpider.Authentication.GetControlText(this.controls.freeDiskSpaceTextBox, 146, 156), 993, 903) * 1048576;
+                memoryOptions.freeDiskSpaceLimitBytes = OptionBinder.ParseUlong(Velrinia.WebSpider.Authentication.GetControlText(this.controls.connectionTextBox, 146, 156), 993, 903) * 1048576;
             }
             catch
             {
                 result = false;
                 message = this.DiskSpaceValidationMessage;
-                this.ActiveControl = this.controls.freeDiskSpaceTextBox;
+                this.ActiveControl = this.controls.connectionTextBox;
             }
             if (!(result))
             {
-                StreamHelper.SelectTab(this.controls.optionsTabControl, this.controls.storageTabPage, 268, 383);
+                StreamHelper.SelectTab(this.controls.tabControl, this.controls.connectionTabPage, 268, 383);
                 System.Windows.Forms.MessageBox.Show(this, message, this.Text, (System.Windows.Forms.MessageBoxButtons.OK));
             }
             return result;

@@ -128,9 +128,9 @@ namespace Crawler
 		[StructLayout(LayoutKind.Auto)]
 		internal struct SettingsState
 		{
-			internal bool Enabled;
+			internal bool enabled;
 
-			internal FilterRuleCollection Rules;
+			internal FilterRuleCollection rules;
 		}
 	}
 }

@@ -37,23 +37,23 @@ namespace Crawler
 
 			// Each menu item opens the options window on its own tab; the first match returns so
 			// only one dialog opens per click.
-			if (sender == (object)menu.ႣႷ)
+			if (sender == (object)menu.ProjectMenuItem1)
 			{
 				this.ShowPrimaryDialog();
 				return;
 			}
-			if (sender == (object)menu.ႣႳ)
+			if (sender == (object)menu.ProjectMenuItem2)
 			{
 				this.ShowSecondaryDialog();
 				return;
 			}
-			if (sender == (object)menu.ႣႠ)
+			if (sender == (object)menu.ProjectMenuItem3)
 			{
 				this.ShowTertiaryDialog();
 				return;
 			}
 			// The tree model item and this menu item both open the window without selecting a tab.
-			if (sender == (object)menu.ႣႨ || sender == (object)this.Controller.GetTreeModel().ႨႰ)
+			if (sender == (object)menu.ProjectMenuItem5 || sender == (object)this.Controller.GetTreeModel().SixteenthButton)
 			{
 				this.ShowQuaternaryDialog();
 			}

@@ -21,7 +21,7 @@ namespace Crawler
 			// Focus starts in the first entry so the user can type right away.
 			base.ActiveControl = controls.NameTextBox;
 			Text = CollectionHelpers.Ⴈ(Velrinia.WebSpider.Authentication.GetControlText(this, 280, 278), mainView.GetProjectName(), 206, 214);
-			ControlHelper.ProcessControls(base.Controls);
+			Velrinia.Tool.Windows.WinXPControlStyle.apply(base.Controls);
 		}
 
 		protected override void Dispose(bool disposing)
@@ -115,8 +115,8 @@ namespace Crawler
 
 		private void OnOkClick(object sender, EventArgs e)
         {
-			string nameText = TextNormalizer.Ⴈ(Velrinia.WebSpider.Authentication.GetControlText(controls.NameTextBox, 753, 767), 121, 81);
-			string urlText = TextNormalizer.Ⴈ(Velrinia.WebSpider.Authentication.GetControlText(controls.UrlTextBox, 676, 682), 151, 191);
+			string nameText = TextNormalizer.Normalize(Velrinia.WebSpider.Authentication.GetControlText(controls.NameTextBox, 753, 767), 121, 81);
+			string urlText = TextNormalizer.Normalize(Velrinia.WebSpider.Authentication.GetControlText(controls.UrlTextBox, 676, 682), 151, 191);
 			// Both entries go to the main view together. On acceptance they are logged and the
 			// program is started again from its own executable path. Any exception from that
 			// relaunch is swallowed so the click handler never throws.
@@ -126,7 +126,7 @@ namespace Crawler
 				TimeSpanAccumulator.Ⴈ(254, 175);
 				try
 				{
-					Velrinia.WebSpider.JobQueue.Ⴗ(DownloadManager.GetExecutablePath(861, 792), 435, 411);
+					Velrinia.WebSpider.JobQueue.Open(DownloadManager.GetExecutablePath(861, 792), 435, 411);
 				}
 				catch{}
 			}

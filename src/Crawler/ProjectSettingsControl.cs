@@ -60,7 +60,7 @@ namespace Crawler
 
             ApplyProjectMode(projectContext);
 
-			ControlHelper.ProcessControls(this.Controls);
+			Velrinia.Tool.Windows.WinXPControlStyle.apply(this.Controls);
 		}
 		
 		/// <summary>
@@ -419,7 +419,7 @@ namespace Crawler
 				else if (scanMode == ScanMode.KnownAddresses)
 				{
 					int index;
-					urls = new string[controls.projectContext.pendingDownloadJobQueue.GetCount()];
+					urls = new string[controls.projectContext.pendingDownloadJobQueue.Size()];
 
 	                // get a list of the download jobs that were relevant
 	                // when the last update was performed on the project
@@ -432,6 +432,8 @@ namespace Crawler
 						urls[index] = ((JobType)controls.projectContext.pendingDownloadJobQueue.Current).url;
 						index++;
 					}
+
+					controls.proxyTextBox.Lines = urls;
 				}
 			}
 			

@@ -74,7 +74,7 @@ namespace Crawler
 			// headerPanel
 			//
 			SetBackColor(this.headerPanel, ProjectPanel.GetHighlightColor(919, 969), 403, 465);
-			MainPresenter.StatusWorker.GetControls(this.headerPanel, 759, 698).AddRange(new Control[] {
+			Utilities.GetControls(this.headerPanel, 759, 698).AddRange(new Control[] {
 				this.iconPictureBox,
 				this.descriptionLabel,
 				this.titleLabel});
@@ -109,7 +109,7 @@ namespace Crawler
 			//
 			// bodyPanel
 			//
-			MainPresenter.StatusWorker.GetControls(this.bodyPanel, 727, 666).AddRange(new Control[] {
+			Utilities.GetControls(this.bodyPanel, 727, 666).AddRange(new Control[] {
 				this.contentPanel,
 				this.globalControlsPanel});
 			ProjectPanel.SetDock(this.bodyPanel, DockStyle.Top, 429, 481);
@@ -129,7 +129,7 @@ namespace Crawler
 			//
 			// globalControlsPanel
 			//
-			MainPresenter.StatusWorker.GetControls(this.globalControlsPanel, 601, 532).AddRange(new Control[] {
+			Utilities.GetControls(this.globalControlsPanel, 601, 532).AddRange(new Control[] {
 				this.sideImagePictureBox});
 			ProjectPanel.SetDock(this.globalControlsPanel, DockStyle.Left, 582, 522);
 			SettingsForm.GetDockPadding(this.globalControlsPanel, 127, 47).Bottom = 5;

@@ -54,7 +54,7 @@ namespace Crawler
 			this.currentPageIndex = 0;
 			this.BuildPages();
 			this.AddPagePanels();
-			ControlHelper.ProcessControls(base.Controls);
+			Velrinia.Tool.Windows.WinXPControlStyle.apply(base.Controls);
 		}
 
 		public ProjectSettingsDialog(ProjectContext projectContext, IMainView view)
@@ -136,7 +136,7 @@ namespace Crawler
 			FileFilter.SetControlVisible(this.backButton, false, 875, 885);
 			foreach (IViewHost page in this.pages)
 			{
-				MainPresenter.StatusWorker.GetControls(this.contentPanel, 542, 595).Add((UserControl)page);
+				Utilities.GetControls(this.contentPanel, 542, 595).Add((UserControl)page);
 			}
 			this.ShowPageTitle(this.pages[0]);
 			this.ShowOnlyPage(this.pages[0]);
@@ -176,7 +176,7 @@ namespace Crawler
 
 		protected void ClearPanel()
 		{
-			MainPresenter.StatusWorker.GetControls(this.contentPanel, 551, 618).Clear();
+			Utilities.GetControls(this.contentPanel, 551, 618).Clear();
 		}
 
 		protected void ShowOnlyPage(IViewHost shownPage)
@@ -386,7 +386,7 @@ namespace Crawler
 			Button fourthButton = new Button();
 			Button[] buttons = new Button[] { firstButton, secondButton, thirdButton, fourthButton };
 
-			MainPresenter.StatusWorker.GetControls(this.globalControlsPanel, 897, 972).Clear();
+			Utilities.GetControls(this.globalControlsPanel, 897, 972).Clear();
 
 			JobType.SetControlText(firstButton, StringTable.DecodeString(1548164722, 5), 313, 331);
 			JobType.SetControlText(secondButton, PrivacyPreference.DecodeString(540447572, 7), 907, 1017);
@@ -451,7 +451,7 @@ namespace Crawler
 			}
 			foreach (IViewHost page in this.pages)
 			{
-				MainPresenter.StatusWorker.GetControls(this.contentPanel, 534, 603).Add((UserControl)page);
+				Utilities.GetControls(this.contentPanel, 534, 603).Add((UserControl)page);
 			}
 		}
 
@@ -524,11 +524,11 @@ namespace Crawler
 		/// </summary>
 		protected void HighlightPageButton(int index)
 		{
-			foreach (Control button in MainPresenter.StatusWorker.GetControls(MainPresenter.StatusWorker.GetControls(this.globalControlsPanel, 30, 83)[0], 266, 327))
+			foreach (Control button in Utilities.GetControls(Utilities.GetControls(this.globalControlsPanel, 30, 83)[0], 266, 327))
 			{
 				SetBackColor(button, GetNeutralColor(), 18, 80);
 			}
-			MainPresenter.StatusWorker.GetControls(this.globalControlsPanel, 320, 269)[0].Controls[index].BackColor = Color.FromArgb(133, 146, 181);
+			Utilities.GetControls(this.globalControlsPanel, 320, 269)[0].Controls[index].BackColor = Color.FromArgb(133, 146, 181);
 		}
 
 		protected void OnFirstTabClicked(object sender, EventArgs e)

@@ -169,8 +169,8 @@ namespace Crawler
 		{
 			string errorMessage = null;
 
-			string userName = TextNormalizer.Ⴈ(Velrinia.WebSpider.Authentication.GetControlText(controls.nameBox, 851, 861), 422, 398);
-			string password = TextNormalizer.Ⴈ(Velrinia.WebSpider.Authentication.GetControlText(controls.valueBox, 28, 18), 785, 825);
+			string userName = TextNormalizer.Normalize(Velrinia.WebSpider.Authentication.GetControlText(controls.nameBox, 851, 861), 422, 398);
+			string password = TextNormalizer.Normalize(Velrinia.WebSpider.Authentication.GetControlText(controls.valueBox, 28, 18), 785, 825);
 
 			if (PreferenceForm.IsEqual(userName, SpiderResponse.DecodeString(1548444455, 0), 691, 763))
 			{
@@ -184,7 +184,7 @@ namespace Crawler
 				errorMessage = controls.nameCaption;
 				ActiveControl = controls.valueBox;
 			}
-			else if (CharSearch.Ⴓ(userName, '@', 548, 582) == -1 || CharSearch.Ⴓ(userName, '.', 986, 952) == -1)
+			else if (CharSearch.IndexOf(userName, '@', 548, 582) == -1 || CharSearch.IndexOf(userName, '.', 986, 952) == -1)
 			{
 				errorMessage = controls.valueCaption;
 				ActiveControl = controls.nameBox;

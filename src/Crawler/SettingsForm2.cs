@@ -86,13 +86,13 @@ namespace Crawler
             ControlHelper.SuspendControlLayout(this.controls.OptionsTabs, 737, 725);
             ControlHelper.SuspendControlLayout(this.controls.GeneralTab, 395, 447);
             BrowserView.HideControl(this, 1009, 962);
-            MainPresenter.StatusWorker.GetControls(this.controls.OptionsTabs, 703, 754).AddRange(new Control[] { this.controls.GeneralTab });
+            Utilities.GetControls(this.controls.OptionsTabs, 703, 754).AddRange(new Control[] { this.controls.GeneralTab });
             MainWindow.SetControlLocation(this.controls.OptionsTabs, new Point(10, 10), 936, 914);
             OptionsForm.SetControlName(this.controls.OptionsTabs, MainPresenter.StatusWorker.LookupText(61050199, 3), 958, 896);
             StreamHelper.TabHelper.SetSelectedIndex(this.controls.OptionsTabs, 0, 891, 869);
             OptionBinder.SetControlSize(this.controls.OptionsTabs, new Size(415, 230), 299, 269);
             GeneralOptions.SetTabIndex(this.controls.OptionsTabs, 0, 164, 178);
-            MainPresenter.StatusWorker.GetControls(this.controls.GeneralTab, 107, 38).AddRange(new Control[] { this.controls.FolderButton, this.controls.TimeoutBox, this.controls.RetryBox, this.controls.DelayBox, this.controls.LimitBox, this.controls.FolderBox, this.controls.ThreadLabel, this.controls.AgentLabel, this.controls.TimeoutLabel, this.controls.RetryLabel, this.controls.DelayLabel, this.controls.LimitLabel, this.controls.FolderLabel, this.controls.AutoStartCheck });
+            Utilities.GetControls(this.controls.GeneralTab, 107, 38).AddRange(new Control[] { this.controls.FolderButton, this.controls.TimeoutBox, this.controls.RetryBox, this.controls.DelayBox, this.controls.LimitBox, this.controls.FolderBox, this.controls.ThreadLabel, this.controls.AgentLabel, this.controls.TimeoutLabel, this.controls.RetryLabel, this.controls.DelayLabel, this.controls.LimitLabel, this.controls.FolderLabel, this.controls.AutoStartCheck });
             MainWindow.SetControlLocation(this.controls.GeneralTab, new Point(4, 22), 419, 409);
             OptionsForm.SetControlName(this.controls.GeneralTab, OptionsForm2.DecodeString(708809332, 3), 46, 16);
             OptionBinder.SetControlSize(this.controls.GeneralTab, new Size(407, 204), 501, 467);
@@ -202,7 +202,7 @@ namespace Crawler
         /// </summary>
         private void OnMailEnabledChanged(object sender, EventArgs e)
         {
-            foreach (Control control in MainPresenter.StatusWorker.GetControls(this.controls.GeneralTab, 909, 960))
+            foreach (Control control in Utilities.GetControls(this.controls.GeneralTab, 909, 960))
             {
                 if (control != this.controls.AutoStartCheck)
                 {
@@ -223,14 +223,14 @@ namespace Crawler
                 return;
             }
             subject = LinkClassifier.ReplaceOrJoin(subject, PrivacyPreference.DecodeString(540449097, 6), UrlHelper.ExtractAfterDelimiter(project.saveFilePath, '\\'), 700, 682);
-            int num = project.mainJobAdapter.GetJobCount();
+            int num = project.mainJobAdapter.JobCount();
             body = LinkClassifier.ReplaceOrJoin(SpiderResponse.DecodeString(1548443962, 1), (num < 2) ? SpiderResponse.DecodeString(1548444454, 1) : DownloadManager.DecryptString(806477403, 4), StringTable.DecodeString(1548162538, 1), 431, 440);
             // With fewer than four jobs, every start job URL is listed. Otherwise only the first,
             // the second and the last are listed, so this branch relies on GetStartJobs returning
             // at least two entries.
             if (num < 4)
             {
-                JobType[] jobArray = project.mainJobAdapter.GetStartJobs();
+                JobType[] jobArray = project.mainJobAdapter.GetJobs();
                 for (int i = 0; i < jobArray.Length; i++)
                 {
                     JobType type = jobArray[i];
@@ -239,7 +239,7 @@ namespace Crawler
             }
             else
             {
-                JobType[] types2 = project.mainJobAdapter.GetStartJobs();
+                JobType[] types2 = project.mainJobAdapter.GetJobs();
                 body = LinkClassifier.ReplaceOrJoin(body, types2[0].url, OptionsForm2.DecodeSecondString(338547584, 7), 948, 931);
                 body = LinkClassifier.ReplaceOrJoin(body, types2[1].url, StringTable.DecodeString(1548162457, 1), 488, 511);
                 body = LinkClassifier.ReplaceOrJoin(body, types2[types2.Length - 1].url, OptionsForm2.DecodeSecondString(338547585, 6), 114, 101);
@@ -304,7 +304,7 @@ namespace Crawler
             if (error != null)
             {
                 // Without an owner form, the application title is used as the caption.
-                MessageDialog.ShowNotice(owner, MemoryOptions.GetErrorIcon(882, 774), (owner == null) ? AppResources.ApplicationTitle : Authentication.GetControlText(owner, 402, 412), ProxyServerOptions.DecryptString(600300579, 2) + error, null);
+                MessageDialog.ShowNotice(owner, MemoryOptions.GetErrorIcon(882, 774), (owner == null) ? AppResources.gv : Authentication.GetControlText(owner, 402, 412), ProxyServerOptions.DecryptString(600300579, 2) + error, null);
                 return false;
             }
             return true;

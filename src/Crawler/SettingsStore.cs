@@ -31,8 +31,8 @@ namespace Crawler
 			{
 				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter;
 				header = JoinPair(key, value);
-				StreamHelper.ControlCollections.ႳႭ(path);
-				stream = StreamHelper.ControlCollections.Ⴅ(ref path, ref handle, System.IO.FileAccess.Write, System.IO.FileMode.Create);
+				StreamHelper.ControlCollections.EnsureDirectory(path);
+				stream = StreamHelper.ControlCollections.OpenFile(ref path, ref handle, System.IO.FileAccess.Write, System.IO.FileMode.Create);
 				binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 				LoginForm.SerializeTo(binaryFormatter, stream, header, 932, 935);
 				LoginForm.SerializeTo(binaryFormatter, stream, data, 533, 534);
@@ -40,9 +40,9 @@ namespace Crawler
 				{
 					Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.ႳႣ.Ⴅ(stream, 886, 837);
 				}
-				if (StreamHelper.Ⴅ(handle, IntPtr.Zero, 984, 960))
+				if (StreamHelper.HandlesDiffer(handle, IntPtr.Zero, 984, 960))
 				{
-					StreamHelper.ControlCollections.ႳႣ(handle);
+					StreamHelper.ControlCollections.CloseHandle(handle);
 				}
 			}
 			catch
@@ -53,7 +53,7 @@ namespace Crawler
 				}
 				if (handle != IntPtr.Zero)
 				{
-					StreamHelper.ControlCollections.ႳႣ(handle);
+					StreamHelper.ControlCollections.CloseHandle(handle);
 				}
 				throw;
 			}
@@ -69,7 +69,7 @@ namespace Crawler
 			object result;
 			try
 			{
-				fileStream = StreamHelper.ControlCollections.Ⴅ(ref path, ref handle, System.IO.FileAccess.Read, System.IO.FileMode.Open);
+				fileStream = StreamHelper.ControlCollections.OpenFile(ref path, ref handle, System.IO.FileAccess.Read, System.IO.FileMode.Open);
 				binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 				header = (string)CrawlController.DeserializeObject(binaryFormatter, fileStream, 221, 130);
 				storedKey = GetKeyPart(header);
@@ -93,9 +93,9 @@ namespace Crawler
 				{
 					Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.ႳႣ.Ⴅ(fileStream, 138, 185);
 				}
-				if (StreamHelper.Ⴅ(handle, IntPtr.Zero, 516, 540))
+				if (StreamHelper.HandlesDiffer(handle, IntPtr.Zero, 516, 540))
 				{
-					StreamHelper.ControlCollections.ႳႣ(handle);
+					StreamHelper.ControlCollections.CloseHandle(handle);
 				}
 			}
 			catch
@@ -106,7 +106,7 @@ namespace Crawler
 				}
 				if (handle != IntPtr.Zero)
 				{
-					StreamHelper.ControlCollections.ႳႣ(handle);
+					StreamHelper.ControlCollections.CloseHandle(handle);
 				}
 				throw;
 			}

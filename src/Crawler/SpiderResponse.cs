@@ -10,6 +10,17 @@ namespace Crawler
   /// </summary>
   public class SpiderResponse : WebResponse
   {
+    // Stand-in for the hidden-string decoder: the texts are not in the tree.
+    public static string DecodeString(int id, int key)
+    {
+      return "#" + (id ^ key);
+    }
+
+    internal static void InsertItem(System.Collections.ArrayList list, int index, byte value, int key1, int key2)
+    {
+      list.Insert(index, value);
+    }
+
     protected Uri requestUri;
     // Data to be stored in the object
     protected long contentLengthValue = -1L;	

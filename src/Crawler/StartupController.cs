@@ -18,6 +18,12 @@ namespace Crawler
 	/// </summary>
 	public class StartupController : IEventSink
 	{
+		// Stand-in for the hidden-string decoder: the texts are not in the tree.
+		public static string DecodeString(int id, int key)
+		{
+			return "#" + (id ^ key);
+		}
+
 		protected IMainView Host;
 		public StartupController(IMainView host)
 		{
@@ -28,15 +34,15 @@ namespace Crawler
 			AppMainMenu menu = Host.GetOptions();
 			// Senders are matched by reference, so a click from any other item falls through with
 			// no action.
-			if (sender == menu.VisitWebsiteItem)
+			if (sender == menu.ToolBarMenuItem1)
 			{
 				StartJobQueue();
 			}
-			else if (sender == Host.GetTreeModel().VisitWebsiteItem)
+			else if (sender == Host.GetTreeModel().EighteenthButton)
 			{
 				StartJobQueue();
 			}
-			else if (sender == menu.SettingsItem)
+			else if (sender == menu.ToolBarMenuItem2)
 			{
 				ShowSettingsDialog();
 			}
@@ -48,7 +54,7 @@ namespace Crawler
 			// as an error to the user.
 			try
 			{
-				JobQueue.Open(PreferenceForm.Concatenate(SpiderResponse.DecodeString(1548446449, 8), AppResources.Browser, SpiderResponse.DecodeString(1548446429, 3), AppResources.Browser, 811, 886), 1018, 978);
+				JobQueue.Open(PreferenceForm.Concatenate(SpiderResponse.DecodeString(1548446449, 8), AppResources.gy, SpiderResponse.DecodeString(1548446429, 3), AppResources.gy, 811, 886), 1018, 978);
 			}
 			catch
 			{
@@ -71,7 +77,7 @@ namespace Crawler
             return text.Substring(startIndex, length);
         }
 
-        internal static void SetFilterIndex(FileDialog dialog, int index, int key1, int key2)
+        internal static void SetFilterIndex(System.Windows.Forms.FileDialog dialog, int index, int key1, int key2)
         {
             dialog.FilterIndex = index;
         }

@@ -205,5 +205,11 @@ namespace Crawler
 
             return url.Substring(0, counter);
         }
+
+
+        internal static char GetCharAt(string text, int index, int key1, int key2)
+        {
+            return text[index];
+        }
     }
 }

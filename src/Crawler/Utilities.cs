@@ -27,7 +27,7 @@ namespace Crawler
 		}
 		public static string Reverse(string text)
 		{
-			text = TextNormalizer.Ⴈ(text, 636, 596);
+			text = TextNormalizer.Normalize(text, 636, 596);
 			// Only the first half is walked and each char is swapped with its mirror. With length
 			// 5, half is 2 and the middle char at index 2 stays in place.
 			int half = AppMainMenu.GetStringLength(text, 81, 77) / 2;

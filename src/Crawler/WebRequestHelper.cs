@@ -182,7 +182,7 @@ namespace Crawler
 							http.AddRange((int)rangeFrom);
 						}
 					}
-					else if (request is SpiderWebRequest
+					else if (request is SpiderConnection
 						|| TW.JobType.GetTypeName(request.GetType(), 1000, 940)
 							== OptionsForm2.DecodeString(708811781, 3))
 					{
@@ -283,7 +283,7 @@ namespace Crawler
 				/// check for redirect
 				/// <para>تحقق من إعادة توجيه</para>
 				/// 
-				location = httpResponse.Headers["Loaction"];
+				location = httpResponse.Headers["Location"];
 
 				if (location == null)
 				{

@@ -21,40 +21,40 @@ namespace Crawler
 			AppMainMenu menu = Form.GetOptions();
 			if(sender is MenuItem)
 			{
-				// ႠႷ and ႠႳ are left out here because they route to HidePanels and ShowPanels,
-				// which set gq, gr and ႠႭ themselves.
-				if(sender != (object) menu.ႠႷ && sender != (object) menu.ႠႳ)
+				// The two display-mode items are left out here because they route to HidePanels
+				// and ShowPanels, which set the three panel items themselves.
+				if(sender != (object) menu.SettingsSubItem1 && sender != (object) menu.SettingsSubItem2)
 				{
 					TextNormalizer.Ⴓ((MenuItem) sender, !ႰႠ.ListViewHelper.ႤႭ((MenuItem) sender, 142, 194), 290, 264);
 				}
 			}
 			// Only the first matching item is acted on. A sender that matches none of these items
 			// changes no view setting.
-			if(sender == (object) menu.gq)
+			if(sender == (object) menu.ToolbarItem)
 			{
-				SetToolbarVisible(ႰႠ.ListViewHelper.ႤႭ(menu.gq, 788, 856));
+				SetToolbarVisible(ႰႠ.ListViewHelper.ႤႭ(menu.ToolbarItem, 788, 856));
 			}
-			else if(sender == (object) menu.gr)
+			else if(sender == (object) menu.LinkStructureTreeItem)
 			{
-				SetLinkTreeVisible(ႰႠ.ListViewHelper.ႤႭ(menu.gr, 1022, 946));
+				SetLinkTreeVisible(ႰႠ.ListViewHelper.ႤႭ(menu.LinkStructureTreeItem, 1022, 946));
 			}
-			else if(sender == (object) menu.ႠႭ)
+			else if(sender == (object) menu.StatusBarItem)
 			{
-				SetStatusBarVisible(ႰႠ.ListViewHelper.ႤႭ(menu.ႠႭ, 327, 267));
+				SetStatusBarVisible(ႰႠ.ListViewHelper.ႤႭ(menu.StatusBarItem, 327, 267));
 			}
-			else if(sender == (object) menu.ႠႷ)
+			else if(sender == (object) menu.SettingsSubItem1)
 			{
 				this.HidePanels();
 			}
-			else if(sender == (object) menu.ႠႳ)
+			else if(sender == (object) menu.SettingsSubItem2)
 			{
 				this.ShowPanels();
 			}
-			else if(sender == (object) menu.ႠႨ)
+			else if(sender == (object) menu.MinimizeToTrayItem)
 			{
 				// This reads the item's Checked state directly rather than going through
 				// ListViewHelper.ႤႭ like the other items.
-				SetMinimizeToTray(menu.ႠႨ.Checked);
+				SetMinimizeToTray(menu.MinimizeToTrayItem.Checked);
 			}
 		}
 		public void HidePanels()
@@ -62,9 +62,9 @@ namespace Crawler
 			AppMainMenu menu = Form.GetOptions();
 			// Each menu item is set before its panel, so the menu and the panels end up in the
 			// same state.
-			TextNormalizer.Ⴓ(menu.gq, false, 757, 735);
-			TextNormalizer.Ⴓ(menu.gr, false, 202, 224);
-			TextNormalizer.Ⴓ(menu.ႠႭ, false, 930, 904);
+			TextNormalizer.Ⴓ(menu.ToolbarItem, false, 757, 735);
+			TextNormalizer.Ⴓ(menu.LinkStructureTreeItem, false, 202, 224);
+			TextNormalizer.Ⴓ(menu.StatusBarItem, false, 930, 904);
 			SetToolbarVisible(false);
 			SetLinkTreeVisible(false);
 			SetStatusBarVisible(false);
@@ -72,9 +72,9 @@ namespace Crawler
 		public void ShowPanels()
 		{
 			AppMainMenu menu = Form.GetOptions();
-			TextNormalizer.Ⴓ(menu.gq, true, 542, 564);
-			TextNormalizer.Ⴓ(menu.gr, true, 772, 814);
-			TextNormalizer.Ⴓ(menu.ႠႭ, true, 439, 413);
+			TextNormalizer.Ⴓ(menu.ToolbarItem, true, 542, 564);
+			TextNormalizer.Ⴓ(menu.LinkStructureTreeItem, true, 772, 814);
+			TextNormalizer.Ⴓ(menu.StatusBarItem, true, 439, 413);
 			SetToolbarVisible(true);
 			SetLinkTreeVisible(true);
 			SetStatusBarVisible(true);

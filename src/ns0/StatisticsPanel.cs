@@ -5,9 +5,11 @@ namespace ns0
 	using System.Data;
 	using System.Drawing;
 	using System.Windows.Forms;
+	using Crawler;
 	using Velrinia.WebSpider;
+	using Velrinia.Application.WebSpiderFamily.UserInterface.Controller;
 
-	public class StatisticsPanel : UserControl, GInterface5, GInterface6
+	public class StatisticsPanel : UserControl, IJobController, IProjectProcessor
 	{
 		public readonly int int_0;
 
@@ -17,13 +19,13 @@ namespace ns0
 
 		protected DataTable overallTable;
 
-		protected GClass43 controller;
+		protected StatisticsPanelUpdater controller;
 
 		protected DataTable downloadsTable;
 
 		protected ProjectContext project;
 
-		protected GInterface12 host;
+		protected IMainView host;
 
 		internal int leftPanelX;
 
@@ -139,7 +141,7 @@ namespace ns0
 		/// base layout. CreateOverallTable must run before method_0, since method_0 reads
 		/// dataGridOverall.TableStyles[0], and only CreateOverallTableStyle adds that style.
 		/// </summary>
-		public StatisticsPanel(GInterface12 host)
+		public StatisticsPanel(IMainView host)
 		{
 			this.int_0 = 1;
 			this.int_1 = 2;
@@ -160,9 +162,9 @@ namespace ns0
 			this.ResetOverallRows();
 			// Applies the runtime colour scheme over the colours set in InitializeComponent.
 			this.method_0();
-			this.controller = new GClass43(this, host);
+			this.controller = new StatisticsPanelUpdater(this, host);
 			this.Dock = DockStyle.Fill;
-			GClass0.smethod_2(this.Controls);
+			Velrinia.Tool.Windows.WinXPControlStyle.apply(this.Controls);
 		}
 		
 		public void method_0()
@@ -923,14 +925,14 @@ namespace ns0
 		}
 
 		/// <summary>
-		/// A null project stops the controller through imethod_1 and blanks every part of the
+		/// A null project stops the controller through Stop and blanks every part of the
 		/// panel.
 		/// </summary>
-		public void imethod_2(ProjectContext projectContext, GClass35 source, GClass1 options)
+		public void ProcessProject(ProjectContext projectContext, CrawlController source, DownloadManager options)
 		{
 			if (projectContext == null)
 			{
-				this.imethod_1();
+				this.Stop();
 				this.method_5();
 				return;
 			}
@@ -939,32 +941,32 @@ namespace ns0
 			this.project = projectContext;
 			this.method_16(projectContext);
 			this.AdjustDownloadRows();
-			this.controller.method_1(projectContext, source, options);
-			this.controller.method_5(this.host.imethod_30().generalOptions.autoSaveProject);
-			this.controller.method_6(this.host.imethod_30().generalOptions.autoSaveProjectMinutes);
+			this.controller.updateRuntimeContextsSafe(projectContext, source, options);
+			this.controller.autoSaveProjectEnabled(this.host.GetAppContext().generalOptions.autoSaveProject);
+			this.controller.autoSaveProjectInterval(this.host.GetAppContext().generalOptions.autoSaveProjectMinutes);
 			// Any state not listed here leaves the controller neither started nor stopped.
 			switch (projectContext.currentState)
 			{
 				case -1:
-					this.controller.method_9();
+					this.controller.displayProjectStatistics();
 					return;
 				case 0:
 				case 4:
 				case 5:
-					this.imethod_0();
+					this.Start();
 					return;
 				case 2:
-					this.imethod_0();
+					this.Start();
 					return;
 				case 1:
 				case 3:
 				case 6:
-					this.imethod_1();
+					this.Stop();
 					return;
 			}
 		}
 		
-		public void method_6(GClass43 controller)
+		public void method_6(StatisticsPanelUpdater controller)
 		{
 			this.controller = controller;
 		}
@@ -972,22 +974,22 @@ namespace ns0
 		/// <summary>
 		/// Does nothing while no controller is set.
 		/// </summary>
-		public void imethod_0()
+		public void Start()
 		{
 			if (this.controller == null)
 			{
 				return;
 			}
-			this.controller.method_20();
+			this.controller.startUpdates();
 		}
 		
-		public void imethod_1()
+		public void Stop()
 		{
 			if (this.controller == null)
 			{
 				return;
 			}
-			this.controller.method_21();
+			this.controller.stopUpdates();
 		}
 		
 		/// <summary>
@@ -1016,7 +1018,7 @@ namespace ns0
 			this.dataGridDownloads.ReadOnly = true;
 		}
 		
-		public GClass43 method_8()
+		public StatisticsPanelUpdater method_8()
 		{
 			return this.controller;
 		}
@@ -1158,13 +1160,13 @@ namespace ns0
 		}
 		
 		/// <summary>
-		/// Shows an empty task URL when there is no project or method_9 returns null.
+		/// Shows an empty task URL when there is no project or it has no current job.
 		/// </summary>
 		public void method_16(ProjectContext projectContext)
 		{
-			if (projectContext != null && projectContext.method_9() != null)
+			if (projectContext != null && projectContext.GetCurrentJob() != null)
 			{
-				this.labelTaskURL.Text = projectContext.method_9().url;
+				this.labelTaskURL.Text = projectContext.GetCurrentJob().url;
 				return;
 			}
 			this.labelTaskURL.Text = "";

@@ -277,7 +277,7 @@ namespace Velrinia.WebSpider
 			return descriptionExclusionConstrain;
 		}
 
-		public string[] GetUrlInclusions()
+		public string[] GetStartUrls()
 		{
 			return urlInclusionConstrain;
 		}

@@ -1,21 +1,25 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
+using System.Net;
 using System.Threading;
+using System.Windows.Forms;
+using Velrinia.WebSpider;
 
-namespace Velrinia.WebSpider
+namespace Crawler
 {
     /// <summary>
-    /// Owns the list of Downloader workers and their threads; every state change goes through exec
+    /// Owns the list of DownloadWorker workers and their threads; every state change goes through exec
     /// so that only one command touches the list at a time.
     /// </summary>
-    public class DownloadController
+    public class DownloadManager
     {
         public enum COMMAND { RUN, SUSPEND, RESUME, STOP, RESTART, RESTART_ALL, UPDATE, CREATE_DOWNLOADER, DESTROY_DOWNLOADER };
         private ArrayList downloaderList = null;
-        IWebSpider mainApp;
+        IJobHost mainApp;
 
-        public DownloadController(IWebSpider mainApp)
+        public DownloadManager(IJobHost mainApp)
         {
             this.mainApp = mainApp;
         }
@@ -63,9 +67,9 @@ namespace Velrinia.WebSpider
         {
             if (downloaderList != null)
             {
-                foreach (Downloader downloader in downloaderList)
+                foreach (DownloadWorker downloader in downloaderList)
                 {
-                    downloader.updateRuntimeContextsSafe();
+                    downloader.ReloadSettings();
                 }
             }
         }
@@ -85,7 +89,7 @@ namespace Velrinia.WebSpider
             }
 
             //create downloaders
-            int connNo = mainApp.getProjectContext().preferences.downloadPreference.connectionNumber;
+            int connNo = mainApp.GetProjectContext().preferences.downloadPreference.connectionNumber;
             for (int i = 0; i < connNo; i++)
             {
                 createDownloaderWithThread();
@@ -93,14 +97,14 @@ namespace Velrinia.WebSpider
 
         }
 
-        protected Downloader createDownloaderWithThread()
+        protected DownloadWorker createDownloaderWithThread()
         {
-            ThreadPriority threadPriority = mainApp.getProjectContext().preferences.downloadPreference.threadPriority;
+            ThreadPriority threadPriority = mainApp.GetProjectContext().preferences.downloadPreference.threadPriority;
             // Ids start at 1 and follow list position, e.g. a third worker added to two gets id 3;
             // after destroyDownloader the next worker reuses the removed id.
             int currNo = downloaderList.Count;
 
-            Downloader downloader = new Downloader(currNo + 1, this, mainApp);
+            DownloadWorker downloader = new DownloadWorker(currNo + 1, this, mainApp);
             downloaderList.Add(downloader);
 
             createDownloaderThread(downloader);
@@ -108,42 +112,42 @@ namespace Velrinia.WebSpider
             return downloader;
         }
 
-        protected void createDownloaderThread(Downloader downloader)
+        protected void createDownloaderThread(DownloadWorker downloader)
         {
             if (downloader == null) { return; }
 
             // A live thread is suspended first so its current job is re-queued before the
-            // Downloader gets a new, unstarted thread.
-            if (downloader.thread != null && downloader.thread.IsAlive)
+            // DownloadWorker gets a new, unstarted thread.
+            if (downloader.WorkerThread != null && downloader.WorkerThread.IsAlive)
             {
                 suspendDownloader(downloader);
             }
 
-            ThreadPriority threadPriority = mainApp.getProjectContext().preferences.downloadPreference.threadPriority;
+            ThreadPriority threadPriority = mainApp.GetProjectContext().preferences.downloadPreference.threadPriority;
 
-            Thread thread = new Thread(new ThreadStart(downloader.run));
+            Thread thread = new Thread(new ThreadStart(downloader.RunWorkerLoop));
             thread.IsBackground = true;
             // Thread.ApartmentState is obsolete; the thread is marked STA before it starts.
             thread.ApartmentState = ApartmentState.STA;
-            thread.Name = "Downloader Thread [" + downloader.id + "]";
+            thread.Name = "Downloader Thread [" + downloader.WorkerIndex + "]";
             thread.Priority = threadPriority;
 
-            downloader.thread = thread;
+            downloader.WorkerThread = thread;
         }
 
         protected void createDownloader()
         {
-            Downloader downloader = createDownloaderWithThread();
+            DownloadWorker downloader = createDownloaderWithThread();
 
             // The new thread is started only while the project runs; otherwise it stays unstarted
             // until resume creates a fresh one.
-            if (mainApp.getProjectContext().isRunning())
+            if (mainApp.GetProjectContext().HasActiveJobState())
             {
-                downloader.thread.Start();
+                downloader.WorkerThread.Start();
             }
         }
 
-        public void checkProjectCompletion()
+        public void StartDownloads()
         {
 
             if (downloaderList != null)
@@ -152,28 +156,28 @@ namespace Velrinia.WebSpider
                 // or null list counts as complete.
                 for (int i = 0; i < downloaderList.Count; i++)
                 {
-                    if (!((Downloader)downloaderList[i]).isCompleted())
+                    if (!((DownloadWorker)downloaderList[i]).IsFinished())
                     {
-                        mainApp.getProjectContext().downloadStatus = false;
+                        mainApp.GetProjectContext().downloadStatus = false;
                         return;
                     }
                 }
             }
 
-            mainApp.getProjectContext().downloadStatus = true;
+            mainApp.GetProjectContext().downloadStatus = true;
         }
 
         /// <summary>
         /// True when every worker reports its main job done, and also when there are no workers.
         /// </summary>
-        public Boolean getMainJobDownloadStatus()
+        public Boolean HasActiveJobs()
         {
 
             if (downloaderList != null)
             {
                 for (int i = 0; i < downloaderList.Count; i++)
                 {
-                    if (!((Downloader)downloaderList[i]).getMainJobDownloadStatus())
+                    if (!((DownloadWorker)downloaderList[i]).IsPaused())
                     {
                         return false;
                     }
@@ -184,14 +188,14 @@ namespace Velrinia.WebSpider
             return true;
         }
 
-        public void setMainJobDownloadStatus(Boolean isMainJobDone)
+        public void SetAllPaused(Boolean isMainJobDone)
         {
 
             if (downloaderList != null)
             {
                 for (int i = 0; i < downloaderList.Count; i++)
                 {
-                    ((Downloader)downloaderList[i]).setMainJobDownloadStatus(isMainJobDone);
+                    ((DownloadWorker)downloaderList[i]).SetPaused(isMainJobDone);
 
                 }
             }
@@ -205,20 +209,20 @@ namespace Velrinia.WebSpider
         protected void destroyDownloader()
         {
             int currNo = downloaderList.Count - 1;
-            Downloader downloader = ((Downloader)downloaderList[currNo]);
+            DownloadWorker downloader = ((DownloadWorker)downloaderList[currNo]);
             suspendDownloader(downloader);
             downloaderList.Remove(downloader);
         }
 
-        protected void suspendDownloader(Downloader d)
+        protected void suspendDownloader(DownloadWorker d)
         {
-            if (d == null || d.thread == null) { return; }
+            if (d == null || d.WorkerThread == null) { return; }
 
             try
             {
                 // Each step is wrapped on its own so that a failure in one still lets the job be
                 // re-queued and the thread be torn down.
-                d.abort();
+                d.StopWorker();
             }
             catch
             {
@@ -226,7 +230,7 @@ namespace Velrinia.WebSpider
 
             try
             {
-                if (d.currentJob == null)
+                if (d.CurrentJob == null)
                 {
                     //no current task
                 }
@@ -234,17 +238,17 @@ namespace Velrinia.WebSpider
                 {
                     // A Job2 goes back with its savePath set to the partly written file; any other
                     // job is turned into a RetryJob for that file.
-                    if (d.currentJob is Job2)
+                    if (d.CurrentJob is Job2)
                     {
                         //reset job.savePath
-                        ((Job2)d.currentJob).savePath = d.downloadFilePath;
-                        mainApp.getProjectContext().suspendedDownloadJobs.enqueue(d.currentJob);
+                        ((Job2)d.CurrentJob).savePath = d.SavePath;
+                        mainApp.GetProjectContext().suspendedDownloadJobs.Add(d.CurrentJob);
                     }
                     else
                     {
                         //create RetryJob
-                        JobType retryJob = RetryJob.convert(d.currentJob, d.downloadFilePath, mainApp.getProjectContext(), true);
-                        mainApp.getProjectContext().suspendedDownloadJobs.enqueue(retryJob);
+                        JobType retryJob = RetryJob.WrapWithRetry(d.CurrentJob, d.SavePath, mainApp.GetProjectContext(), true);
+                        mainApp.GetProjectContext().suspendedDownloadJobs.Add(retryJob);
                     }
                 }
             }
@@ -254,9 +258,9 @@ namespace Velrinia.WebSpider
             {
                 // A thread blocked in sleep, wait or join is interrupted first so it can be woken
                 // before Abort.
-                if ((d.thread.ThreadState & System.Threading.ThreadState.WaitSleepJoin) != 0)
+                if ((d.WorkerThread.ThreadState & System.Threading.ThreadState.WaitSleepJoin) != 0)
                 {
-                    try { d.thread.Interrupt(); }
+                    try { d.WorkerThread.Interrupt(); }
                     catch { }
                 }
             }
@@ -265,11 +269,11 @@ namespace Velrinia.WebSpider
             }
             try
             {
-                d.thread.Abort();
+                d.WorkerThread.Abort();
             }
             catch { }
             //destroy the thread
-            d.thread = null;
+            d.WorkerThread = null;
         }
 
         protected void restart()
@@ -294,7 +298,7 @@ namespace Velrinia.WebSpider
                 {
                     try
                     {
-                        Thread thread = ((Downloader)downloaderList[i]).thread;
+                        Thread thread = ((DownloadWorker)downloaderList[i]).WorkerThread;
 
                         // Only threads that were never started are started; Start on any other
                         // thread would throw.
@@ -314,7 +318,7 @@ namespace Velrinia.WebSpider
         {
             if (downloaderList != null)
             {
-                foreach (Downloader d in downloaderList)
+                foreach (DownloadWorker d in downloaderList)
                 {
                     suspendDownloader(d);
                 }
@@ -328,11 +332,11 @@ namespace Velrinia.WebSpider
             {
                 for (int i = 0; i < downloaderList.Count; i++)
                 {
-                    Downloader d = (Downloader)downloaderList[i];
+                    DownloadWorker d = (DownloadWorker)downloaderList[i];
                     createDownloaderThread(d);
                     // Every worker gets a fresh thread, started whether or not it had finished,
                     // because suspendDownloader has discarded the old one.
-                    d.thread.Start();
+                    d.WorkerThread.Start();
                 }
             }
 
@@ -353,6 +357,47 @@ namespace Velrinia.WebSpider
         public ArrayList getDownloaderList()
         {
             return downloaderList;
+        }
+
+        /// <summary>
+        /// Per-worker state of a DownloadWorker: read buffer, project, queue, save preference,
+        /// credential and the native handle of the open file.
+        /// </summary>
+        public struct WorkerArgs
+        {
+            public byte[] Buffer;
+            public bool IsActive;
+            public ProjectContext Context;
+            public JobQueue Queue;
+            public SavePreference Preference;
+            public NetworkCredential Credential;
+            public IntPtr Handle;
+        }
+
+        // Stand-in for the hidden-string decoder: the texts are not in the tree.
+        public static string DecryptString(int id, int key)
+        {
+            return "#" + (id ^ key);
+        }
+
+        internal static void EnsureDirectory(string path, int key1, int key2)
+        {
+            Directory.CreateDirectory(path);
+        }
+
+        internal static void WriteBytes(FileStream stream, byte[] buffer, int offset, int count, int key1, int key2)
+        {
+            stream.Write(buffer, offset, count);
+        }
+
+        internal static HttpStatusCode GetStatusCode(HttpWebResponse response, int key1, int key2)
+        {
+            return response.StatusCode;
+        }
+
+        internal static string GetExecutablePath(int key1, int key2)
+        {
+            return Application.ExecutablePath;
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using Velrinia.WebCopier;
 
 namespace Velrinia.WebSpider
 {
@@ -69,7 +68,7 @@ namespace Velrinia.WebSpider
 					// Each result is copied into a new Job2 at the given level. The outer lock
 					// keeps the batch together in order, since the inner Add takes the same lock
 					// again.
-					this.Add(new Job2(level, job.url, job.title, null));
+					this.Add(new Job2(level, job.url, job.description, null));
 				}
 			}
 			// End critical section
@@ -145,11 +144,11 @@ namespace Velrinia.WebSpider
 					if (head==null)
 						break;
                    
-					// The next link is saved before Dispose, which is called on the job that holds
+					// The next link is saved before ClearLinks, which is called on the job that holds
 					// it.
 					next = head.next;
 
-					head.Dispose();
+					head.ClearLinks();
 					head = next;
 				}
 				tail = null;
@@ -168,7 +167,7 @@ namespace Velrinia.WebSpider
 			if (Job.treeNode != null)
 				Job.treeNode.Remove();
 
-			Job.Dispose();
+			Job.ClearLinks();
 		}
 
 		public void Remove(JobType Job)
@@ -240,7 +239,7 @@ namespace Velrinia.WebSpider
 				if (@new.treeNode != null)
 					@new.treeNode.Tag = @new;
 
-				old.Dispose();
+				old.ClearLinks();
 			}
 		}
 

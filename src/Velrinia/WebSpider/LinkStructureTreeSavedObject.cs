@@ -8,7 +8,7 @@ namespace Velrinia.WebSpider
 	/// parent's position, not a reference.
 	/// </summary>
 	[Serializable]
-	public class LinkStructureTreeSavedObject
+	public partial class LinkStructureTreeSavedObject
 	{
 		public int parentIndex;
 		public JobType job;
@@ -17,6 +17,11 @@ namespace Velrinia.WebSpider
 		{
 			this.parentIndex = parentIndex;
 			this.job = job;
+		}
+
+		internal static System.Management.ManagementObjectCollection FetchInstances(System.Management.ManagementClass managementClass, int key1, int key2)
+		{
+			return managementClass.GetInstances();
 		}
 	}
 

@@ -101,12 +101,12 @@ namespace Velrinia.WebSpider
 		protected int FindJobIndex(string url)
 		{
 			int i;
-			url = TextNormalizer.Normalize(url);
+			url = Crawler.TextNormalizer.Normalize(url);
 			for(i = 0; i < mainJobList.Count; i++)
 			{
 				// Both sides are normalized, so URLs that differ only in ways TextNormalizer
 				// removes match the same job.
-				if(TextNormalizer.Normalize(((JobType)mainJobList[i]).url).Equals(url))return i;
+				if(Crawler.TextNormalizer.Normalize(((JobType)mainJobList[i]).url).Equals(url))return i;
 			}
 			return -1;
 		}

@@ -40,5 +40,23 @@ namespace Velrinia.WebSpider
 			// TimeSpan addition throws OverflowException if the total passes TimeSpan.MaxValue.
 			totalElapsedTime = totalElapsedTime + span;
 		}
+
+		public void Reset()
+		{
+			totalElapsedTime = TimeSpan.Zero;
+			totalCompletedParsingBytes = 0;
+			totalCompletedDownloadBytes = 0;
+			totalBytesRead = 0;
+		}
+
+		internal static ListViewItem.ListViewSubItemCollection GetSubItems(ListViewItem item, int key1, int key2)
+		{
+			return item.SubItems;
+		}
+
+		internal static void RunOrActivateForm(Form form, int key1, int key2)
+		{
+			System.Windows.Forms.Application.Run(form);
+		}
 	}
 }

@@ -217,6 +217,11 @@ namespace Velrinia.WebSpider
             }
         }
 
+        internal static void SetInitialDirectory(System.Windows.Forms.FileDialog dialog, string directory, int key1, int key2)
+        {
+            dialog.InitialDirectory = directory;
+        }
+
         [StructLayout(LayoutKind.Auto)]
         internal struct PageSnapshot
         {

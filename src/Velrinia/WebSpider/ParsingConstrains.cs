@@ -122,7 +122,7 @@ namespace Velrinia.WebSpider
         {
             return descriptionExclusionConstrain;
         }
-        public string[] GetUrlInclusionConstrain()
+        public string[] GetStartUrls()
         {
             return urlInclusionConstrain;
         }
@@ -226,6 +226,21 @@ namespace Velrinia.WebSpider
                 isFileNameExclusionConstrainEnabled = true;
             else
                 isFileNameExclusionConstrainEnabled = false;
+        }
+
+        internal static void SetTabStop(System.Windows.Forms.Control control, bool value, int key1, int key2)
+        {
+            control.TabStop = value;
+        }
+
+        internal static int GetProgressValue(System.Windows.Forms.ProgressBar progressBar, int key1, int key2)
+        {
+            return progressBar.Value;
+        }
+
+        internal static int FindLastIndexOfChar(string text, char value, int key1, int key2)
+        {
+            return text.LastIndexOf(value);
         }
     }
 }

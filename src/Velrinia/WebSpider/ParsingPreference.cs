@@ -72,6 +72,31 @@ namespace Velrinia.WebSpider
 			return preference;
 		}
 
+		internal static bool ContainsEntry(System.Collections.Hashtable table, object key, int key1, int key2)
+		{
+			return table.ContainsKey(key);
+		}
+
+		internal static RegisteredWaitHandle RegisterWait(WaitHandle waitHandle, WaitOrTimerCallback callback, object state, int timeout, bool executeOnlyOnce, int key1, int key2)
+		{
+			return ThreadPool.RegisterWaitForSingleObject(waitHandle, callback, state, timeout, executeOnlyOnce);
+		}
+
+		internal static int IndexOfChar(string text, char value, int startIndex, int key1, int key2)
+		{
+			return text.IndexOf(value, startIndex);
+		}
+
+		internal static System.Drawing.SizeF MeasureText(System.Drawing.Graphics graphics, string text, System.Drawing.Font font, int width, int key1, int key2)
+		{
+			return graphics.MeasureString(text, font, width);
+		}
+
+		internal static void SetDefaultExtension(System.Windows.Forms.FileDialog dialog, string extension, int key1, int key2)
+		{
+			dialog.DefaultExt = extension;
+		}
+
 		private sealed class ParsingDefaults
 		{
 			public static readonly ThreadPriority DefaultPriority = ThreadPriority.Highest;

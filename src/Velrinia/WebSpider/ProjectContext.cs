@@ -11,7 +11,7 @@ namespace Velrinia.WebSpider
 	/// for a project to save and reload.
 	/// </summary>
 	[Serializable]
-	public class ProjectContext
+	public partial class ProjectContext
 	{
 		public enum PROJECT_MODE_ENUM: short
 		{
@@ -86,7 +86,7 @@ namespace Velrinia.WebSpider
 
 		public void SuspendJobs()
 		{
-			suspendedParsingJobs.clearAndFreeNode();
+			suspendedParsingJobs.Clear();
 			parsingStatus = false;
 			downloadStatus = false;
 			mainJobAdapter.ResetCurrentJob();
@@ -95,14 +95,14 @@ namespace Velrinia.WebSpider
 
 		public void ClearAllJobQueues()
 		{
-			completedParsingJobs.clearAndFreeNode();
-			completedDownloadJobs.clearAndFreeNode();
-			failedParsingJobs.clearAndFreeNode();
-			failedDownloadJobs.clearAndFreeNode();
-			suspendedParsingJobs.clearAndFreeNode();
-			suspendedDownloadJobs.clearAndFreeNode();
-			pendingParsingJobQueue.clearAndFreeNode();
-			pendingDownloadJobQueue.clearAndFreeNode();
+			completedParsingJobs.Clear();
+			completedDownloadJobs.Clear();
+			failedParsingJobs.Clear();
+			failedDownloadJobs.Clear();
+			suspendedParsingJobs.Clear();
+			suspendedDownloadJobs.Clear();
+			pendingParsingJobQueue.Clear();
+			pendingDownloadJobQueue.Clear();
 			mainJobAdapter.ClearJobState();
 			parsingStatus = false;
 			downloadStatus = false;
@@ -318,6 +318,31 @@ namespace Velrinia.WebSpider
 		public ParsingConstrains GetParsingConstrains()
 		{
 			return parsingConstrains;
+		}
+
+		internal static long GetContentLength(System.Net.WebResponse response, int key1, int key2)
+		{
+			return response.ContentLength;
+		}
+
+		internal static double Power(double x, double y, int key1, int key2)
+		{
+			return Math.Pow(x, y);
+		}
+
+		internal static void SetProgressValue(ProgressBar progressBar, int value, int key1, int key2)
+		{
+			progressBar.Value = value;
+		}
+
+		internal static void SetAcceptButton(Form form, IButtonControl button, int key1, int key2)
+		{
+			form.AcceptButton = button;
+		}
+
+		internal static bool FocusControl(Control control, int key1, int key2)
+		{
+			return control.Focus();
 		}
 	}
 }

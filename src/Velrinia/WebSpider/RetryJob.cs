@@ -35,7 +35,7 @@ namespace Velrinia.WebSpider
                 // drops its links.
                 if (j.queue != null)
                 {
-                    j.queue.AddRetry(j, this);
+                    j.queue.Update(j, this);
                 }
                 else
                 {
@@ -43,9 +43,9 @@ namespace Velrinia.WebSpider
                 }
 
                 // The adapter is told of the retry only while it is receiving the original job.
-                if (pc != null && pc.mainJobAdapter.IsReceiving(j))
+                if (pc != null && pc.mainJobAdapter.HasJob(j))
                 {
-                    pc.mainJobAdapter.AddRetry(j, this);
+                    pc.mainJobAdapter.InsertJobBefore(j, this);
                 }
             }
 
@@ -84,7 +84,7 @@ namespace Velrinia.WebSpider
             {
                 job = RetryJob.WrapWithRetry(job, savePath, pc, true);
 
-                jq.AddJob(job);
+                jq.Add(job);
 
                 return true;
             }

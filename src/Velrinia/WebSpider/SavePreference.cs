@@ -41,6 +41,18 @@ namespace Velrinia.WebSpider
 		public object tag;
 
 		/// <summary>
+		/// The values of saveMethod: the page's file name alone, under its host, under its
+		/// extension, or under its whole address path.
+		/// </summary>
+		public sealed class SaveMethod
+		{
+			public const int PreserveDirectoryAndFileStructure = 0;
+			public const int PreserveStructureAddHashAsNecessary = 1;
+			public const int PreserveAllLocal = 2;
+			public const int PreserveNothingAddHashAsNecessary = 3;
+		}
+
+		/// <summary>
 		///构造函数
 		/// </summary>
 		public SavePreference()

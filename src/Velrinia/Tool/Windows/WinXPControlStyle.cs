@@ -43,7 +43,7 @@ namespace Velrinia.Tool.Windows
                 // and later report minor 0 for 6.0 and 10.0 and are skipped.
                 if (System.Environment.OSVersion.Version.Major > 4 // XP
                     && System.Environment.OSVersion.Version.Minor > 0
-                    && System.IO.File.Exists(Application.ExecutablePath + ".manifest"))
+                    && System.IO.File.Exists(System.Windows.Forms.Application.ExecutablePath + ".manifest"))
                 {
                     for (int i = 0; i < controls.Count; i++)
                     {

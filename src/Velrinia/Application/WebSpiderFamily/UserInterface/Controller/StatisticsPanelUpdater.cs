@@ -5,12 +5,11 @@ using System.Data;
 using System.Management;
 using System.Windows.Forms;
 
-using Velrinia.Tool.Windows.Form;
+using Crawler;
+using ns0;
 using Velrinia.Tool.Windows.Win32API;
 using Velrinia.WebSpider;
-using Velrinia.Application.WebSpiderFamily.UserInterface.View;
 using Velrinia.Application.WebSpiderFamily.UserInterface.Model;
-using Velrinia.Application.WebSpiderFamily.UserInterface.Model.Messages;
 
 namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
 {
@@ -48,10 +47,10 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
         public    int              totalPageJobs     = 0;
         public    int              totalDownloadJobs = 0;
         
-        protected ParsingController  parsingController;
-        protected LinkParser         linkParser;
+        protected CrawlController    parsingController;
+        protected CrawlWorker        linkParser;
         
-        protected DownloadController downloadController;
+        protected DownloadManager    downloadController;
         protected ArrayList          downloaders;
 
         protected Timer            timer;
@@ -67,19 +66,19 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
         protected MemoryOptions            memoryOptions;
         protected ManagementObject         memoryManagementObject;
   
-        protected IWebSpiderFamilyMember   mainApplication;
+        protected IMainView                mainApplication;
         
-        public StatisticsPanelUpdater (StatisticsPanel statPanel, IWebSpiderFamilyMember mainApp)
+        public StatisticsPanelUpdater (StatisticsPanel statPanel, IMainView mainApp)
         {
             this.statisticsPanel        = statPanel;
             this.mainApplication = mainApp;
 
-            overallStatisticsDataTable  = statPanel.getOverallStatisticsDataTable();
-            downloadStatisticsDataTable = statPanel.getDownloadStatisticsDataTable();
+            overallStatisticsDataTable  = statPanel.method_12();
+            downloadStatisticsDataTable = statPanel.method_11();
             
-            updateRuntimeContexts (((IWebSpider)mainApp).getProjectContext(),
-                                   ((IWebSpider)mainApp).getParsingController(),
-                                   ((IWebSpider)mainApp).getDownloadController());
+            updateRuntimeContexts (((IJobHost)mainApp).GetProjectContext(),
+                                   ((IJobHost)mainApp).GetProjectSettings(),
+                                   ((IJobHost)mainApp).GetWorkerQueue());
             initTimers();
         }
         
@@ -103,7 +102,7 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
 
         }
 
-        public void updateRuntimeContextsSafe (ProjectContext cc, ParsingController pc, DownloadController dc)
+        public void updateRuntimeContextsSafe (ProjectContext cc, CrawlController pc, DownloadManager dc)
         {
             lock (this)
             {
@@ -111,7 +110,7 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
             }        	
         }
         
-        protected void updateRuntimeContexts (ProjectContext cc, ParsingController pc, DownloadController dc)
+        protected void updateRuntimeContexts (ProjectContext cc, CrawlController pc, DownloadManager dc)
         {
 
             try
@@ -125,15 +124,15 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
                 }
                 downloadPreference    = projectContext.preferences.downloadPreference;
 
-                totalSeconds          = (int)cc.getStatisticsOverallElapsedTime().TotalSeconds;
+                totalSeconds          = (int)cc.GetElapsedTime().TotalSeconds;
                     
-                parsingJobQueue       = projectContext.getPendingParsingJobQueue();
-                downloadJobQueue      = projectContext.getPendingDownloadJobQueue();
+                parsingJobQueue       = projectContext.GetPendingParsingJobQueue();
+                downloadJobQueue      = projectContext.GetPendingDownloadJobQueue();
 
                 parsingController     = pc;
                 if (parsingController!=null)
                 {
-                    linkParser = parsingController.getLinkParser();
+                    linkParser = parsingController.GetWorker();
                 }
                 else
                 {
@@ -150,7 +149,7 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
                     downloaders       = null;
                 }
                 
-                currentMainJob        = projectContext.getCurrentMainJob();
+                currentMainJob        = projectContext.GetCurrentJob();
             
                 loadMemoryContexts();
             }
@@ -165,7 +164,7 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
             try
             {
 
-                memoryOptions = mainApplication.getApplicationContext().memoryOptions;
+                memoryOptions = mainApplication.GetAppContext().memoryOptions;
 
                 String driverLetter = projectContext.preferences.savePreference.saveDirectory;
                 int    colonPos     = driverLetter.IndexOf(':');
@@ -199,7 +198,7 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
 			downloadTimer.Tick         += new EventHandler(this.downloadTimerActions);
 
             autoSaveProjectTimer          = new Timer();
-            autoSaveProjectTimer.Interval = minuteToMillisecond(mainApplication.getApplicationContext().generalOptions.autoSaveProjectMinutes);
+            autoSaveProjectTimer.Interval = minuteToMillisecond(mainApplication.GetAppContext().generalOptions.autoSaveProjectMinutes);
             autoSaveProjectTimer.Tick    += new EventHandler(this.autoSaveProjectTimerActions);
 
             freeMemoryTimer               = new Timer();
@@ -214,7 +213,7 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
 
         public void autoSaveProjectEnabled (bool enabled)
         {
-            if (enabled && projectContext.isRunning())
+            if (enabled && projectContext.HasActiveJobState())
             {
                 autoSaveProjectTimer.Start();
             }
@@ -243,9 +242,9 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
                 memoryManagementObject.Get();
                 if ((ulong)memoryManagementObject.Properties["FreeSpace"].Value < memoryOptions.freeDiskSpaceLimitBytes)
                 {
-                    ProjectActions.handleCommandPause (mainApplication);
+                    Crawler.DownloadController.BeginDownload(mainApplication);
                     MessageBox.Show (mainApplication, MSG_PROJECT_PAUSED_FOR_FREE_MEMORY_LIMIT,
-                                     mainApplication.getApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                     mainApplication.GetProjectName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
             catch
@@ -257,11 +256,11 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
         protected void autoSaveProjectTimerActions (Object sender, EventArgs args)
 		{
             
-            mainApplication.displayStatusMsg("Autosaving project, please wait...");
+            mainApplication.ShowStatus("Autosaving project, please wait...");
             
-            mainApplication.getMenuBarView().getFileActions().handleCommandSaveProject();
+            mainApplication.GetOptions().GetFileMenuPresenter().CanCloseProject();
             
-            mainApplication.displayStatusMsg (Velrinia.Application.WebSpiderFamily.UserInterface.Model.Messages.ProjectStatus.getAutoSavedStatus (projectContext.getStatisticsOverallElapsedTime().ToString()));
+            mainApplication.ShowStatus (Velrinia.Application.WebSpiderFamily.UserInterface.Model.Messages.ProjectStatus.getAutoSavedStatus (projectContext.GetElapsedTime().ToString()));
              
 					
 		}
@@ -272,12 +271,12 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
             try 
             {
             
-                statisticsPanel.setParsingPageURL (linkParser.currentJob.url);
-                statisticsPanel.setParsingPageDepth (linkParser.currentJob.level);
+                statisticsPanel.method_17 (linkParser.Job.url);
+                statisticsPanel.method_18 (linkParser.Job.level);
 
-                statisticsPanel.setParsingPageSize (linkParser.totalBytes);
-                statisticsPanel.setParsingPageBytes (linkParser.currentBytes);
-                statisticsPanel.setParsingPageProgressValue ((int)(linkParser.currentBytes*100.0/linkParser.totalBytes));
+                statisticsPanel.method_20 (linkParser.ContentLength);
+                statisticsPanel.method_19 (linkParser.Attempts);
+                statisticsPanel.method_22 ((int)(linkParser.Attempts*100.0/linkParser.ContentLength));
                 
             }
             catch
@@ -289,25 +288,25 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
         public void handleConnectionNumberChanged (int dN)
         {
         
- 		    String previousStatus = mainApplication.getStatusMsg();
-            mainApplication.displayStatusMsg ("Updating connections, please wait...");
+ 		    String previousStatus = mainApplication.GetCurrentUrl();
+            mainApplication.ShowStatus ("Updating connections, please wait...");
 
             if (dN>0) // new downloaders 
             {
                 for (int i=0; i<dN; i++)
                 {
-                    downloadController.exec (DownloadController.COMMAND.CREATE_DOWNLOADER);
+                    downloadController.exec (DownloadManager.COMMAND.CREATE_DOWNLOADER);
                 }
             }
             else // destroy downloaders
             {
                 for (int i=dN; i<0; i++)
                 {
-                    downloadController.exec (DownloadController.COMMAND.DESTROY_DOWNLOADER);
+                    downloadController.exec (DownloadManager.COMMAND.DESTROY_DOWNLOADER);
                 }
             }
             
-            mainApplication.displayStatusMsg (previousStatus);
+            mainApplication.ShowStatus (previousStatus);
         }
         
         protected void downloadTimerActions (Object sender, EventArgs args)
@@ -327,11 +326,11 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
                 for (int i=0; i<downloaders.Count; i++) 
                 {
                 
-                    Downloader downloader = (Downloader)downloaders[i];
+                    DownloadWorker downloader = (DownloadWorker)downloaders[i];
                                                         
                     downloadStatisticsDataTable.Rows[i][0] = "Connection: "+(i+1);
                     
-                    JobType currentDownloadJob = downloader.currentJob;
+                    JobType currentDownloadJob = downloader.CurrentJob;
                     if (currentDownloadJob==null)
                     {
                         downloadStatisticsDataTable.Rows[i][1] = "";
@@ -343,17 +342,17 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
                     {
 		                downloadStatisticsDataTable.Rows[i][0] = currentDownloadJob.url;                      
 		                downloadStatisticsDataTable.Rows[i][1] = currentDownloadJob.level;
-		                downloadStatisticsDataTable.Rows[i][3] = downloader.currentBytes;
+		                downloadStatisticsDataTable.Rows[i][3] = downloader.DownloadedBytes;
       
-		                if (downloader.totalBytes==-1)
+		                if (downloader.TotalBytes==-1)
 		                {
 		                    downloadStatisticsDataTable.Rows[i][2] = "?";
 			                downloadStatisticsDataTable.Rows[i][4] = "? %";
 		                }
 		                else
 		                {
-	    	                downloadStatisticsDataTable.Rows[i][2] = downloader.totalBytes;
-			                downloadStatisticsDataTable.Rows[i][4] = "" + (int)(downloader.currentBytes*100.0/downloader.totalBytes) + " %";
+	    	                downloadStatisticsDataTable.Rows[i][2] = downloader.TotalBytes;
+			                downloadStatisticsDataTable.Rows[i][4] = "" + (int)(downloader.DownloadedBytes*100.0/downloader.TotalBytes) + " %";
 		                }
                     }
                 }
@@ -370,7 +369,7 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
 		public void displayProjectStatistics()
 		{            
 
-            if (projectContext.getCurrentMainJobStatistics() == null)
+            if (projectContext.GetJobStatistics() == null)
             {
                 return;
             }
@@ -389,27 +388,27 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
 
 
                 int pendingJobCount;
-                overallStatisticsDataTable.Rows[0][0] = pendingJobCount = projectContext.pendingParsingJobQueue.count();
+                overallStatisticsDataTable.Rows[0][0] = pendingJobCount = projectContext.pendingParsingJobQueue.Size();
 
                 int finishedJobCount;
-                overallStatisticsDataTable.Rows[1][0] = finishedJobCount = projectContext.completedParsingJobs.count();
+                overallStatisticsDataTable.Rows[1][0] = finishedJobCount = projectContext.completedParsingJobs.Size();
 
                 int failedJobCount;
-                overallStatisticsDataTable.Rows[2][0] = failedJobCount = projectContext.failedParsingJobs.count();
+                overallStatisticsDataTable.Rows[2][0] = failedJobCount = projectContext.failedParsingJobs.Size();
                 
                 overallStatisticsDataTable.Rows[3][0] = totalPageJobs = pendingJobCount+finishedJobCount+failedJobCount;
                 
-                overallStatisticsDataTable.Rows[0][1] = pendingJobCount = projectContext.pendingDownloadJobQueue.count();
-                overallStatisticsDataTable.Rows[1][1] = finishedJobCount = projectContext.completedDownloadJobs.count();
-                overallStatisticsDataTable.Rows[2][1] = failedJobCount = projectContext.failedDownloadJobs.count();
+                overallStatisticsDataTable.Rows[0][1] = pendingJobCount = projectContext.pendingDownloadJobQueue.Size();
+                overallStatisticsDataTable.Rows[1][1] = finishedJobCount = projectContext.completedDownloadJobs.Size();
+                overallStatisticsDataTable.Rows[2][1] = failedJobCount = projectContext.failedDownloadJobs.Size();
                 overallStatisticsDataTable.Rows[3][1] = totalDownloadJobs = pendingJobCount+finishedJobCount+failedJobCount;
 
-                long overallDownloadPageSize = projectContext.getStatisticsOverallDownloadedSizeByte();
-                long overallParsingPageSize = projectContext.getStatisticsOverallParsedSizeByte();
+                long overallDownloadPageSize = projectContext.GetFileCount();
+                long overallParsingPageSize = projectContext.GetDownloadedBytes();
                 
-                statisticsPanel.setOverallPageSize (overallParsingPageSize);
-                statisticsPanel.setOverallDownloadSize (overallDownloadPageSize);
-                statisticsPanel.setOverallTotalSize (overallParsingPageSize + overallDownloadPageSize);
+                statisticsPanel.method_26 (overallParsingPageSize);
+                statisticsPanel.method_27 (overallDownloadPageSize);
+                statisticsPanel.method_28 (overallParsingPageSize + overallDownloadPageSize);
 
             }
             catch
@@ -426,19 +425,19 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
                 bool displayTheMessageBox = true;
                 
                 // project is completed
-                projectContext.currentState = ProjectHelper.PROJECT_COMPLETED;
-                ((IContextUpdater)mainApplication).updateContexts (projectContext, parsingController, downloadController);
+                projectContext.currentState = 6;
+                ((IProjectProcessor)mainApplication).ProcessProject (projectContext, parsingController, downloadController);
                 
-                if (mainApplication.getApplicationContext().generalOptions.autoExitProgramOnCompletion)
+                if (mainApplication.GetAppContext().generalOptions.autoExitProgramOnCompletion)
                 {
-                    mainApplication.getMenuBarView().getFileActions().handleCommandSaveProject();
-                    FileActions.handleCommandExit (mainApplication);
+                    mainApplication.GetOptions().GetFileMenuPresenter().CanCloseProject();
+                    MainWindow.CloseApplication (mainApplication);
                     displayTheMessageBox = false;
                 }
                         
-                if (mainApplication.getApplicationContext().generalOptions.autoShutdownSystemOnCompletion)
+                if (mainApplication.GetAppContext().generalOptions.autoShutdownSystemOnCompletion)
                 {
-                    mainApplication.getMenuBarView().getFileActions().handleCommandSaveProject();
+                    mainApplication.GetOptions().GetFileMenuPresenter().CanCloseProject();
                     TurnOffComputer.shutdown (false);
                     displayTheMessageBox = false;
                 }
@@ -448,20 +447,20 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
                     
                     String completedMsg = MSG_PROJECT_COMPLETED_SUCCESSFULLY +
                                           "\n\n"+
-                                          "Total elapsed time:\t\t" + projectContext.mainJobAdapter.getStatisticsOverallElapsedTime().ToString() + 
+                                          "Total elapsed time:\t\t" + projectContext.mainJobAdapter.GetTotalElapsed().ToString() + 
                                           "\n\n"+
-                                          "Total parsed page(s):\t\t" + projectContext.completedParsingJobs.count() + "\n"+
-                                          "Total parsed size:\t\t" + Math.Round(projectContext.getStatisticsOverallParsedSizeByte()/1024.0,1) + " KB"+
+                                          "Total parsed page(s):\t\t" + projectContext.completedParsingJobs.Size() + "\n"+
+                                          "Total parsed size:\t\t" + Math.Round(projectContext.GetDownloadedBytes()/1024.0,1) + " KB"+
                                           "\n\n"+
-                                          "Total downloaded file(s):\t" + projectContext.completedDownloadJobs.count() + "\n"+
-                                          "Total downloaded size:\t" + Math.Round(projectContext.getStatisticsOverallDownloadedSizeByte()/1024.0,1) + " KB";
+                                          "Total downloaded file(s):\t" + projectContext.completedDownloadJobs.Size() + "\n"+
+                                          "Total downloaded size:\t" + Math.Round(projectContext.GetFileCount()/1024.0,1) + " KB";
 
-                    if (projectContext.completedDownloadJobs.count()==0)
+                    if (projectContext.completedDownloadJobs.Size()==0)
                     {
                         completedMsg = MSG_PROJECT_COMPLETED;
                     }
                     
-                    MessageBox.Show (mainApplication, completedMsg, mainApplication.getApplicationName(),
+                    MessageBox.Show (mainApplication, completedMsg, mainApplication.GetProjectName(),
                                         MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     // bring to foreground
@@ -477,43 +476,43 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
 
 		protected void updatePanelOverallStatistics()
 		{
-			MainJobStatistics statistics = projectContext.getCurrentMainJobStatistics();
+			MainJobStatistics statistics = projectContext.GetJobStatistics();
             if (statistics == null)
             {
                 return;
             }            
 
 			totalSeconds++;
-			statistics.addTotalElapsedTime (new TimeSpan(0,0,1));
-			statisticsPanel.setTaskName (projectContext);
-			statisticsPanel.setElapsedTime (projectContext.getStatisticsOverallElapsedTime());
+			statistics.AddElapsedTime (new TimeSpan(0,0,1));
+			statisticsPanel.method_16 (projectContext);
+			statisticsPanel.method_23 (projectContext.GetElapsedTime());
 			
 			int bytesRead = 0;
 			if (linkParser!=null) 
 			{ 
-			    bytesRead = linkParser.bytesPerSecond; 
-			    linkParser.resetBytesPerSecond();
+			    bytesRead = linkParser.GetItemCount(); 
+			    linkParser.ResetItemCount();
 			}
 			if (downloaders!=null) 
 			{
 			    for (int i=0; i<downloaders.Count; i++)
 			    {
-			        Downloader downloader = (Downloader)downloaders[i];
-			        bytesRead += downloader.bytesPerSecond; 
+			        DownloadWorker downloader = (DownloadWorker)downloaders[i];
+			        bytesRead += downloader.GetSessionBytes(); 
 			        
-			        downloader.resetBytesPerSecond();
+			        downloader.ResetSessionBytes();
 			    }
 			}
 			statistics.totalBytesRead += bytesRead;
 			
-			statisticsPanel.setCurrentSpeed (bytesRead);
+			statisticsPanel.method_24 (bytesRead);
 			if (totalSeconds==0)
 			{
-			    statisticsPanel.setAverageSpeed (0);
+			    statisticsPanel.method_25 (0);
 			}
 			else
 			{
-			    statisticsPanel.setAverageSpeed (projectContext.getStatisticsOverallBytesRead()/totalSeconds);
+			    statisticsPanel.method_25 (projectContext.GetTotalBytes()/totalSeconds);
 			}
 			
 			updateOverallStatisticsJobsAndSizes();
@@ -552,7 +551,7 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
 				freeMemoryTimer.Start();
 			}
 			
-			if (!autoSaveProjectTimer.Enabled && mainApplication.getApplicationContext().generalOptions.autoSaveProject)
+			if (!autoSaveProjectTimer.Enabled && mainApplication.GetAppContext().generalOptions.autoSaveProject)
 			{
 				autoSaveProjectTimer.Start();
 			}

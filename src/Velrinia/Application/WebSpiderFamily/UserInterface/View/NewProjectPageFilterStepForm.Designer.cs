@@ -4,9 +4,13 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Velrinia.WebSpider;
 
-namespace Velrinia.Application.WebSpiderFamily.UserInterface.View
+namespace Crawler
 {
-	public class NewProjectPageFilterStepForm : UserControl, INewProjectStepForm
+	/// <summary>
+	/// Page of the project settings dialog that sets the exploration depth, whether other servers
+	/// are followed, and the advanced page filters.
+	/// </summary>
+	public class ProxySettingsPanel : UserControl, IViewHost
 	{
         private GroupBox groupBoxExplorationDepth;
         private GroupBox groupBoxHost;
@@ -33,11 +37,11 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.View
 		/// </summary>
 		private System.ComponentModel.Container components = null;
 
-        public NewProjectPageFilterStepForm(ProjectContext cc)
+        public ProxySettingsPanel(ProjectContext cc)
         {
           this.projectContext = cc;
           InitializeComponent();
-          Tool.Windows.WinXPControlStyle.apply(this.Controls);
+          Velrinia.Tool.Windows.WinXPControlStyle.apply(this.Controls);
         }
 
 		/// <summary>
@@ -62,7 +66,7 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.View
 		/// </summary>
 		private void InitializeComponent()
 		{
-            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(NewProjectPageFilterStepForm));
+            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(ProxySettingsPanel));
             this.groupBoxExplorationDepth = new System.Windows.Forms.GroupBox();
             this.pictureBoxExploration = new System.Windows.Forms.PictureBox();
             this.labelExplorationDepthInfo = new System.Windows.Forms.Label();
@@ -282,12 +286,12 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.View
             this.labelDescriptionFilter.TabIndex = 0;
             this.labelDescriptionFilter.Text = "To filter links by description:";
             // 
-            // NewProjectPageFilterStepForm
+            // ProxySettingsPanel
             // 
             this.Controls.Add(this.groupBoxAdditionalFilters);
             this.Controls.Add(this.groupBoxHost);
             this.Controls.Add(this.groupBoxExplorationDepth);
-            this.Name = "NewProjectPageFilterStepForm";
+            this.Name = "ProxySettingsPanel";
             this.Size = new System.Drawing.Size(416, 376);
             this.groupBoxExplorationDepth.ResumeLayout(false);
             this.groupBoxHost.ResumeLayout(false);
@@ -296,33 +300,33 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.View
         }
 		#endregion
         
-        #region INewProjectStepForm Members
+        #region IViewHost Members
 
-        public void dispose()
+        public void Close()
         {
             Dispose(true);
         }
 
-        public string getStepInfo()
+        public string GetTitle()
         {
             return "Define the Page Filters";
         }
 
-        public string getStepInfoExtra()
+        public string GetUrl()
         {
             return "What kind of Web pages would you like to lookup resources from?";
         }
 
-        public bool updateProperties()
+        public bool IsBusy()
         {
-            return nextButtonActionPerformed();
+            return CanNavigate();
         }
 
         #endregion
 
         #region NewProjectStepUserControl Members
 
-        public bool nextButtonActionPerformed()
+        public bool CanNavigate()
         {
             try
             {
@@ -344,17 +348,17 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.View
             return true;
         }
 
-        public Control getActiveControl()
+        public Control GetHostControl()
         {
             return comboBoxExplorationDepth;
         }
 
-        public void resetReferredModel()
+        public void Refresh2()
         {
-            this.projectContext.getParsingConstrains().resetDefaults();            
+            this.projectContext.GetParsingConstrains().ResetConstraints();
         }
 
-        public static void setAdvancedFilterKeywordIndicator(Button b, Object inclusion, Object exclusion)
+        public static void MaskButton(Button b, Object inclusion, Object exclusion)
         {
             b.Text = b.Text.TrimEnd(new char[] { '*' });
             if ((inclusion!=null) || (exclusion!=null))
@@ -364,7 +368,7 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.View
             b.Refresh();
         }
 
-        public void loadReferredModel()
+        public void Reset()
         {
             if (projectContext.parsingConstrains.depth == -1)
             {
@@ -389,9 +393,9 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.View
 
         public void refreshAdvancedFilterKeywordIndicator()
         {
-           setAdvancedFilterKeywordIndicator(buttonDescriptionFilter, projectContext.parsingConstrains.getDescriptionInclusionConstrain(), projectContext.parsingConstrains.getDescriptionExclusionConstrain());
-           setAdvancedFilterKeywordIndicator(buttonURLFilter, projectContext.parsingConstrains.getUrlInclusionConstrain(), projectContext.parsingConstrains.getUrlExclusionConstrain());
-           setAdvancedFilterKeywordIndicator(buttonFileNameFilter, projectContext.parsingConstrains.getFileNameInclusionConstrain(), projectContext.parsingConstrains.getFileNameExclusionConstrain());
+           MaskButton(buttonDescriptionFilter, projectContext.parsingConstrains.GetIncludePatterns(), projectContext.parsingConstrains.GetExcludePatterns());
+           MaskButton(buttonURLFilter, projectContext.parsingConstrains.GetStartUrls(), projectContext.parsingConstrains.GetAllowedHosts());
+           MaskButton(buttonFileNameFilter, projectContext.parsingConstrains.GetBlockedHosts(), projectContext.parsingConstrains.GetMimeTypes());
         }
 
         #endregion
@@ -400,27 +404,37 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.View
 
         private void buttonDescriptionFilter_Click(object sender, EventArgs e)
         {
-          AdditionalFilterForm frm = new AdditionalFilterForm(1, ref projectContext);
+          ConstraintsDialog frm = new ConstraintsDialog(ConstraintsDialog.KindParsing, ref projectContext);
           frm.ShowDialog(this);
           refreshAdvancedFilterKeywordIndicator();
         }
 
         private void buttonURLFilter_Click(object sender, EventArgs e)
         {
-            AdditionalFilterForm frm = new AdditionalFilterForm(1, ref projectContext);
-            frm.selectTabPageURLFilters();
+            ConstraintsDialog frm = new ConstraintsDialog(ConstraintsDialog.KindParsing, ref projectContext);
+            frm.SelectFilesPage();
             frm.ShowDialog(this);
             refreshAdvancedFilterKeywordIndicator();
         }
 
         private void buttonFileNameFilter_Click(object sender, EventArgs e)
         {
-            AdditionalFilterForm frm = new AdditionalFilterForm(1, ref projectContext);
-            frm.selectTabPageFileFilters();
+            ConstraintsDialog frm = new ConstraintsDialog(ConstraintsDialog.KindParsing, ref projectContext);
+            frm.SelectAdvancedPage();
             frm.ShowDialog(this);
             refreshAdvancedFilterKeywordIndicator();
         }
 
         #endregion
+
+        internal static TreeNodeCollection GetTreeNodes(TreeNode node, int selectorA, int selectorB)
+        {
+            return node.Nodes;
+        }
+
+        internal static void SetControlVisibility(Control control, int selectorA, int selectorB)
+        {
+            control.Hide();
+        }
     }
 }

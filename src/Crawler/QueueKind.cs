@@ -1,0 +1,20 @@
+namespace Crawler
+{
+    using Velrinia.WebSpider;
+
+    /// <summary>
+    /// Which of a project's job queues is meant: pending, completed, failed or suspended. The
+    /// values are the status codes the project context gives its queues, so a queue's jobStatus
+    /// can be compared with them.
+    /// </summary>
+    public sealed class ႨႷ
+    {
+        public static readonly short Ⴄ = PendingStatisticsService.PENDING;
+
+        public static readonly short Ⴓ = PendingStatisticsService.COMPLETED;
+
+        public static readonly short Ⴈ = PendingStatisticsService.FAILED;
+
+        public static readonly short Ⴅ = PendingStatisticsService.SUSPENDED;
+    }
+}

@@ -1,0 +1,16 @@
+using System.Text;
+
+namespace Crawler
+{
+	/// <summary>
+	/// Static wrappers for building text, and quitting the program.
+	/// </summary>
+	public class StringBuilderUtil
+	{
+		internal static void AppendText(StringBuilder builder, string text, int key1, int key2) => builder.Append(text);
+
+		internal static string Concat(object[] values, int key1, int key2) => string.Concat(values);
+
+		internal static void Ⴈ(int key1, int key2) => System.Windows.Forms.Application.Exit();
+	}
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace Crawler
+{
+	public class q
+	{
+		/// <summary>
+		/// The folder under which the default save folder of a project lies: the user's documents.
+		/// </summary>
+		internal static string ႠႳ() => Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+	}
+}

@@ -28,6 +28,7 @@ namespace Crawler
 
 		protected AppMainMenu mainMenu;
 		protected NavigationToolBar toolBar;
+		protected Container components;
 		protected ImageList toolBarImages;
 		protected TreeView linkTree;
 		protected Splitter treeSplitter;
@@ -64,7 +65,8 @@ namespace Crawler
 
 			// The toolbar reads its images and the menu from this form while it is built, so both
 			// exist before it.
-			this.toolBarImages = new ImageList();
+			this.components = new Container();
+			this.toolBarImages = new ImageList(this.components);
 			this.toolBarImages.ColorDepth = ColorDepth.Depth32Bit;
 			this.toolBarImages.ImageSize = new Size(32, 32);
 			object imageStream = resources.GetObject("toolBarImages.ImageStream");
@@ -206,6 +208,7 @@ namespace Crawler
 			if (disposing)
 			{
 				this.trayIcon.Dispose();
+				this.components.Dispose();
 			}
 			base.Dispose(disposing);
 		}

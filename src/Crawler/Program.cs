@@ -14,7 +14,7 @@ namespace Crawler
 		[STAThread]
 		public static void Main(string[] args)
 		{
-			System.Windows.Forms.Application.ThreadException += new ThreadExceptionEventHandler(ErrorReportForm.OnThreadException);
+			System.Windows.Forms.Application.ThreadException += new ThreadExceptionEventHandler(OnThreadException);
 			AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(ErrorReportForm.OnUnhandledException);
 
 			LauncherForm.LaunchSpider(AppResources.gy, System.Windows.Forms.Application.ProductVersion, true);
@@ -30,6 +30,19 @@ namespace Crawler
 
 			LauncherForm.StopSpider();
 			System.Windows.Forms.Application.Run(form);
+		}
+
+		/// <summary>
+		/// Closing the splash aborts its thread. Mono hands that abort to the ThreadException
+		/// handlers as well, where the .NET Framework does not; it is not an error to report.
+		/// </summary>
+		private static void OnThreadException(object sender, ThreadExceptionEventArgs e)
+		{
+			if (e.Exception is ThreadAbortException)
+			{
+				return;
+			}
+			ErrorReportForm.OnThreadException(sender, e);
 		}
 	}
 }

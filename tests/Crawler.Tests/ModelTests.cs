@@ -64,10 +64,19 @@ namespace Crawler.Tests
 				project.saveFilePath = path;
 				project.isModified = true;
 				form.ProcessProject(project, null, null);
+				// The start job in the link tree, with a download found under it.
+				JobType start = project.pendingParsingJobQueue.Peek(), download = project.failedDownloadJobs.Peek();
+				start.treeNode = new TreeNode(start.url);
+				start.treeNode.Tag = start;
+				download.treeNode = new TreeNode(download.url);
+				download.treeNode.Tag = download;
+				start.treeNode.Nodes.Add(download.treeNode);
+				form.GetTreeView().Nodes.Add(start.treeNode);
 				MainWindow fileMenu = form.GetOptions().GetFileMenuPresenter();
 
 				Assert.True(fileMenu.SaveCurrentProject());
 				Assert.False(project.isModified);
+				Assert.Null(project.linkStructureTreeSave);
 				Assert.Equal(path, form.GetAppContext().GetRecentProject(0));
 
 				Assert.True(fileMenu.LoadProjectFile(path, false));
@@ -83,6 +92,12 @@ namespace Crawler.Tests
 				Assert.Equal("http://127.0.0.1/second.html", opened.pendingParsingJobQueue.Peek().next.url);
 				Assert.Same(opened.pendingParsingJobQueue, opened.pendingParsingJobQueue.Peek().queue);
 				Assert.Equal(1, opened.failedDownloadJobs.Size());
+				TreeNodeCollection nodes = form.GetTreeView().Nodes;
+				Assert.Equal(1, nodes.Count);
+				Assert.Same(opened.pendingParsingJobQueue.Peek(), nodes[0].Tag);
+				Assert.Same(nodes[0], opened.pendingParsingJobQueue.Peek().treeNode);
+				Assert.Same(opened.failedDownloadJobs.Peek(), nodes[0].Nodes[0].Tag);
+				Assert.Null(opened.linkStructureTreeSave);
 			}
 			finally
 			{

@@ -78,9 +78,11 @@ namespace Crawler.Tests
 				Assert.False(project.isModified);
 				Assert.Null(project.linkStructureTreeSave);
 				Assert.Equal(path, form.GetAppContext().GetRecentProject(0));
+				form.GetAppContext().ClearRecentProjects();
 
 				Assert.True(fileMenu.LoadProjectFile(path, false));
 				ProjectContext opened = form.GetProjectContext();
+				Assert.Equal(path, form.GetAppContext().GetRecentProject(0));
 				Assert.NotSame(project, opened);
 				Assert.Equal(path, opened.saveFilePath);
 				Assert.False(opened.isModified);
@@ -98,6 +100,15 @@ namespace Crawler.Tests
 				Assert.Same(nodes[0], opened.pendingParsingJobQueue.Peek().treeNode);
 				Assert.Same(opened.failedDownloadJobs.Peek(), nodes[0].Nodes[0].Tag);
 				Assert.Null(opened.linkStructureTreeSave);
+
+				// A file that holds no project is refused with a notice, and the open project is closed.
+				SettingsStore.SaveToFile(path, new ApplicationContext(), form.GetProjectPath(), form.GetStatusText());
+				bool noticed = false;
+				Timer timer = WhenOpen<MessageDialog>(notice => { noticed = true; notice.Close(); });
+				Assert.False(fileMenu.LoadProjectFile(path, false));
+				timer.Dispose();
+				Assert.True(noticed);
+				Assert.Null(form.GetProjectContext());
 			}
 			finally
 			{
@@ -173,8 +184,10 @@ namespace Crawler.Tests
 					}
 					login.AcceptButton.PerformClick();
 				});
-				Assert.True(fileMenu.LoadProjectFile(path, false));
+				// File > Recent Projects > first item, as the menu calls it.
+				fileMenu.HandleEvent(form.GetOptions().RecentProjectItem1, EventArgs.Empty);
 				timer.Dispose();
+				Assert.Equal(path, form.GetProjectContext().saveFilePath);
 				Assert.Equal("secret", form.GetProjectContext().preferences.privacyPreference.projectAuthentication.GetPassword());
 			}
 			finally
@@ -297,6 +310,10 @@ namespace Crawler.Tests
 				{
 					form.Dispose();
 				}
+
+				// Settings written under another header are not taken; the defaults are used.
+				SettingsStore.SaveToFile(file, MainForm.LoadApplicationContext(), "Other", keyName);
+				Assert.Equal(0, MainForm.LoadApplicationContext().GetRecentProjectCount());
 			}
 			finally
 			{

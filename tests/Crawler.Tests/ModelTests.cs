@@ -152,6 +152,8 @@ namespace Crawler.Tests
 				form.ProcessProject(project, null, null);
 				MainWindow fileMenu = form.GetOptions().GetFileMenuPresenter();
 				Assert.True(fileMenu.SaveCurrentProject());
+				// The file holds the password only in its ciphered form; the open project keeps it readable.
+				Assert.DoesNotContain("secret", File.ReadAllText(path));
 				Assert.Equal("secret", project.preferences.privacyPreference.projectAuthentication.GetPassword());
 
 				// Cancel leaves no project open.

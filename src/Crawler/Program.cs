@@ -22,13 +22,15 @@ namespace Crawler
 			ApplicationContext context = MainForm.LoadApplicationContext();
 			MainForm form = new MainForm(context);
 			form.Show();
+			// The splash runs its own message loop on another thread; it is closed before a project
+			// is loaded, so that loop does not take the window events the main window waits for.
+			LauncherForm.StopSpider();
 
 			if (args.Length > 0)
 			{
 				form.GetOptions().GetFileMenuPresenter().LoadProjectFile(args[0], false);
 			}
 
-			LauncherForm.StopSpider();
 			System.Windows.Forms.Application.Run(form);
 		}
 

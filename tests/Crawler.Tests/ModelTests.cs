@@ -122,6 +122,38 @@ namespace Crawler.Tests
 		}
 
 		[Fact]
+		public void FailedSaveKeepsThePreviousFile()
+		{
+			string directory = Path.Combine(Path.GetTempPath(), "model-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(directory);
+			string path = Path.Combine(directory, "site.prj");
+			File.WriteAllText(path, "previous");
+			MainForm form = new MainForm(new ApplicationContext());
+			try
+			{
+				ProjectContext project = NewProject(directory);
+				// A value that cannot be serialised makes the write fail half way.
+				project.SetAdditionalProperty((ProjectContext.ADDITIONAL_PROPERTY_ID_ENUM)1, new System.Collections.ArrayList { new object() });
+				project.saveFilePath = path;
+				project.isModified = true;
+				form.ProcessProject(project, null, null);
+				bool noticed = false;
+				Timer timer = WhenOpen<MessageDialog>(notice => { noticed = true; notice.Close(); });
+				Assert.False(form.GetOptions().GetFileMenuPresenter().SaveCurrentProject());
+				timer.Dispose();
+				Assert.True(noticed);
+				Assert.True(project.isModified);
+				Assert.Equal("previous", File.ReadAllText(path));
+				Assert.Single(Directory.GetFiles(directory));
+			}
+			finally
+			{
+				form.Dispose();
+				Directory.Delete(directory, true);
+			}
+		}
+
+		[Fact]
 		public void ProjectFileHeaderMismatchIsRefused()
 		{
 			string path = TempFile();

@@ -298,6 +298,7 @@ namespace Crawler.Tests
 			// The registry key the application context names (ApplicationContext.ApplicationConstants.SettingKey).
 			string keyName = OptionsForm2.DecodeSecondString(338547374, 7);
 			byte[] savedFile = File.Exists(file) ? File.ReadAllBytes(file) : null;
+			bool hadDirectory = Directory.Exists(Path.GetDirectoryName(file));
 			RegistryKey key = Registry.CurrentUser.OpenSubKey(keyName);
 			System.Collections.Generic.Dictionary<string, object> savedValues = null;
 			if (key != null)
@@ -355,9 +356,13 @@ namespace Crawler.Tests
 				{
 					File.WriteAllBytes(file, savedFile);
 				}
-				else
+				else if (hadDirectory)
 				{
 					File.Delete(file);
+				}
+				else
+				{
+					Directory.Delete(Path.GetDirectoryName(file), true);
 				}
 				Registry.CurrentUser.DeleteSubKeyTree(keyName, false);
 				if (savedValues != null)

@@ -360,8 +360,8 @@ namespace Crawler
 		}
 		#region MyCreate
 		/// <summary>
-		/// Returns null for null input or for the normalised empty marker; otherwise splits on
-		/// single spaces.
+		/// Returns null for null input and no words for the normalised empty marker, the text
+		/// JoinWords gives for no words; otherwise splits on single spaces.
 		/// </summary>
 		public static string[] SplitWords( string words )
 		{
@@ -369,7 +369,7 @@ namespace Crawler
 				return null;
 
 			if ( PreferenceForm.IsEqual( TextNormalizer.Normalize( words, 654, 678 ), SpiderResponse.DecodeString( 1548444454, 1 ), 993, 937 ) )
-				return null;
+				return new string[0];
 
 			return TextNormalizer.Normalize( words, 498, 474 ).Split( new char[] { ListSeparatorChar } );
 		}

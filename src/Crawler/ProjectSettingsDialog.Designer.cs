@@ -152,7 +152,7 @@ namespace Crawler
 			//
 			// backButton
 			//
-			OptionsForm.SetDialogResult(this.backButton, DialogResult.Cancel, 12, 127);
+			OptionsForm.SetDialogResult(this.backButton, DialogResult.None, 12, 127);
 			Job.SetFlatStyle(this.backButton, FlatStyle.System, 358, 288);
 			MainWindow.SetControlLocation(this.backButton, new Point(352, 470), 781, 823);
 			OptionsForm.SetControlName(this.backButton, MainPresenter.StatusWorker.LookupText(61049290, 6), 578, 636);
@@ -163,7 +163,7 @@ namespace Crawler
 			//
 			// nextButton
 			//
-			OptionsForm.SetDialogResult(this.nextButton, DialogResult.Cancel, 982, 933);
+			OptionsForm.SetDialogResult(this.nextButton, DialogResult.None, 982, 933);
 			Job.SetFlatStyle(this.nextButton, FlatStyle.System, 114, 52);
 			LinkEditForm.SetFont(this.nextButton, new Font(OptionsForm2.DecodeSecondString(338549416, 6), 8.25f, FontStyle.Bold, GraphicsUnit.Point, (byte)0), 575, 522);
 			MainWindow.SetControlLocation(this.nextButton, new Point(427, 470), 208, 234);

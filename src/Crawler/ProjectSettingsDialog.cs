@@ -277,8 +277,7 @@ namespace Crawler
 				this.RefreshButtons();
 				this.ActivatePage();
 			}
-			// Reset on every path that does not finish, because the designer gives this button
-			// DialogResult.Cancel, which would otherwise close the form.
+			// Reset on every path that does not finish, so the form stays open.
 			base.DialogResult = DialogResult.None;
 		}
 

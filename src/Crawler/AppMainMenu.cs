@@ -337,7 +337,10 @@ namespace Crawler
 			// With no context the item is inserted.
 			if (host.GetProjectContext() != null && host.GetProjectContext().IsKnownAddressDownloadMode())
 			{
-				items.Remove(item);
+				// Mono removes by the item's index in its own parent menu, which for a shared item
+				// is another menu, so only an item of this collection is removed.
+				if (items.Contains(item))
+					items.Remove(item);
 			}
 			else
 			{

@@ -216,7 +216,7 @@ namespace Crawler.Tests
 		}
 
 		[Fact]
-		public void KnownAddressModeSkipsTheFilterPagesAndCancelLeaves()
+		public void KnownAddressModeUsesTheShortPageListAndRunLaterOpensTheProject()
 		{
 			IntPtr handle = form.Handle; // the address page queues the downloads on the window's thread
 			ProjectSettingsDialog wizard = NewWizard();
@@ -228,9 +228,11 @@ namespace Crawler.Tests
 			Assert.Same(wizard.GetPage(ProjectSettingsDialog.PageIndex.AdvancedPage), Get<IViewHost[]>(wizard, "pages")[2]);
 			Assert.Equal(DialogResult.None, wizard.DialogResult);
 
-			Click(wizard, "CancelButton_Click");
-			Assert.Equal(DialogResult.Cancel, wizard.DialogResult);
-			Assert.Null(form.GetProjectContext());
+			Get<TextBox>((ControlHelpers2)wizard.GetPage(ProjectSettingsDialog.PageIndex.AdvancedPage), "Controls", "SaveDirectoryTextBox").Text = saveDir;
+			Answer(DialogResult.OK);
+			Click(wizard, "OKButton_Click");
+			Assert.Equal(DialogResult.OK, wizard.DialogResult);
+			Assert.True(form.GetProjectContext().IsKnownAddressDownloadMode());
 			wizard.Dispose();
 		}
 

@@ -19,6 +19,8 @@ namespace Crawler.Tests
 			public string ContentType = "text/html";
 			public byte[] Body = new byte[0];
 			public Dictionary<string, string> Headers = new Dictionary<string, string>();
+			/// <summary>Milliseconds to wait before answering.</summary>
+			public int Delay;
 		}
 
 		private readonly HttpListener listener = new HttpListener();
@@ -74,6 +76,10 @@ namespace Crawler.Tests
 				{
 					this.Requests.Add(path);
 					this.pages.TryGetValue(path, out page);
+				}
+				if (page != null && page.Delay > 0)
+				{
+					Thread.Sleep(page.Delay);
 				}
 				try
 				{

@@ -1,0 +1,179 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using Velrinia.Application.WebSpiderFamily.UserInterface.Model;
+using Velrinia.WebSpider;
+using Xunit;
+
+namespace Crawler.Tests
+{
+	/// <summary>
+	/// The crawl and download engine, driven as the main window drives it: a project built as the
+	/// New Project wizard builds one, the Project menu's commands through the menu presenter, and a
+	/// local test site.
+	/// </summary>
+	public class EngineTests : IDisposable
+	{
+		// Stand-in texts of hidden strings the engine compares with: the page parser's HTML content
+		// type and the HTML download category that makes the crawler keep the pages it parses.
+		const string Html = "#338548582";
+		const string HtmlCategory = "#338546747";
+
+		readonly TestSite site = new TestSite();
+		readonly string dir = Path.Combine(Path.GetTempPath(), "engine-" + Guid.NewGuid().ToString("N"));
+		readonly MainForm form;
+		readonly System.Windows.Forms.Timer dialogCloser = new System.Windows.Forms.Timer();
+		ProjectContext project;
+
+		public EngineTests()
+		{
+			this.form = new MainForm(MainForm.LoadApplicationContext());
+			IntPtr handle = this.form.Handle;
+			// The completion message is a modal box: close any modal window that opens.
+			this.dialogCloser.Interval = 100;
+			this.dialogCloser.Tick += delegate
+			{
+				foreach (Form open in new ArrayList(Application.OpenForms))
+				{
+					if (open != this.form && open.Modal)
+						open.Close();
+				}
+			};
+			this.dialogCloser.Start();
+		}
+
+		public void Dispose()
+		{
+			this.form.ProcessProject(null, null, null);
+			this.dialogCloser.Dispose();
+			this.form.Dispose();
+			this.site.Dispose();
+			if (Directory.Exists(this.dir))
+				Directory.Delete(this.dir, true);
+		}
+
+		string Root { get { return this.site.Root; } }
+
+		string Links(params string[] paths)
+		{
+			string body = "<html><head><title>t</title></head><body>";
+			foreach (string path in paths)
+				body += path.EndsWith(".png") ? "<img src=\"" + this.Root + path + "\">" : "<a href=\"" + this.Root + path + "\">" + path + "</a>\n";
+			return body + "</body></html>";
+		}
+
+		/// <summary>
+		/// A site of linked pages, an image, a file, a missing page and a redirect.
+		/// </summary>
+		void BuildSite()
+		{
+			this.site.Add("/", this.Links("a", "img.png", "f.zip", "missing", "r"), Html);
+			this.site.Add("/a", this.Links("", "b"), Html);
+			this.site.Add("/b", "<html><body>b</body></html>", Html);
+			this.site.Add("/img.png", "PNGDATA", "image/png");
+			this.site.Add("/f.zip", "ZIPDATA", "application/zip");
+			this.site.Redirect("/r", this.Root + "b");
+		}
+
+		/// <summary>
+		/// The project as the wizard leaves it for "copy a web site for offline browsing": a start
+		/// address, the save folder, the HTML category with localised links, and the file types to
+		/// download. It is then opened in the main window (state -1).
+		/// </summary>
+		ProjectContext OpenProject(string start)
+		{
+			this.project = new ProjectContext();
+			this.project.preferences = (Preferences)this.form.GetAppContext().preferences.Clone();
+			this.project.mainJobAdapter.AddJob(new Job2((short)0, start, null, null));
+			this.project.preferences.savePreference.saveDirectory = this.dir + "\\";
+			this.project.preferences.savePreference.saveMethod = 3;
+			this.project.preferences.GetMirroringPreference().shouldLocalizeLinks = true;
+			this.project.downloadConstrains.AddFileTypeSizeInfo(HtmlCategory, MyFavoritesOptions.FILE_TYPE_HTML(), new SizeRange());
+			this.project.downloadConstrains.AddFileTypeSizeInfo("files", new string[] { "png", "zip" }, new SizeRange());
+			this.form.ProcessProject(this.project, null, null);
+			return this.project;
+		}
+
+		/// <summary>A Project-menu command, as the menu item's click hands it to the presenter.</summary>
+		void Command(Func<AppMainMenu, MenuItem> item)
+		{
+			AppMainMenu menu = this.form.GetOptions();
+			menu.GetToolsMenuPresenter().HandleEvent(item(menu), EventArgs.Empty);
+		}
+
+		bool WaitFor(Func<bool> condition, int milliseconds = 5000)
+		{
+			DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+			while (!condition())
+			{
+				if (DateTime.Now > end)
+					return false;
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+			return true;
+		}
+
+		bool Done()
+		{
+			return this.project.parsingStatus && this.project.downloadStatus;
+		}
+
+		int Requests(string path)
+		{
+			lock (this.site.Requests)
+			{
+				return this.site.Requests.FindAll(p => p == path).Count;
+			}
+		}
+
+		string Saved(string name)
+		{
+			return Path.Combine(Path.Combine(this.dir, new Uri(this.Root).Host + "-" + new Uri(this.Root).Port), name);
+		}
+
+		static int CountNodes(TreeNodeCollection nodes)
+		{
+			int count = nodes.Count;
+			foreach (TreeNode node in nodes)
+				count += CountNodes(node.Nodes);
+			return count;
+		}
+
+		static bool Contains(JobQueue queue, string url)
+		{
+			for (JobType job = queue.head; job != null; job = job.next)
+			{
+				if (job.url == url)
+					return true;
+			}
+			return false;
+		}
+
+		// ---- the Project menu's jobs ----
+
+		[Fact]
+		public void RunCopiesTheSiteFillsTheQueuesAndTreeAndCompletes()
+		{
+			this.BuildSite();
+			this.OpenProject(this.Root);
+			this.Command(m => m.ToolsMenuItem1);
+
+			Assert.True(this.WaitFor(() => this.project.currentState == 6), "the project did not complete");
+			Assert.Equal("<html><body>b</body></html>", File.ReadAllText(this.Saved("b.htm")));
+			Assert.Equal("PNGDATA", File.ReadAllText(this.Saved("img.png")));
+			Assert.Equal("ZIPDATA", File.ReadAllText(this.Saved("f.zip")));
+			Assert.Contains("b.htm", File.ReadAllText(this.Saved("a.htm")));
+			Assert.True(Contains(this.project.completedParsingJobs, this.Root + "a"));
+			Assert.True(Contains(this.project.failedParsingJobs, this.Root + "missing"));
+			Assert.Equal(2, this.project.completedDownloadJobs.Size());
+			Assert.Equal(0, this.project.pendingParsingJobQueue.Size() + this.project.pendingDownloadJobQueue.Size());
+			Assert.Equal(1, this.form.GetTreeView().Nodes.Count);
+			Assert.True(CountNodes(this.form.GetTreeView().Nodes) >= 7);
+			Assert.True(this.project.GetDownloadedBytes() > 0);
+			Assert.Equal(14, this.project.GetFileCount());
+		}
+	}
+}

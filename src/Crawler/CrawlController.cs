@@ -203,16 +203,8 @@ namespace Crawler
 			{
 				try
 				{
-					// A thread blocked in a wait, sleep or join is interrupted before the abort so
-					// that it wakes up.
-					if ((MessageDialog.GetThreadState(state.Worker.WorkerThread, 690, 672) & System.Threading.ThreadState.WaitSleepJoin) != 0)
-						Utilities.InterruptThread(state.Worker.WorkerThread, 924, 992);
-				}
-				catch
-				{
-				}
-				try
-				{
+					// The abort alone wakes a thread blocked in a wait or sleep; Mono's runtime
+					// fails when an interrupt is followed by an abort.
 					ProjectPanel.AbortThread(state.Worker.WorkerThread, 553, 591);
 				}
 				catch

@@ -175,5 +175,70 @@ namespace Crawler.Tests
 			Assert.True(this.project.GetDownloadedBytes() > 0);
 			Assert.Equal(14, this.project.GetFileCount());
 		}
+
+		/// <summary>
+		/// A start page that links to a page answering late and to another page.
+		/// </summary>
+		void BuildSlowSite()
+		{
+			this.site.Add("/", this.Links("slow", "c"), Html);
+			this.site.Add("/slow", "<html><body>slow</body></html>", Html).Delay = 600;
+			this.site.Add("/c", "<html><body>c</body></html>", Html);
+		}
+
+		[Fact]
+		public void PauseKeepsThePageInWorkAndRunResumesIt()
+		{
+			this.BuildSlowSite();
+			this.OpenProject(this.Root);
+			this.Command(m => m.ToolsMenuItem1);
+			Assert.True(this.WaitFor(() => this.Requests("/slow") == 1));
+
+			this.Command(m => m.ToolsMenuItem2);
+			Assert.Equal(1, this.project.currentState);
+			Assert.True(Contains(this.project.suspendedParsingJobs, this.Root + "slow"));
+			Assert.Null(this.form.GetProjectSettings().GetWorker().WorkerThread);
+
+			this.Command(m => m.ToolsMenuItem1);
+			Assert.Equal(2, this.project.currentState);
+			Assert.True(this.WaitFor(this.Done), "the resumed run did not finish");
+			Assert.True(this.Requests("/slow") >= 2);
+			Assert.True(Contains(this.project.completedParsingJobs, this.Root + "slow"));
+			Assert.True(Contains(this.project.completedParsingJobs, this.Root + "c"));
+		}
+
+		[Fact]
+		public void StopEndsTheRunAndRunRestartsTheStartAddress()
+		{
+			this.BuildSlowSite();
+			this.OpenProject(this.Root);
+			this.Command(m => m.ToolsMenuItem1);
+			Assert.True(this.WaitFor(() => this.Requests("/slow") == 1));
+
+			this.Command(m => m.ToolsMenuItem3);
+			Assert.Equal(3, this.project.currentState);
+			Assert.Null(this.form.GetProjectSettings().GetWorker());
+			Assert.False(this.form.IsRunning());
+
+			this.Command(m => m.ToolsMenuItem1);
+			Assert.Equal(4, this.project.currentState);
+			Assert.True(this.WaitFor(this.Done), "the restarted run did not finish");
+			Assert.True(Contains(this.project.completedParsingJobs, this.Root + "c"));
+		}
+
+		[Fact]
+		public void RestartAllCrawlsEveryPageAgain()
+		{
+			this.BuildSite();
+			this.OpenProject(this.Root);
+			this.Command(m => m.ToolsMenuItem1);
+			Assert.True(this.WaitFor(this.Done));
+
+			this.Command(m => m.ToolsMenuItem6);
+			Assert.Equal(5, this.project.currentState);
+			Assert.True(this.WaitFor(() => this.Done() && this.Requests("/b") == 4), "the second run did not fetch the pages again");
+			Assert.Equal(2, this.Requests("/img.png"));
+			Assert.Equal(2, this.project.completedDownloadJobs.Size());
+		}
 	}
 }

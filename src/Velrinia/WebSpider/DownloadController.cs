@@ -256,19 +256,8 @@ namespace Crawler
 
             try
             {
-                // A thread blocked in sleep, wait or join is interrupted first so it can be woken
-                // before Abort.
-                if ((d.WorkerThread.ThreadState & System.Threading.ThreadState.WaitSleepJoin) != 0)
-                {
-                    try { d.WorkerThread.Interrupt(); }
-                    catch { }
-                }
-            }
-            catch
-            {
-            }
-            try
-            {
+                // The abort alone wakes a thread blocked in sleep or wait; Mono's runtime fails
+                // when an interrupt is followed by an abort.
                 d.WorkerThread.Abort();
             }
             catch { }

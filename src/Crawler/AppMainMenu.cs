@@ -302,8 +302,8 @@ namespace Crawler
 			// from the collection.
 			if (host.GetProjectContext() == null || host.GetProjectContext().mainJobAdapter.JobCount() < 2)
 			{
-				items.Remove(firstItem);
-				items.Remove(secondItem);
+				RemoveItem(items, firstItem);
+				RemoveItem(items, secondItem);
 			}
 			else
 			{
@@ -337,7 +337,7 @@ namespace Crawler
 			// With no context the item is inserted.
 			if (host.GetProjectContext() != null && host.GetProjectContext().IsKnownAddressDownloadMode())
 			{
-				items.Remove(item);
+				RemoveItem(items, item);
 			}
 			else
 			{
@@ -346,6 +346,18 @@ namespace Crawler
 					// Unlike ShowMenuItemPair, the item goes before the anchor, not after it.
 					items.Insert(items.IndexOf(anchor), item);
 				}
+			}
+		}
+		/// <summary>
+		/// Removes an item by its place in the collection. Mono's menu collections remove by the
+		/// item's own stored index, which is stale for an item already removed or moved.
+		/// </summary>
+		private static void RemoveItem(System.Collections.IList items, object item)
+		{
+			int index = items.IndexOf(item);
+			if (index != -1)
+			{
+				items.RemoveAt(index);
 			}
 		}
         /// <summary>

@@ -240,5 +240,56 @@ namespace Crawler.Tests
 			Assert.Equal(2, this.Requests("/img.png"));
 			Assert.Equal(2, this.project.completedDownloadJobs.Size());
 		}
+
+		[Theory]
+		[InlineData(7)]
+		[InlineData(8)]
+		public void UpdateHandsChangedSettingsToTheRunningWorkers(int state)
+		{
+			// Without the HTML category the crawler no longer keeps the pages it reads.
+			this.site.Add("/", this.Links("slow"), Html);
+			this.site.Add("/slow", this.Links("c"), Html).Delay = 400;
+			this.site.Add("/c", "<html><body>c</body></html>", Html);
+			this.OpenProject(this.Root);
+			this.Command(m => m.ToolsMenuItem1);
+			Assert.True(this.WaitFor(() => this.Requests("/slow") == 1));
+
+			this.project.downloadConstrains.ClearFileTypes();
+			this.Command(m => state == 7 ? m.ToolsMenuItem8 : m.ToolsMenuItem9);
+			Assert.Equal(state, this.project.currentState);
+			Assert.True(this.WaitFor(this.Done));
+			Assert.True(Contains(this.project.completedParsingJobs, this.Root + "c"));
+			Assert.False(File.Exists(this.Saved("c.htm")));
+		}
+
+		[Fact]
+		public void KnownAddressModeDownloadsTheListedFiles()
+		{
+			this.BuildSite();
+			this.project = new ProjectContext();
+			this.project.preferences = (Preferences)this.form.GetAppContext().preferences.Clone();
+			this.project.preferences.savePreference.saveDirectory = this.dir + "\\";
+			this.project.SetAdditionalProperty(ProjectContext.ADDITIONAL_PROPERTY_ID_ENUM.PROJECT_MODE, ProjectContext.PROJECT_MODE_ENUM.DOWNLOAD_FILES_AT_KNOWN_ADDRESSES);
+			this.form.ProcessProject(this.project, null, null);
+			// The download page of the wizard: a holder job, and the list handed to the host.
+			Job2 holder = new Job2((short)0, ProjectSettingsControl.ProxyHostKey, null, null);
+			this.project.mainJobAdapter.AddJob(holder);
+			this.project.mainJobAdapter.MoveIndexForward();
+			this.form.GetFilterList()(holder);
+			ArrayList links = new ArrayList();
+			foreach (string path in new string[] { "f.zip", "img.png", "gone.zip" })
+				links.Add(new CollectionHelpers(this.Root + path, (string)null));
+			this.form.GetRuleSet()((short)1, links, this.project.pendingDownloadJobQueue, holder);
+			Assert.Equal(3, this.project.pendingDownloadJobQueue.Size());
+
+			this.Command(m => m.ToolsMenuItem1);
+			Assert.True(this.WaitFor(() => this.project.currentState == 6), "the download did not complete");
+			// The default save method puts every file straight into the save folder.
+			Assert.Equal("ZIPDATA", File.ReadAllText(Path.Combine(this.dir, "f.zip")));
+			Assert.Equal("PNGDATA", File.ReadAllText(Path.Combine(this.dir, "img.png")));
+			Assert.True(Contains(this.project.failedDownloadJobs, this.Root + "gone.zip"));
+			Assert.Equal(0, this.Requests("/"));
+			Assert.Equal(4, CountNodes(this.form.GetTreeView().Nodes));
+		}
 	}
 }

@@ -291,5 +291,56 @@ namespace Crawler.Tests
 			Assert.Equal(0, this.Requests("/"));
 			Assert.Equal(4, CountNodes(this.form.GetTreeView().Nodes));
 		}
+
+		// ---- the rules the jobs rest on ----
+
+		bool Crawls(LinkFilter filter, string url, string description, ArrayList pages, ArrayList files)
+		{
+			CollectionHelpers link = new CollectionHelpers(url, description);
+			bool isPage = false;
+			return !filter.ShouldCrawl(ref link, pages, files, ref isPage);
+		}
+
+		[Fact]
+		public void LinkFilterKeepsThePagesAndFilesTheSettingsAllow()
+		{
+			this.site.Add("/small.zip", "ZIPDATA", "application/zip");
+			this.site.Add("/big.zip", new string('x', 3000), "application/zip");
+			this.OpenProject(this.Root);
+			this.project.mainJobAdapter.MoveIndexForward();
+			this.project.mainJobAdapter.RecalculateStatistics(true);
+			this.project.parsingConstrains.isMainServerOnly = true;
+			this.project.parsingConstrains.SetAllowedHosts(new string[] { "private" });
+			this.project.downloadConstrains.AddFileTypeSizeInfo("archives", new string[] { "zip" }, new SizeRange(1, 1, -1, 0));
+			LinkFilter filter = new LinkFilter(this.project);
+			ArrayList pages = new ArrayList();
+			ArrayList files = new ArrayList();
+
+			Assert.True(this.Crawls(filter, this.Root + "page", null, pages, files));
+			Assert.True(this.Crawls(filter, this.Root + "page/", null, pages, files));
+			Assert.False(this.Crawls(filter, "http://other.invalid/page", null, pages, files));
+			Assert.False(this.Crawls(filter, this.Root + "private/page", null, pages, files));
+			Assert.False(this.Crawls(filter, this.Root + "a.exe", null, pages, files));
+			Assert.False(this.Crawls(filter, this.Root + "small.zip", null, pages, files));
+			Assert.True(this.Crawls(filter, this.Root + "big.zip", null, pages, files));
+			Assert.Equal(1, pages.Count);
+			Assert.Equal(1, files.Count);
+			Assert.Equal(this.Root + "big.zip", ((CollectionHelpers)files[0]).Ⴗ);
+		}
+
+		[Fact]
+		public void DepthLimitStopsFollowingLinksBelowIt()
+		{
+			this.site.Add("/", this.Links("one"), Html);
+			this.site.Add("/one", this.Links("two"), Html);
+			this.site.Add("/two", this.Links("three"), Html);
+			this.OpenProject(this.Root);
+			this.project.parsingConstrains.depth = 1;
+			this.Command(m => m.ToolsMenuItem1);
+
+			Assert.True(this.WaitFor(this.Done));
+			Assert.Equal(1, this.Requests("/one"));
+			Assert.Equal(0, this.Requests("/two"));
+		}
 	}
 }

@@ -96,6 +96,26 @@ namespace Crawler.Tests
 			return this.project;
 		}
 
+		/// <summary>
+		/// A project in the wizard's "download files at known addresses" mode, opened in the main
+		/// window.
+		/// </summary>
+		Job2 OpenKnownAddressProject()
+		{
+			this.project = new ProjectContext();
+			this.project.preferences = (Preferences)this.form.GetAppContext().preferences.Clone();
+			this.project.preferences.savePreference.saveDirectory = this.dir + "\\";
+			this.project.SetAdditionalProperty(ProjectContext.ADDITIONAL_PROPERTY_ID_ENUM.PROJECT_MODE, ProjectContext.PROJECT_MODE_ENUM.DOWNLOAD_FILES_AT_KNOWN_ADDRESSES);
+			this.form.ProcessProject(this.project, null, null);
+			// The wizard's download page: the holder job the listed files go under.
+			Job2 holder = new Job2((short)0, ProjectSettingsControl.ProxyHostKey, null, null);
+			this.project.mainJobAdapter.AddJob(holder);
+			this.project.mainJobAdapter.MoveIndexForward();
+			this.project.mainJobAdapter.RecalculateStatistics(false);
+			this.form.GetFilterList()(holder);
+			return holder;
+		}
+
 		/// <summary>A Project-menu command, as the menu item's click hands it to the presenter.</summary>
 		void Command(Func<AppMainMenu, MenuItem> item)
 		{
@@ -266,16 +286,7 @@ namespace Crawler.Tests
 		public void KnownAddressModeDownloadsTheListedFiles()
 		{
 			this.BuildSite();
-			this.project = new ProjectContext();
-			this.project.preferences = (Preferences)this.form.GetAppContext().preferences.Clone();
-			this.project.preferences.savePreference.saveDirectory = this.dir + "\\";
-			this.project.SetAdditionalProperty(ProjectContext.ADDITIONAL_PROPERTY_ID_ENUM.PROJECT_MODE, ProjectContext.PROJECT_MODE_ENUM.DOWNLOAD_FILES_AT_KNOWN_ADDRESSES);
-			this.form.ProcessProject(this.project, null, null);
-			// The download page of the wizard: a holder job, and the list handed to the host.
-			Job2 holder = new Job2((short)0, ProjectSettingsControl.ProxyHostKey, null, null);
-			this.project.mainJobAdapter.AddJob(holder);
-			this.project.mainJobAdapter.MoveIndexForward();
-			this.form.GetFilterList()(holder);
+			Job2 holder = this.OpenKnownAddressProject();
 			ArrayList links = new ArrayList();
 			foreach (string path in new string[] { "f.zip", "img.png", "gone.zip" })
 				links.Add(new CollectionHelpers(this.Root + path, (string)null));
@@ -341,6 +352,50 @@ namespace Crawler.Tests
 			Assert.True(this.WaitFor(this.Done));
 			Assert.Equal(1, this.Requests("/one"));
 			Assert.Equal(0, this.Requests("/two"));
+		}
+
+		[Fact]
+		public void PausedDownloadResumesFromItsPartialFileOrStartsAgain()
+		{
+			// A server that sends the rest of the file, and one that ignores the range.
+			this.site.Add("/part.zip", "DATA", "application/zip", 206);
+			this.site.Add("/whole.zip", "ZIPDATA", "application/zip");
+			this.OpenKnownAddressProject();
+			Directory.CreateDirectory(this.dir);
+			foreach (string name in new string[] { "part.zip", "whole.zip" })
+			{
+				string partial = Path.Combine(this.dir, name + ".part");
+				File.WriteAllText(partial, name == "part.zip" ? "ZIP" : "ZIX");
+				Job2 job = new Job2((short)1, this.Root + name, null, null);
+				job.size = 7;
+				job.savePath = partial;
+				this.project.suspendedDownloadJobs.Add(job);
+			}
+
+			this.Command(m => m.ToolsMenuItem1);
+			Assert.True(this.WaitFor(this.Done));
+			Assert.Equal("ZIPDATA", File.ReadAllText(Path.Combine(this.dir, "part.zip")));
+			Assert.Equal("ZIPDATA", File.ReadAllText(Path.Combine(this.dir, "whole.zip")));
+			Assert.Equal(2, this.project.completedDownloadJobs.Size());
+		}
+
+		[Fact]
+		public void LocalFileNamesFollowTheSaveMethod()
+		{
+			SavePreference save = new SavePreference();
+			save.saveDirectory = "D\\";
+			MirroringPreference mirror = this.form.GetAppContext().preferences.GetMirroringPreference();
+			mirror.shouldLocalizeLinks = false;
+			string[] expected = { "D\\p.php-x=1&y=2", "D\\h.test\\p.php-x=1&y=2", "D\\php\\p.php-x=1&y=2", "D\\h.test\\a\\p.php-x=1&y=2" };
+			for (int method = 0; method < 4; method++)
+			{
+				save.saveMethod = method;
+				Assert.Equal(expected[method], DownloadWorker.GetLocalPath("http://h.test/a/p.php?x=1&y=2", save, false, '\\', mirror));
+			}
+			// Escapes are decoded unless the links are localised to the saved names.
+			Assert.Equal("D\\h.test\\sp ace.zip", DownloadWorker.GetLocalPath("http://h.test/sp%20ace.zip", save, false, '\\', mirror));
+			mirror.shouldLocalizeLinks = true;
+			Assert.Equal("D\\h.test\\sp%20ace.zip", DownloadWorker.GetLocalPath("http://h.test/sp%20ace.zip", save, false, '\\', mirror));
 		}
 	}
 }

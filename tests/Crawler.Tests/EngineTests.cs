@@ -183,6 +183,7 @@ namespace Crawler.Tests
 
 			Assert.True(this.WaitFor(() => this.project.currentState == 6), "the project did not complete");
 			Assert.Equal("<html><body>b</body></html>", File.ReadAllText(this.Saved("b.htm")));
+			Assert.Equal("<html><body>b</body></html>", File.ReadAllText(this.Saved("r.htm")));
 			Assert.Equal("PNGDATA", File.ReadAllText(this.Saved("img.png")));
 			Assert.Equal("ZIPDATA", File.ReadAllText(this.Saved("f.zip")));
 			Assert.Contains("b.htm", File.ReadAllText(this.Saved("a.htm")));
@@ -197,13 +198,15 @@ namespace Crawler.Tests
 		}
 
 		/// <summary>
-		/// A start page that links to a page answering late and to another page.
+		/// A start page that links to a page answering late, to another page and to a file that
+		/// answers late.
 		/// </summary>
 		void BuildSlowSite()
 		{
-			this.site.Add("/", this.Links("slow", "c"), Html);
+			this.site.Add("/", this.Links("slow", "c", "late.zip"), Html);
 			this.site.Add("/slow", "<html><body>slow</body></html>", Html).Delay = 600;
 			this.site.Add("/c", "<html><body>c</body></html>", Html);
+			this.site.Add("/late.zip", "ZIPDATA", "application/zip").Delay = 300;
 		}
 
 		[Fact]
@@ -212,11 +215,12 @@ namespace Crawler.Tests
 			this.BuildSlowSite();
 			this.OpenProject(this.Root);
 			this.Command(m => m.ToolsMenuItem1);
-			Assert.True(this.WaitFor(() => this.Requests("/slow") == 1));
+			Assert.True(this.WaitFor(() => this.Requests("/slow") == 1 && this.project.pendingDownloadJobQueue.Size() == 0));
 
 			this.Command(m => m.ToolsMenuItem2);
 			Assert.Equal(1, this.project.currentState);
 			Assert.True(Contains(this.project.suspendedParsingJobs, this.Root + "slow"));
+			Assert.True(Contains(this.project.suspendedDownloadJobs, this.Root + "late.zip"));
 			Assert.Null(this.form.GetProjectSettings().GetWorker().WorkerThread);
 
 			this.Command(m => m.ToolsMenuItem1);
@@ -225,6 +229,7 @@ namespace Crawler.Tests
 			Assert.True(this.Requests("/slow") >= 2);
 			Assert.True(Contains(this.project.completedParsingJobs, this.Root + "slow"));
 			Assert.True(Contains(this.project.completedParsingJobs, this.Root + "c"));
+			Assert.Equal("ZIPDATA", File.ReadAllText(this.Saved("late.zip")));
 		}
 
 		[Fact]
@@ -396,6 +401,21 @@ namespace Crawler.Tests
 			Assert.Equal("D\\h.test\\sp ace.zip", DownloadWorker.GetLocalPath("http://h.test/sp%20ace.zip", save, false, '\\', mirror));
 			mirror.shouldLocalizeLinks = true;
 			Assert.Equal("D\\h.test\\sp%20ace.zip", DownloadWorker.GetLocalPath("http://h.test/sp%20ace.zip", save, false, '\\', mirror));
+		}
+
+		[Fact]
+		public void UnreachableStartAddressFailsAndTheRunEnds()
+		{
+			System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+			probe.Start();
+			string start = "http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port + "/";
+			probe.Stop();
+			this.OpenProject(start);
+			this.Command(m => m.ToolsMenuItem1);
+
+			Assert.True(this.WaitFor(this.Done, 8000));
+			Assert.Equal(1, this.project.failedParsingJobs.Size());
+			Assert.Equal(0, this.project.completedParsingJobs.Size());
 		}
 	}
 }

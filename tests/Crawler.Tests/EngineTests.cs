@@ -248,7 +248,9 @@ namespace Crawler.Tests
 			this.Command(m => m.ToolsMenuItem1);
 			Assert.Equal(4, this.project.currentState);
 			Assert.True(this.WaitFor(this.Done), "the restarted run did not finish");
+			Assert.True(Contains(this.project.completedParsingJobs, this.Root + "slow"));
 			Assert.True(Contains(this.project.completedParsingJobs, this.Root + "c"));
+			Assert.Equal("ZIPDATA", File.ReadAllText(this.Saved("late.zip")));
 		}
 
 		[Fact]

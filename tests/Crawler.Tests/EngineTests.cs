@@ -391,7 +391,7 @@ namespace Crawler.Tests
 		{
 			SavePreference save = new SavePreference();
 			save.saveDirectory = "D\\";
-			MirroringPreference mirror = this.form.GetAppContext().preferences.GetMirroringPreference();
+			MirroringPreference mirror = ((Preferences)this.form.GetAppContext().preferences.Clone()).GetMirroringPreference();
 			mirror.shouldLocalizeLinks = false;
 			string[] expected = { "D\\p.php-x=1&y=2", "D\\h.test\\p.php-x=1&y=2", "D\\php\\p.php-x=1&y=2", "D\\h.test\\a\\p.php-x=1&y=2" };
 			for (int method = 0; method < 4; method++)

@@ -191,7 +191,7 @@ namespace Crawler.Tests
 			Assert.True(Contains(this.project.failedParsingJobs, this.Root + "missing"));
 			Assert.Equal(2, this.project.completedDownloadJobs.Size());
 			Assert.Equal(0, this.project.pendingParsingJobQueue.Size() + this.project.pendingDownloadJobQueue.Size());
-			Assert.Equal(1, this.form.GetTreeView().Nodes.Count);
+			Assert.Single(this.form.GetTreeView().Nodes);
 			Assert.True(CountNodes(this.form.GetTreeView().Nodes) >= 7);
 			Assert.True(this.project.GetDownloadedBytes() > 0);
 			Assert.Equal(14, this.project.GetFileCount());
@@ -341,8 +341,8 @@ namespace Crawler.Tests
 			Assert.False(this.Crawls(filter, this.Root + "a.exe", null, pages, files));
 			Assert.False(this.Crawls(filter, this.Root + "small.zip", null, pages, files));
 			Assert.True(this.Crawls(filter, this.Root + "big.zip", null, pages, files));
-			Assert.Equal(1, pages.Count);
-			Assert.Equal(1, files.Count);
+			Assert.Single(pages);
+			Assert.Single(files);
 			Assert.Equal(this.Root + "big.zip", ((CollectionHelpers)files[0]).Ⴗ);
 		}
 

@@ -21,12 +21,21 @@ namespace Crawler
 
 			ApplicationContext context = MainForm.LoadApplicationContext();
 			MainForm form = new MainForm(context);
-			form.Show();
 
 			if (args.Length > 0)
 			{
-				form.GetOptions().GetFileMenuPresenter().LoadProjectFile(args[0], false);
+				// The project is opened once the window is on screen: filling the statistics grid of
+				// a window not yet mapped can hang Mono's DataGrid.
+				string projectFile = args[0];
+				form.Shown += delegate
+				{
+					form.BeginInvoke(new MethodInvoker(delegate
+					{
+						form.GetOptions().GetFileMenuPresenter().LoadProjectFile(projectFile, false);
+					}));
+				};
 			}
+			form.Show();
 
 			LauncherForm.StopSpider();
 			System.Windows.Forms.Application.Run(form);

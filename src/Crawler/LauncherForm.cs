@@ -71,7 +71,16 @@ public sealed class LauncherForm : System.Windows.Forms.Form
 		{
 			if (LauncherForm.activeInstance != null)
 			{
-				Utilities.CloseForm (activeInstance, 718, 757);
+				// The splash runs its own message loop, so it is closed on its own thread.
+				LauncherForm splash = activeInstance;
+				if (splash.IsHandleCreated)
+				{
+					splash.Invoke (new System.Windows.Forms.MethodInvoker (delegate { Utilities.CloseForm (splash, 718, 757); }));
+				}
+				else
+				{
+					Utilities.CloseForm (splash, 718, 757);
+				}
 				// Clearing the instance makes the next LaunchSpider build a fresh form rather than
 				// reuse a closed one.
 				LauncherForm.activeInstance = null;

@@ -1,10 +1,70 @@
+using System;
+using System.Collections;
 using System.Windows.Forms;
+using Velrinia.WebSpider;
 using Xunit;
 
 namespace Crawler.Tests
 {
 	public class StartTests
 	{
+		/// <summary>
+		/// Runs the action while a timer closes the first modal form of type T it finds open;
+		/// returns that form (null if none opened).
+		/// </summary>
+		internal static T CloseDialog<T>(Action action) where T : Form
+		{
+			T found = null;
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			int ticks = 0;
+			timer.Tick += delegate
+			{
+				foreach (Form open in Application.OpenForms)
+				{
+					if (open is T && open.Visible && open.Modal)
+					{
+						found = (T)open;
+						timer.Stop();
+						open.Close();
+						return;
+					}
+				}
+				if (++ticks > 50)
+				{
+					timer.Stop();
+				}
+			};
+			timer.Start();
+			try
+			{
+				action();
+			}
+			finally
+			{
+				timer.Stop();
+				timer.Dispose();
+			}
+			return found;
+		}
+
+		internal static Control FindText(Control parent, string text)
+		{
+			foreach (Control child in parent.Controls)
+			{
+				if (child.Text == text)
+				{
+					return child;
+				}
+				Control inner = FindText(child, text);
+				if (inner != null)
+				{
+					return inner;
+				}
+			}
+			return null;
+		}
+
 		[Fact]
 		public void MainWindowStartsIdleWithItsPanels()
 		{
@@ -15,6 +75,115 @@ namespace Crawler.Tests
 				Assert.NotNull(form.GetTreeView());
 				Assert.NotNull(form.GetOptions());
 				Assert.True(form.IsProjectOpen());
+			}
+			finally
+			{
+				form.Dispose();
+			}
+		}
+
+		[Fact]
+		public void ProjectStatesDriveStatusAndMenus()
+		{
+			MainForm form = new MainForm(MainForm.LoadApplicationContext());
+			try
+			{
+				form.Show();
+				ProjectContext project = new ProjectContext();
+				project.currentState = 1;
+				form.ProcessProject(project, null, null);
+				Assert.Same(project, form.GetProjectContext());
+				Assert.Equal(HelperMethods.StringResources.ResourceKey03, form.GetStatusBar().Text);
+				Assert.True(form.GetOptions().SaveProjectAsItem.Enabled);
+
+				project.currentState = 3;
+				form.ProcessProject(project, null, null);
+				Assert.Equal(HelperMethods.StringResources.ResourceKey04, form.GetStatusBar().Text);
+
+				form.ProcessProject(null, null, null);
+				Assert.Null(form.GetProjectContext());
+				Assert.False(form.GetOptions().SaveProjectAsItem.Enabled);
+				Assert.Equal(0, form.GetTreeView().Nodes.Count);
+			}
+			finally
+			{
+				form.Dispose();
+			}
+		}
+
+		[Fact]
+		public void JobHostDelegatesKeepTheTreeInStep()
+		{
+			MainForm form = new MainForm(MainForm.LoadApplicationContext());
+			try
+			{
+				ProjectContext project = new ProjectContext();
+				project.currentState = -1;
+				form.ProcessProject(project, null, null);
+				project.isModified = false;
+				Job2 root = new Job2(0, "http://127.0.0.1/", null, null);
+				form.GetFilterList()(root);
+				form.GetFilterList()(root);
+				Assert.Equal(1, form.GetTreeView().Nodes.Count);
+
+				JobQueue queue = new JobQueue(0, 0);
+				form.GetRuleSet()(1, new ArrayList(), queue, root);
+				Assert.False(project.isModified);
+
+				root.url = "http://127.0.0.1/a";
+				form.GetLogSink()(root);
+				Assert.Equal("http://127.0.0.1/a", form.GetTreeView().Nodes[0].Text);
+				Assert.True(project.isModified);
+
+				form.GetEventSource()(root);
+				Assert.Equal(0, form.GetTreeView().Nodes.Count);
+			}
+			finally
+			{
+				form.Dispose();
+			}
+		}
+
+		[Fact]
+		public void TrialRefusesSaveWithItsNotice()
+		{
+			MainForm form = new MainForm(MainForm.LoadApplicationContext());
+			try
+			{
+				bool result = false;
+				MessageDialog notice = CloseDialog<MessageDialog>(delegate { result = form.IsDirty(); });
+				Assert.True(result);
+				Assert.NotNull(notice);
+				Assert.NotNull(FindText(notice, HelperMethods.StringResources.Lookup(form.GetOptions().CloseProjectItem.Text)));
+			}
+			finally
+			{
+				form.Dispose();
+			}
+		}
+
+		[Fact]
+		public void ViewMenuTogglesPanelsAndRemembersThem()
+		{
+			MainForm form = new MainForm(MainForm.LoadApplicationContext());
+			try
+			{
+				form.Show();
+				AppMainMenu menu = form.GetOptions();
+				MainMenuHandler view = menu.GetHelpMenuPresenter();
+				bool shown = form.GetAppContext().viewOptions.toolbarVisible;
+				view.HandleEvent(menu.ToolbarItem, EventArgs.Empty);
+				Assert.Equal(!shown, menu.ToolbarItem.Checked);
+				Assert.Equal(!shown, form.GetTreeModel().Visible);
+				Assert.Equal(!shown, form.GetAppContext().viewOptions.toolbarVisible);
+
+				view.HandleEvent(menu.SettingsSubItem1, EventArgs.Empty);
+				Assert.False(form.GetStatusBar().Visible);
+				Assert.False(menu.LinkStructureTreeItem.Checked);
+				view.HandleEvent(menu.SettingsSubItem2, EventArgs.Empty);
+				Assert.True(form.GetStatusBar().Visible);
+				Assert.True(form.GetTreeModel().Visible);
+				Assert.True(form.GetAppContext().viewOptions.linkStructureTreeVisible);
 			}
 			finally
 			{

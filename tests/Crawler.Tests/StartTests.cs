@@ -66,20 +66,47 @@ namespace Crawler.Tests
 		}
 
 		[Fact]
-		public void MainWindowStartsIdleWithItsPanels()
+		public void MainOpensTheWindowAndTheProjectGivenToIt()
 		{
-			MainForm form = new MainForm(MainForm.LoadApplicationContext());
+			string path = System.IO.Path.GetTempFileName();
+			SettingsStore.SaveToFile(path, new ProjectContext(), "key", "value");
+			MainForm shown = null;
+			ProjectContext opened = null;
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			int ticks = 0;
+			timer.Tick += delegate
+			{
+				foreach (Form open in Application.OpenForms)
+				{
+					if (open is MainForm && open.Visible)
+					{
+						shown = (MainForm)open;
+						opened = shown.GetProjectContext();
+					}
+				}
+				if (opened != null || ++ticks > 50)
+				{
+					timer.Stop();
+					Application.Exit();
+				}
+			};
+			timer.Start();
 			try
 			{
-				Assert.Null(form.GetProjectContext());
-				Assert.NotNull(form.GetTreeView());
-				Assert.NotNull(form.GetOptions());
-				Assert.True(form.IsProjectOpen());
+				Program.Main(new string[] { path });
 			}
 			finally
 			{
-				form.Dispose();
+				timer.Dispose();
+				System.IO.File.Delete(path);
 			}
+			Assert.NotNull(shown);
+			Assert.NotNull(opened);
+			Assert.Equal(path, opened.saveFilePath);
+			Assert.Equal(-1, opened.currentState);
+			Assert.NotNull(shown.Menu);
+			Assert.True(shown.GetOptions().SaveProjectAsItem.Enabled);
 		}
 
 		[Fact]

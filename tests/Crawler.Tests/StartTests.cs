@@ -130,7 +130,7 @@ namespace Crawler.Tests
 				form.ProcessProject(null, null, null);
 				Assert.Null(form.GetProjectContext());
 				Assert.False(form.GetOptions().SaveProjectAsItem.Enabled);
-				Assert.Equal(0, form.GetTreeView().Nodes.Count);
+				Assert.Empty(form.GetTreeView().Nodes);
 			}
 			finally
 			{
@@ -151,7 +151,7 @@ namespace Crawler.Tests
 				Job2 root = new Job2(0, "http://127.0.0.1/", null, null);
 				form.GetFilterList()(root);
 				form.GetFilterList()(root);
-				Assert.Equal(1, form.GetTreeView().Nodes.Count);
+				Assert.Single(form.GetTreeView().Nodes);
 
 				JobQueue queue = new JobQueue(0, 0);
 				form.GetRuleSet()(1, new ArrayList(), queue, root);
@@ -163,7 +163,7 @@ namespace Crawler.Tests
 				Assert.True(project.isModified);
 
 				form.GetEventSource()(root);
-				Assert.Equal(0, form.GetTreeView().Nodes.Count);
+				Assert.Empty(form.GetTreeView().Nodes);
 			}
 			finally
 			{

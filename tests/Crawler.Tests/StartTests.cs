@@ -110,6 +110,58 @@ namespace Crawler.Tests
 		}
 
 		[Fact]
+		public void ExitKeepsThePlacementForTheNextStart()
+		{
+			string path = MainForm.SettingsFilePath;
+			byte[] saved = System.IO.File.Exists(path) ? System.IO.File.ReadAllBytes(path) : null;
+			System.Reflection.BindingFlags any = System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+			string keyName = (string)typeof(Velrinia.Application.WebSpiderFamily.UserInterface.Model.ApplicationContext).GetNestedType("ApplicationConstants", any).GetField("SettingKey", any).GetValue(null);
+			Microsoft.Win32.RegistryKey existing = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(keyName);
+			if (existing != null)
+			{
+				existing.Close();
+			}
+			MainForm form = new MainForm(MainForm.LoadApplicationContext());
+			System.Drawing.Point placed = new System.Drawing.Point(0, 0);
+			bool closed = false;
+			Timer timer = new Timer();
+			timer.Interval = 200;
+			timer.Tick += delegate
+			{
+				timer.Stop();
+				form.Location = new System.Drawing.Point(form.Location.X + 37, form.Location.Y + 23);
+				placed = form.Location;
+				AppMainMenu menu = form.GetOptions();
+				menu.GetFileMenuPresenter().HandleEvent(menu.FileMenuItem12, EventArgs.Empty);
+				closed = true;
+			};
+			try
+			{
+				timer.Start();
+				Application.Run(form);
+				Assert.True(closed);
+				Assert.Equal(placed, MainForm.LoadApplicationContext().windowPosition);
+			}
+			finally
+			{
+				timer.Dispose();
+				form.Dispose();
+				if (saved != null)
+				{
+					System.IO.File.WriteAllBytes(path, saved);
+				}
+				else
+				{
+					System.IO.File.Delete(path);
+				}
+				if (existing == null)
+				{
+					Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(keyName, false);
+				}
+			}
+		}
+
+		[Fact]
 		public void ProjectStatesDriveStatusAndMenus()
 		{
 			MainForm form = new MainForm(MainForm.LoadApplicationContext());

@@ -24,8 +24,8 @@ namespace Crawler
 
 			if (args.Length > 0)
 			{
-				// The project is opened once the window is on screen: filling the statistics grid of
-				// a window not yet mapped can hang Mono's DataGrid.
+				// The project is opened from the message loop, once the window is shown and the
+				// splash closed: filling the statistics grid before that can hang Mono's DataGrid.
 				string projectFile = args[0];
 				form.Shown += delegate
 				{

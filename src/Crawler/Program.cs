@@ -21,16 +21,23 @@ namespace Crawler
 
 			ApplicationContext context = MainForm.LoadApplicationContext();
 			MainForm form = new MainForm(context);
-			form.Show();
-			// The splash runs its own message loop on another thread; it is closed before a project
-			// is loaded, so that loop does not take the window events the main window waits for.
-			LauncherForm.StopSpider();
 
 			if (args.Length > 0)
 			{
-				form.GetOptions().GetFileMenuPresenter().LoadProjectFile(args[0], false);
+				// The project is opened from the message loop, once the window is shown and the
+				// splash closed: filling the statistics grid before that can hang Mono's DataGrid.
+				string projectFile = args[0];
+				form.Shown += delegate
+				{
+					form.BeginInvoke(new MethodInvoker(delegate
+					{
+						form.GetOptions().GetFileMenuPresenter().LoadProjectFile(projectFile, false);
+					}));
+				};
 			}
+			form.Show();
 
+			LauncherForm.StopSpider();
 			System.Windows.Forms.Application.Run(form);
 		}
 

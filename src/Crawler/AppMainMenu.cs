@@ -299,11 +299,14 @@ namespace Crawler
 		internal static void ShowMenuItemPair(IJobHost host, System.Collections.IList items, object firstAnchor, object firstItem, object secondAnchor, object secondItem)
 		{
 			// With no project context, or fewer than two starting addresses, both items are removed
-			// from the collection.
+			// from the collection. Only an item still in it is removed: Mono removes by the index an
+			// item had, so removing it again would take out whichever item now holds that place.
 			if (host.GetProjectContext() == null || host.GetProjectContext().mainJobAdapter.JobCount() < 2)
 			{
-				items.Remove(firstItem);
-				items.Remove(secondItem);
+				if (items.Contains(firstItem))
+					items.Remove(firstItem);
+				if (items.Contains(secondItem))
+					items.Remove(secondItem);
 			}
 			else
 			{
@@ -337,7 +340,8 @@ namespace Crawler
 			// With no context the item is inserted.
 			if (host.GetProjectContext() != null && host.GetProjectContext().IsKnownAddressDownloadMode())
 			{
-				items.Remove(item);
+				if (items.Contains(item))
+					items.Remove(item);
 			}
 			else
 			{

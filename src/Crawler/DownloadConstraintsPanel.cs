@@ -376,11 +376,15 @@ namespace Crawler
 
 		/// <summary>
 		/// Every word, including the last, is followed by a separator, so the result carries a
-		/// trailing space. A null array throws on the foreach.
+		/// trailing space. A null array, which SplitWords gives for the empty text, joins to the
+		/// empty text.
 		/// </summary>
 		public static string JoinWords( string[] words )
 		{
 			string result = SpiderResponse.DecodeString( 1548444454, 1 );
+
+			if ( words == null )
+				return result;
 
 			foreach ( string word in words )
 			{

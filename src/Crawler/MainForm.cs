@@ -570,7 +570,8 @@ namespace Crawler
 
 		/// <summary>
 		/// Update: the job's address, and with withBranch those of every job below it in the
-		/// tree, are forgotten by the link history, and the job is queued again.
+		/// tree, are forgotten by the link history, and the job is queued again. A project that
+		/// has not run yet has no link history to forget them from.
 		/// </summary>
 		public void RunJob(JobType job, bool withBranch)
 		{
@@ -578,13 +579,16 @@ namespace Crawler
 			{
 				return;
 			}
-			if (withBranch)
+			if (this.projectContext.mainJobAdapter.GetCurrentLinkHistory() != null)
 			{
-				this.projectContext.ProcessJobTreeLocked(job);
-			}
-			else if (this.projectContext.mainJobAdapter.GetCurrentLinkHistory() != null)
-			{
-				this.projectContext.mainJobAdapter.RemoveParsedLink(job.url);
+				if (withBranch)
+				{
+					this.projectContext.ProcessJobTreeLocked(job);
+				}
+				else
+				{
+					this.projectContext.mainJobAdapter.RemoveParsedLink(job.url);
+				}
 			}
 			this.GetPendingQueue(job).Add(job);
 			this.projectContext.isModified = true;

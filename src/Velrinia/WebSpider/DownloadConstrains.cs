@@ -95,8 +95,8 @@ namespace Velrinia.WebSpider
 		
 		/// <summary>
 		/// Registers a category and its size range. The extensions are lowercased first, so
-		/// extension lookups must use lowercase keys. Unless the category is one of the two skipped
-		/// keys, extensions must not be null, because the loop reads its length.
+		/// extension lookups must use lowercase keys. Null extensions, as SplitWords gives for an
+		/// empty list, register no extension.
 		/// </summary>
 		public void AddFileTypeSizeInfo(string category, string[] extensions, SizeRange sizeRange)
 		{
@@ -107,7 +107,7 @@ namespace Velrinia.WebSpider
 			if (!category.ToLower().Equals(ResourceStrings.CategoryKey1) &&
 				!category.ToLower().Equals(ResourceStrings.CategoryKey2))
 			{
-				for (int i=0; i<extensions.Length; i++)
+				for (int i=0; extensions != null && i<extensions.Length; i++)
 				{
 					String ext = extensions[i];
 

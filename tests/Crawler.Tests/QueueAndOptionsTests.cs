@@ -160,6 +160,144 @@ namespace Crawler.Tests
 			Assert.Equal(0, this.project.failedDownloadJobs.Size());
 		}
 
+		[Fact]
+		public void OptionsOkAppliesEveryTabToTheApplication()
+		{
+			this.When<OptionsForm2>(delegate(OptionsForm2 form)
+			{
+				((CheckBox)Part(form, "controls", "viewCheckBox")).Checked = true;
+				((TextBox)Part(form, "controls", "folderTextBox")).Text = "http://127.0.0.1/fav.html";
+				((CheckBox)Part(form, "controls", "useProxyCheckBox")).Checked = true;
+				((TextBox)Part(form, "controls", "proxyAddressTextBox")).Text = "127.0.0.1";
+				((TextBox)Part(form, "controls", "proxyPortTextBox")).Text = "3128";
+				((TextBox)Part(form, "controls", "connectionTextBox")).Text = "7";
+				((Button)Part(form, "controls", "okButton")).PerformClick();
+			});
+			this.host.GetOptions().GetProjectMenuPresenter().HandleEvent(this.host.GetOptions().ProjectMenuItem5, EventArgs.Empty);
+			this.Check();
+			var context = this.host.GetAppContext();
+			Assert.True(context.generalOptions.autoRunOpenedProject);
+			Assert.Equal(new[] { "http://127.0.0.1/fav.html" }, context.myFavoritesOptions.myFavoriteURLs);
+			Assert.True(context.proxyServerOptions.proxyServerEnabled);
+			Assert.Equal("127.0.0.1", context.proxyServerOptions.address);
+			Assert.Equal(3128, context.proxyServerOptions.port);
+			Assert.Equal(7UL * 1048576, context.memoryOptions.freeDiskSpaceLimitBytes);
+		}
+
+		[Fact]
+		public void OptionsCancelRestoresTheSettingsTheDialogOpenedWith()
+		{
+			this.project.mainJobAdapter.AddJob(new Job2(0, "http://127.0.0.1/", null, null));
+			this.host.ProcessProject(this.project, null, null);
+			int toolsItems = this.host.GetOptions().ToolsMenu.MenuItems.Count;
+			string recipient = this.host.GetAppContext().generalOptions.notification.Mail.Recipient;
+			this.When<OptionsForm2>(delegate(OptionsForm2 form)
+			{
+				this.When<SettingsForm2>(delegate(SettingsForm2 mail)
+				{
+					((TextBox)Part(mail, "controls", "TimeoutBox")).Text = "changed@example.org";
+					((Button)Part(mail, "controls", "OkButton")).PerformClick();
+				});
+				((Button)Part(form, "controls", "optionsButton")).PerformClick();
+				Assert.Equal("changed@example.org", this.host.GetAppContext().generalOptions.notification.Mail.Recipient);
+				((Button)Part(form, "controls", "cancelButton")).PerformClick();
+			});
+			this.host.GetOptions().GetProjectMenuPresenter().HandleEvent(this.host.GetOptions().ProjectMenuItem5, EventArgs.Empty);
+			this.Check();
+			Assert.Equal(recipient, this.host.GetAppContext().generalOptions.notification.Mail.Recipient);
+			Assert.Equal(toolsItems, this.host.GetOptions().ToolsMenu.MenuItems.Count);
+		}
+
+		[Fact]
+		public void MailTestSendsThePlainMailAndEmptyRecipientIsRefused()
+		{
+			using (MailServer server = new MailServer())
+			{
+				int notices = 0;
+				this.When<OptionsForm2>(delegate(OptionsForm2 form)
+				{
+					this.When<SettingsForm2>(delegate(SettingsForm2 mail)
+					{
+						((CheckBox)Part(mail, "controls", "AutoStartCheck")).Checked = true;
+						((TextBox)Part(mail, "controls", "FolderBox")).Text = "127.0.0.1";
+						((TextBox)Part(mail, "controls", "LimitBox")).Text = "25";
+						// The program's own text for an empty user name: the mail goes without login.
+						((TextBox)Part(mail, "controls", "DelayBox")).Text = SpiderResponse.DecodeString(1548444463, 8);
+						((TextBox)Part(mail, "controls", "TimeoutBox")).Text = "me@example.org";
+						((Button)Part(mail, "controls", "FolderButton")).PerformClick();
+						Assert.True(server.WaitFor("RCPT TO: <me@example.org>"));
+						((TextBox)Part(mail, "controls", "TimeoutBox")).Text = "";
+						this.When<MessageDialog>(delegate(MessageDialog notice) { notices++; notice.DialogResult = DialogResult.OK; });
+						((Button)Part(mail, "controls", "FolderButton")).PerformClick();
+						mail.DialogResult = DialogResult.Cancel;
+					});
+					((Button)Part(form, "controls", "optionsButton")).PerformClick();
+					form.DialogResult = DialogResult.Cancel;
+				});
+				this.host.GetOptions().GetProjectMenuPresenter().HandleEvent(this.host.GetOptions().ProjectMenuItem5, EventArgs.Empty);
+				this.Check();
+				Assert.Equal(1, notices);
+				Assert.Equal(1, server.Count("DATA"));
+			}
+		}
+
+		[Fact]
+		public void CompletedProjectSendsTheReportMail()
+		{
+			using (MailServer server = new MailServer())
+			{
+				var mail = this.host.GetAppContext().generalOptions.notification.Mail;
+				mail.Enabled = true;
+				mail.Server = "127.0.0.1";
+				mail.Port = 25;
+				mail.UserName = null;
+				mail.Recipient = "report@example.org";
+				this.AddJob(this.project.completedParsingJobs, "http://127.0.0.1/done.html");
+				// The report names the project by its file, which a project opened from one has.
+				this.project.saveFilePath = Path.Combine(Path.GetTempPath(), "site.prj");
+				this.When<MessageDialog>(delegate(MessageDialog notice) { this.failure = new Exception("notice shown"); notice.DialogResult = DialogResult.OK; });
+				this.project.currentState = 6;
+				this.host.ProcessProject(this.project, null, null);
+				this.Check();
+				Assert.True(server.WaitFor("RCPT TO: <report@example.org>"));
+				Assert.True(server.WaitFor("http://127.0.0.1/done.html"));
+			}
+		}
+
+		[Fact]
+		public void CrawlRequestsGoThroughTheProxySetInTheOptions()
+		{
+			using (TestSite site = new TestSite())
+			using (ProxyServer proxy = new ProxyServer(site))
+			{
+				site.Add("/index.html", "<html><body>proxied</body></html>");
+				this.When<OptionsForm2>(delegate(OptionsForm2 form)
+				{
+					((CheckBox)Part(form, "controls", "useProxyCheckBox")).Checked = true;
+					((TextBox)Part(form, "controls", "proxyAddressTextBox")).Text = "127.0.0.1";
+					((TextBox)Part(form, "controls", "proxyPortTextBox")).Text = proxy.Port.ToString();
+					((Button)Part(form, "controls", "okButton")).PerformClick();
+				});
+				this.host.GetOptions().GetProjectMenuPresenter().HandleEvent(this.host.GetOptions().ProjectMenuItem2, EventArgs.Empty);
+				this.Check();
+				// A loopback address never goes through a proxy, so the site is named by a host
+				// name that only the proxy resolves.
+				string url = site.Root.Replace("127.0.0.1", "site.test") + "index.html";
+				this.project.mainJobAdapter.AddJob(new Job2(0, url, null, null));
+				this.project.currentState = 0;
+				this.host.ProcessProject(this.project, null, null);
+				for (int i = 0; i < 100 && site.Requests.Count == 0; i++)
+				{
+					Application.DoEvents();
+					Thread.Sleep(50);
+				}
+				this.project.currentState = 3;
+				this.host.ProcessProject(this.project, null, null);
+				Assert.Contains(url, proxy.Requests);
+				Assert.Contains("/index.html", site.Requests);
+			}
+		}
+
 		/// <summary>A start job with its node in the tree, in the given queue.</summary>
 		private JobType AddJob(JobQueue queue, string url)
 		{
@@ -272,6 +410,163 @@ namespace Crawler.Tests
 				text.Append(item.SubItems[1].Text).Append(' ');
 			}
 			return text.ToString().Trim();
+		}
+		/// <summary>An SMTP server on 127.0.0.1:25 that accepts every mail and keeps each line.</summary>
+		private sealed class MailServer : IDisposable
+		{
+			private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 25);
+			private readonly List<string> lines = new List<string>();
+
+			public MailServer()
+			{
+				this.listener.Start();
+				new Thread(this.Serve) { IsBackground = true }.Start();
+			}
+
+			private void Serve()
+			{
+				try
+				{
+					while (true)
+					{
+						using (TcpClient client = this.listener.AcceptTcpClient())
+						{
+							client.ReceiveTimeout = 5000;
+							StreamReader reader = new StreamReader(client.GetStream());
+							StreamWriter writer = new StreamWriter(client.GetStream()) { NewLine = "\r\n", AutoFlush = true };
+							writer.WriteLine("220 ready");
+							bool data = false;
+							string line;
+							while ((line = reader.ReadLine()) != null)
+							{
+								lock (this.lines)
+								{
+									this.lines.Add(line);
+								}
+								string command = line.ToUpperInvariant();
+								if (data)
+								{
+									data = line != ".";
+									if (!data)
+									{
+										writer.WriteLine("250 queued");
+									}
+								}
+								else if (command.StartsWith("DATA"))
+								{
+									data = true;
+									writer.WriteLine("354 go on");
+								}
+								else if (command.StartsWith("QUIT"))
+								{
+									writer.WriteLine("221 bye");
+									break;
+								}
+								else
+								{
+									writer.WriteLine("250 ok");
+								}
+							}
+						}
+					}
+				}
+				catch (Exception)
+				{
+				}
+			}
+
+			public int Count(string start)
+			{
+				lock (this.lines)
+				{
+					return this.lines.FindAll(line => line.StartsWith(start, StringComparison.OrdinalIgnoreCase)).Count;
+				}
+			}
+
+			public bool WaitFor(string text)
+			{
+				for (int i = 0; i < 60; i++)
+				{
+					lock (this.lines)
+					{
+						if (this.lines.Exists(line => line.IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0))
+						{
+							return true;
+						}
+					}
+					Application.DoEvents();
+					Thread.Sleep(50);
+				}
+				return false;
+			}
+
+			public void Dispose()
+			{
+				this.listener.Stop();
+			}
+		}
+
+		/// <summary>
+		/// An HTTP proxy on 127.0.0.1 that keeps each requested address and fetches it from the
+		/// test site, which it reaches for the host name site.test.
+		/// </summary>
+		private sealed class ProxyServer : IDisposable
+		{
+			private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			private readonly TestSite site;
+			public readonly List<string> Requests = new List<string>();
+			public readonly int Port;
+
+			public ProxyServer(TestSite site)
+			{
+				this.site = site;
+				this.listener.Start();
+				this.Port = ((IPEndPoint)this.listener.LocalEndpoint).Port;
+				new Thread(this.Serve) { IsBackground = true }.Start();
+			}
+
+			private void Serve()
+			{
+				try
+				{
+					while (true)
+					{
+						using (TcpClient client = this.listener.AcceptTcpClient())
+						{
+							StreamReader reader = new StreamReader(client.GetStream());
+							string[] request = reader.ReadLine().Split(' ');
+							while (reader.ReadLine().Length > 0)
+							{
+							}
+							lock (this.Requests)
+							{
+								this.Requests.Add(request[1]);
+							}
+							HttpWebRequest forward = (HttpWebRequest)WebRequest.Create(request[1].Replace("site.test", "127.0.0.1"));
+							forward.Proxy = null;
+							forward.Method = request[0];
+							byte[] body;
+							string type;
+							using (HttpWebResponse response = (HttpWebResponse)forward.GetResponse())
+							{
+								type = response.ContentType;
+								body = new BinaryReader(response.GetResponseStream()).ReadBytes(1 << 20);
+							}
+							byte[] head = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Type: " + type + "\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n");
+							client.GetStream().Write(head, 0, head.Length);
+							client.GetStream().Write(body, 0, body.Length);
+						}
+					}
+				}
+				catch (Exception)
+				{
+				}
+			}
+
+			public void Dispose()
+			{
+				this.listener.Stop();
+			}
 		}
 	}
 }

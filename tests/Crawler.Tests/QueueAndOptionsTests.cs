@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -43,19 +44,14 @@ namespace Crawler.Tests
 		{
 			this.AddJob(this.project.failedParsingJobs, "http://127.0.0.1/failed.html");
 			this.AddJob(this.project.pendingDownloadJobQueue, "http://127.0.0.1/file.zip");
-			AppMainMenu menu = this.host.GetOptions();
-			string failed = null, downloads = null, refreshed = null;
-			this.WithQueue(menu.SaveMenuSubItem3, delegate(JobListForm form)
+			this.WithQueue(this.host.GetOptions().SaveMenuSubItem3, delegate(JobListForm form)
 			{
-				failed = Urls(CurrentList(form));
+				Assert.Equal("http://127.0.0.1/failed.html", Urls(form));
 				this.AddJob(this.project.failedParsingJobs, "http://127.0.0.1/late.html");
 				Click(form, 17);
-				refreshed = Urls(CurrentList(form));
+				Assert.Equal("http://127.0.0.1/failed.html http://127.0.0.1/late.html", Urls(form));
 			});
-			this.WithQueue(menu.ExitMenuSubItem1, form => downloads = Urls(CurrentList(form)));
-			Assert.Equal("http://127.0.0.1/failed.html", failed);
-			Assert.Equal("http://127.0.0.1/failed.html http://127.0.0.1/late.html", refreshed);
-			Assert.Equal("http://127.0.0.1/file.zip", downloads);
+			this.WithQueue(this.host.GetOptions().ExitMenuSubItem1, form => Assert.Equal("http://127.0.0.1/file.zip", Urls(form)));
 		}
 
 		[Fact]
@@ -86,7 +82,6 @@ namespace Crawler.Tests
 		public void EditChangesTheJobAndItsTreeNode()
 		{
 			JobType job = this.AddJob(this.project.pendingParsingJobQueue, "http://127.0.0.1/old.html");
-			string shown = null;
 			this.WithQueue(this.host.GetOptions().SaveMenuSubItem1, delegate(JobListForm form)
 			{
 				this.When<JobEditForm>(delegate(JobEditForm edit)
@@ -95,10 +90,9 @@ namespace Crawler.Tests
 					((Button)Part(edit, "dialogControls", "BrowseButton")).PerformClick();
 				});
 				Click(form, 4, 0);
-				shown = Urls(CurrentList(form));
+				Assert.Equal("http://127.0.0.1/new.html", Urls(form));
 			});
 			Assert.Equal("http://127.0.0.1/new.html", job.url);
-			Assert.Equal(job.url, shown);
 			Assert.Equal(job.url, job.treeNode.Text);
 			Assert.True(this.project.isModified);
 		}
@@ -147,14 +141,12 @@ namespace Crawler.Tests
 			this.AddJob(this.project.failedParsingJobs, "http://127.0.0.1/f1.html");
 			this.AddJob(this.project.failedParsingJobs, "http://127.0.0.1/f2.html");
 			this.AddJob(this.project.failedDownloadJobs, "http://127.0.0.1/f3.zip");
-			string left = null;
 			this.WithQueue(this.host.GetOptions().SaveMenuSubItem3, delegate(JobListForm form)
 			{
 				Click(form, 14, 0);
-				left = Urls(CurrentList(form));
+				Assert.Equal("http://127.0.0.1/f2.html", Urls(form));
 			});
 			this.WithQueue(this.host.GetOptions().ExitMenuSubItem3, form => Click(form, 15));
-			Assert.Equal("http://127.0.0.1/f2.html", left);
 			Assert.Equal(1, this.project.pendingParsingJobQueue.Size());
 			Assert.Equal(1, this.project.pendingDownloadJobQueue.Size());
 			Assert.Equal(0, this.project.failedDownloadJobs.Size());
@@ -173,8 +165,7 @@ namespace Crawler.Tests
 				((TextBox)Part(form, "controls", "connectionTextBox")).Text = "7";
 				((Button)Part(form, "controls", "okButton")).PerformClick();
 			});
-			this.host.GetOptions().GetProjectMenuPresenter().HandleEvent(this.host.GetOptions().ProjectMenuItem5, EventArgs.Empty);
-			this.Check();
+			this.Open(this.host.GetOptions().ProjectMenuItem5);
 			var context = this.host.GetAppContext();
 			Assert.True(context.generalOptions.autoRunOpenedProject);
 			Assert.Equal(new[] { "http://127.0.0.1/fav.html" }, context.myFavoritesOptions.myFavoriteURLs);
@@ -182,6 +173,8 @@ namespace Crawler.Tests
 			Assert.Equal("127.0.0.1", context.proxyServerOptions.address);
 			Assert.Equal(3128, context.proxyServerOptions.port);
 			Assert.Equal(7UL * 1048576, context.memoryOptions.freeDiskSpaceLimitBytes);
+			// The file types read back from the favourites tab build the wizard's download page.
+			new DownloadConstraintsPanel(this.project, this.host).Dispose();
 		}
 
 		[Fact]
@@ -202,8 +195,7 @@ namespace Crawler.Tests
 				Assert.Equal("changed@example.org", this.host.GetAppContext().generalOptions.notification.Mail.Recipient);
 				((Button)Part(form, "controls", "cancelButton")).PerformClick();
 			});
-			this.host.GetOptions().GetProjectMenuPresenter().HandleEvent(this.host.GetOptions().ProjectMenuItem5, EventArgs.Empty);
-			this.Check();
+			this.Open(this.host.GetOptions().ProjectMenuItem5);
 			Assert.Equal(recipient, this.host.GetAppContext().generalOptions.notification.Mail.Recipient);
 			Assert.Equal(toolsItems, this.host.GetOptions().ToolsMenu.MenuItems.Count);
 		}
@@ -225,7 +217,7 @@ namespace Crawler.Tests
 						((TextBox)Part(mail, "controls", "DelayBox")).Text = SpiderResponse.DecodeString(1548444463, 8);
 						((TextBox)Part(mail, "controls", "TimeoutBox")).Text = "me@example.org";
 						((Button)Part(mail, "controls", "FolderButton")).PerformClick();
-						Assert.True(server.WaitFor("RCPT TO: <me@example.org>"));
+						Assert.Equal(1, server.Count("RCPT TO: <me@example.org>"));
 						((TextBox)Part(mail, "controls", "TimeoutBox")).Text = "";
 						this.When<MessageDialog>(delegate(MessageDialog notice) { notices++; notice.DialogResult = DialogResult.OK; });
 						((Button)Part(mail, "controls", "FolderButton")).PerformClick();
@@ -234,8 +226,7 @@ namespace Crawler.Tests
 					((Button)Part(form, "controls", "optionsButton")).PerformClick();
 					form.DialogResult = DialogResult.Cancel;
 				});
-				this.host.GetOptions().GetProjectMenuPresenter().HandleEvent(this.host.GetOptions().ProjectMenuItem5, EventArgs.Empty);
-				this.Check();
+				this.Open(this.host.GetOptions().ProjectMenuItem5);
 				Assert.Equal(1, notices);
 				Assert.Equal(1, server.Count("DATA"));
 			}
@@ -259,8 +250,8 @@ namespace Crawler.Tests
 				this.project.currentState = 6;
 				this.host.ProcessProject(this.project, null, null);
 				this.Check();
-				Assert.True(server.WaitFor("RCPT TO: <report@example.org>"));
-				Assert.True(server.WaitFor("http://127.0.0.1/done.html"));
+				Assert.Equal(1, server.Count("RCPT TO: <report@example.org>"));
+				Assert.Equal(1, server.Count("http://127.0.0.1/done.html"));
 			}
 		}
 
@@ -268,7 +259,7 @@ namespace Crawler.Tests
 		public void CrawlRequestsGoThroughTheProxySetInTheOptions()
 		{
 			using (TestSite site = new TestSite())
-			using (ProxyServer proxy = new ProxyServer(site))
+			using (ProxyServer proxy = new ProxyServer())
 			{
 				site.Add("/index.html", "<html><body>proxied</body></html>");
 				this.When<OptionsForm2>(delegate(OptionsForm2 form)
@@ -278,8 +269,7 @@ namespace Crawler.Tests
 					((TextBox)Part(form, "controls", "proxyPortTextBox")).Text = proxy.Port.ToString();
 					((Button)Part(form, "controls", "okButton")).PerformClick();
 				});
-				this.host.GetOptions().GetProjectMenuPresenter().HandleEvent(this.host.GetOptions().ProjectMenuItem2, EventArgs.Empty);
-				this.Check();
+				this.Open(this.host.GetOptions().ProjectMenuItem2);
 				// A loopback address never goes through a proxy, so the site is named by a host
 				// name that only the proxy resolves.
 				string url = site.Root.Replace("127.0.0.1", "site.test") + "index.html";
@@ -293,7 +283,7 @@ namespace Crawler.Tests
 				}
 				this.project.currentState = 3;
 				this.host.ProcessProject(this.project, null, null);
-				Assert.Contains(url, proxy.Requests);
+				Assert.Contains(url, proxy.Lines);
 				Assert.Contains("/index.html", site.Requests);
 			}
 		}
@@ -384,147 +374,55 @@ namespace Crawler.Tests
 			list.ContextMenu.MenuItems[item].PerformClick();
 		}
 
+		/// <summary>Opens the options dialog from its Edit menu item.</summary>
+		private void Open(MenuItem menuItem)
+		{
+			this.host.GetOptions().GetProjectMenuPresenter().HandleEvent(menuItem, EventArgs.Empty);
+			this.Check();
+		}
+
 		/// <summary>Opens the queue dialog from its Project menu item and works it with act.</summary>
 		private void WithQueue(MenuItem menuItem, Action<JobListForm> act)
 		{
 			this.When<JobListForm>(delegate(JobListForm form)
 			{
-				try
-				{
-					act(form);
-				}
-				finally
-				{
-					form.DialogResult = DialogResult.OK;
-				}
+				act(form);
+				form.DialogResult = DialogResult.OK;
 			});
 			this.host.GetOptions().GetToolsMenuPresenter().HandleEvent(menuItem, EventArgs.Empty);
 			this.Check();
 		}
 
-		private static string Urls(ListView list)
+		private static string Urls(JobListForm form)
 		{
-			StringBuilder text = new StringBuilder();
-			foreach (ListViewItem item in list.Items)
-			{
-				text.Append(item.SubItems[1].Text).Append(' ');
-			}
-			return text.ToString().Trim();
-		}
-		/// <summary>An SMTP server on 127.0.0.1:25 that accepts every mail and keeps each line.</summary>
-		private sealed class MailServer : IDisposable
-		{
-			private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 25);
-			private readonly List<string> lines = new List<string>();
-
-			public MailServer()
-			{
-				this.listener.Start();
-				new Thread(this.Serve) { IsBackground = true }.Start();
-			}
-
-			private void Serve()
-			{
-				try
-				{
-					while (true)
-					{
-						using (TcpClient client = this.listener.AcceptTcpClient())
-						{
-							client.ReceiveTimeout = 5000;
-							StreamReader reader = new StreamReader(client.GetStream());
-							StreamWriter writer = new StreamWriter(client.GetStream()) { NewLine = "\r\n", AutoFlush = true };
-							writer.WriteLine("220 ready");
-							bool data = false;
-							string line;
-							while ((line = reader.ReadLine()) != null)
-							{
-								lock (this.lines)
-								{
-									this.lines.Add(line);
-								}
-								string command = line.ToUpperInvariant();
-								if (data)
-								{
-									data = line != ".";
-									if (!data)
-									{
-										writer.WriteLine("250 queued");
-									}
-								}
-								else if (command.StartsWith("DATA"))
-								{
-									data = true;
-									writer.WriteLine("354 go on");
-								}
-								else if (command.StartsWith("QUIT"))
-								{
-									writer.WriteLine("221 bye");
-									break;
-								}
-								else
-								{
-									writer.WriteLine("250 ok");
-								}
-							}
-						}
-					}
-				}
-				catch (Exception)
-				{
-				}
-			}
-
-			public int Count(string start)
-			{
-				lock (this.lines)
-				{
-					return this.lines.FindAll(line => line.StartsWith(start, StringComparison.OrdinalIgnoreCase)).Count;
-				}
-			}
-
-			public bool WaitFor(string text)
-			{
-				for (int i = 0; i < 60; i++)
-				{
-					lock (this.lines)
-					{
-						if (this.lines.Exists(line => line.IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0))
-						{
-							return true;
-						}
-					}
-					Application.DoEvents();
-					Thread.Sleep(50);
-				}
-				return false;
-			}
-
-			public void Dispose()
-			{
-				this.listener.Stop();
-			}
+			return string.Join(" ", CurrentList(form).Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text));
 		}
 
-		/// <summary>
-		/// An HTTP proxy on 127.0.0.1 that keeps each requested address and fetches it from the
-		/// test site, which it reaches for the host name site.test.
-		/// </summary>
-		private sealed class ProxyServer : IDisposable
+		/// <summary>A server on 127.0.0.1 that answers one connection at a time on its own thread.</summary>
+		private abstract class LocalServer : IDisposable
 		{
-			private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-			private readonly TestSite site;
-			public readonly List<string> Requests = new List<string>();
+			private readonly TcpListener listener;
+			public readonly List<string> Lines = new List<string>();
 			public readonly int Port;
 
-			public ProxyServer(TestSite site)
+			protected LocalServer(int port)
 			{
-				this.site = site;
+				this.listener = new TcpListener(IPAddress.Loopback, port);
 				this.listener.Start();
 				this.Port = ((IPEndPoint)this.listener.LocalEndpoint).Port;
 				new Thread(this.Serve) { IsBackground = true }.Start();
 			}
 
+			protected abstract void Answer(StreamReader reader, Stream stream);
+
+			protected void Keep(string line)
+			{
+				lock (this.Lines)
+				{
+					this.Lines.Add(line);
+				}
+			}
+
 			private void Serve()
 			{
 				try
@@ -533,28 +431,7 @@ namespace Crawler.Tests
 					{
 						using (TcpClient client = this.listener.AcceptTcpClient())
 						{
-							StreamReader reader = new StreamReader(client.GetStream());
-							string[] request = reader.ReadLine().Split(' ');
-							while (reader.ReadLine().Length > 0)
-							{
-							}
-							lock (this.Requests)
-							{
-								this.Requests.Add(request[1]);
-							}
-							HttpWebRequest forward = (HttpWebRequest)WebRequest.Create(request[1].Replace("site.test", "127.0.0.1"));
-							forward.Proxy = null;
-							forward.Method = request[0];
-							byte[] body;
-							string type;
-							using (HttpWebResponse response = (HttpWebResponse)forward.GetResponse())
-							{
-								type = response.ContentType;
-								body = new BinaryReader(response.GetResponseStream()).ReadBytes(1 << 20);
-							}
-							byte[] head = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Type: " + type + "\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n");
-							client.GetStream().Write(head, 0, head.Length);
-							client.GetStream().Write(body, 0, body.Length);
+							this.Answer(new StreamReader(client.GetStream()), client.GetStream());
 						}
 					}
 				}
@@ -566,6 +443,71 @@ namespace Crawler.Tests
 			public void Dispose()
 			{
 				this.listener.Stop();
+			}
+		}
+
+		/// <summary>An SMTP server on port 25 that accepts every mail and keeps each line.</summary>
+		private sealed class MailServer : LocalServer
+		{
+			public MailServer() : base(25)
+			{
+			}
+
+			protected override void Answer(StreamReader reader, Stream stream)
+			{
+				StreamWriter writer = new StreamWriter(stream) { NewLine = "\r\n", AutoFlush = true };
+				writer.WriteLine("220 ready");
+				bool data = false;
+				string line, reply = null;
+				while (reply != "221 bye" && (line = reader.ReadLine()) != null)
+				{
+					this.Keep(line);
+					reply = data ? (line == "." ? "250 queued" : null) : line.StartsWith("DATA") ? "354 go on" : line.StartsWith("QUIT") ? "221 bye" : "250 ok";
+					data = data ? line != "." : line.StartsWith("DATA");
+					if (reply != null)
+					{
+						writer.WriteLine(reply);
+					}
+				}
+			}
+
+			/// <summary>How many lines hold the text, once a mail has ended (waits at most 3 s).</summary>
+			public int Count(string text)
+			{
+				for (int i = 0; i < 60 && !this.Lines.Contains("QUIT"); i++)
+				{
+					Application.DoEvents();
+					Thread.Sleep(50);
+				}
+				lock (this.Lines)
+				{
+					return this.Lines.FindAll(line => line.Contains(text)).Count;
+				}
+			}
+		}
+
+		/// <summary>
+		/// An HTTP proxy that keeps each requested address and fetches it from the test site, which
+		/// it reaches for the host name site.test.
+		/// </summary>
+		private sealed class ProxyServer : LocalServer
+		{
+			public ProxyServer() : base(0)
+			{
+			}
+
+			protected override void Answer(StreamReader reader, Stream stream)
+			{
+				string[] request = reader.ReadLine().Split(' ');
+				while (reader.ReadLine().Length > 0)
+				{
+				}
+				this.Keep(request[1]);
+				WebClient web = new WebClient { Proxy = null };
+				byte[] body = web.DownloadData(request[1].Replace("site.test", "127.0.0.1"));
+				byte[] head = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Type: " + web.ResponseHeaders["Content-Type"] + "\r\nContent-Length: " + body.Length + "\r\n\r\n");
+				stream.Write(head, 0, head.Length);
+				stream.Write(body, 0, body.Length);
 			}
 		}
 	}

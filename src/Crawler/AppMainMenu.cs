@@ -299,7 +299,8 @@ namespace Crawler
 		internal static void ShowMenuItemPair(IJobHost host, System.Collections.IList items, object firstAnchor, object firstItem, object secondAnchor, object secondItem)
 		{
 			// With no project context, or fewer than two starting addresses, both items are removed
-			// from the collection.
+			// from the collection. Only an item still in it is removed: Mono removes by the index an
+			// item had, so removing it again would take out whichever item now holds that place.
 			if (host.GetProjectContext() == null || host.GetProjectContext().mainJobAdapter.JobCount() < 2)
 			{
 				RemoveItem(items, firstItem);

@@ -9,12 +9,24 @@ namespace Crawler
 	/// </summary>
 	public class CharSearch
 	{
-		internal static int IndexOf(string text, char value, int key1, int key2) => text.IndexOf(value);
+		internal static int IndexOf(string text, char value, int key1, int key2)
+		{
+			return text.IndexOf(value);
+		}
 
-		internal static string GetHeaderValue(WebHeaderCollection headers, string name, int key1, int key2) => headers[name];
+		internal static string GetHeaderValue(WebHeaderCollection headers, string name, int key1, int key2)
+		{
+			return headers[name];
+		}
 
-		internal static TreeNodeCollection GetTreeViewNodes(TreeView treeView, int key1, int key2) => treeView.Nodes;
+		internal static TreeNodeCollection GetTreeViewNodes(TreeView treeView, int key1, int key2)
+		{
+			return treeView.Nodes;
+		}
 
-		internal static void ClearList(ArrayList list, int key1, int key2) => list.Clear();
+		internal static void ClearList(ArrayList list, int key1, int key2)
+		{
+			list.Clear();
+		}
 	}
 }

@@ -4,6 +4,9 @@ namespace Crawler
 {
 	public class DictionaryHelper
 	{
-		internal static int GetNodeCount(TreeNodeCollection nodes, int key1, int key2) => nodes.Count;
+		internal static int GetNodeCount(TreeNodeCollection nodes, int key1, int key2)
+		{
+			return nodes.Count;
+		}
 	}
 }

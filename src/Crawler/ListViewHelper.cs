@@ -12,10 +12,19 @@ namespace Crawler
 		internal IntPtr NativeHandle;
 		internal string Caption;
 
-		internal static string GetCookieName(Cookie cookie, int key1, int key2) => cookie.Name;
+		internal static string GetCookieName(Cookie cookie, int key1, int key2)
+		{
+			return cookie.Name;
+		}
 
-		internal static ListView.ListViewItemCollection GetItems(ListView listView, int key1, int key2) => listView.Items;
+		internal static ListView.ListViewItemCollection GetItems(ListView listView, int key1, int key2)
+		{
+			return listView.Items;
+		}
 
-		internal static object GetNodeTag(TreeNode node, int key1, int key2) => node.Tag;
+		internal static object GetNodeTag(TreeNode node, int key1, int key2)
+		{
+			return node.Tag;
+		}
 	}
 }

@@ -12,21 +12,45 @@ namespace Crawler
 	/// </summary>
 	public partial class MainPresenter
 	{
-		internal static void SetTabImageIndex(TabPage tabPage, int imageIndex, int key1, int key2) => tabPage.ImageIndex = imageIndex;
+		internal static void SetTabImageIndex(TabPage tabPage, int imageIndex, int key1, int key2)
+		{
+			tabPage.ImageIndex = imageIndex;
+		}
 
-		internal static void AddToList(ArrayList list, object item, int key1, int key2) => list.Add(item);
+		internal static void AddToList(ArrayList list, object item, int key1, int key2)
+		{
+			list.Add(item);
+		}
 
-		internal static void SetPictureSizeMode(PictureBox pictureBox, PictureBoxSizeMode sizeMode, int key1, int key2) => pictureBox.SizeMode = sizeMode;
+		internal static void SetPictureSizeMode(PictureBox pictureBox, PictureBoxSizeMode sizeMode, int key1, int key2)
+		{
+			pictureBox.SizeMode = sizeMode;
+		}
 
-		internal static void ShowMessage(string message, int key1, int key2) => MessageBox.Show(message);
+		internal static void ShowMessage(string message, int key1, int key2)
+		{
+			MessageBox.Show(message);
+		}
 
-		internal static int GetMajorVersion(Version version, int key1, int key2) => version.Major;
+		internal static int GetMajorVersion(Version version, int key1, int key2)
+		{
+			return version.Major;
+		}
 
-		internal static object ParseDate(string text, int key1, int key2) => DateTime.Parse(text);
+		internal static object ParseDate(string text, int key1, int key2)
+		{
+			return DateTime.Parse(text);
+		}
 
-		internal static Icon GetIcon(Form form, int key1, int key2) => form.Icon;
+		internal static Icon GetIcon(Form form, int key1, int key2)
+		{
+			return form.Icon;
+		}
 
-		internal static void BeginListUpdate(ListView listView, int key1, int key2) => listView.BeginUpdate();
+		internal static void BeginListUpdate(ListView listView, int key1, int key2)
+		{
+			listView.BeginUpdate();
+		}
 
 		/// <summary>
 		/// The statistics of a project as text for the notification mail, one figure a line: the
@@ -63,7 +87,10 @@ namespace Crawler
 				return "#" + (id ^ key);
 			}
 
-			internal static bool HasSuffix(string text, string suffix, int key1, int key2) => text.EndsWith(suffix);
+			internal static bool HasSuffix(string text, string suffix, int key1, int key2)
+			{
+				return text.EndsWith(suffix);
+			}
 		}
 	}
 }

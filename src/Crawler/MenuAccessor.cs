@@ -4,6 +4,9 @@ namespace Crawler
 {
 	public class MenuAccessor
 	{
-		internal static Menu.MenuItemCollection GetMenuItems(Menu menu, int key1, int key2) => menu.MenuItems;
+		internal static Menu.MenuItemCollection GetMenuItems(Menu menu, int key1, int key2)
+		{
+			return menu.MenuItems;
+		}
 	}
 }

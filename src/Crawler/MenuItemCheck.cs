@@ -6,7 +6,10 @@ namespace Crawler
 	{
 		public class ListViewHelper
 		{
-			internal static bool ႤႭ(MenuItem menuItem, int key1, int key2) => menuItem.Checked;
+			internal static bool ႤႭ(MenuItem menuItem, int key1, int key2)
+			{
+				return menuItem.Checked;
+			}
 		}
 	}
 }

@@ -9,12 +9,24 @@ namespace Crawler
 	/// </summary>
 	public partial class ProjectPanel
 	{
-		internal static void AbortThread(Thread thread, int key1, int key2) => thread.Abort();
+		internal static void AbortThread(Thread thread, int key1, int key2)
+		{
+			thread.Abort();
+		}
 
-		internal static void SetThreadBackground(Thread thread, bool value, int key1, int key2) => thread.IsBackground = value;
+		internal static void SetThreadBackground(Thread thread, bool value, int key1, int key2)
+		{
+			thread.IsBackground = value;
+		}
 
-		internal static Color GetHighlightColor(int key1, int key2) => SystemColors.Window;
+		internal static Color GetHighlightColor(int key1, int key2)
+		{
+			return SystemColors.Window;
+		}
 
-		internal static void SetDock(Control control, DockStyle dock, int key1, int key2) => control.Dock = dock;
+		internal static void SetDock(Control control, DockStyle dock, int key1, int key2)
+		{
+			control.Dock = dock;
+		}
 	}
 }

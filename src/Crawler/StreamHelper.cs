@@ -10,15 +10,30 @@ using System.Windows.Forms;
 /// </summary>
 public partial class StreamHelper
 {
-	internal static byte[] GetBytes(Encoding encoding, string text, int key1, int key2) => encoding.GetBytes(text);
+	internal static byte[] GetBytes(Encoding encoding, string text, int key1, int key2)
+	{
+		return encoding.GetBytes(text);
+	}
 
-	internal static bool HandlesDiffer(IntPtr first, IntPtr second, int key1, int key2) => first != second;
+	internal static bool HandlesDiffer(IntPtr first, IntPtr second, int key1, int key2)
+	{
+		return first != second;
+	}
 
-	internal static string TrimText(string text, int key1, int key2) => text.Trim();
+	internal static string TrimText(string text, int key1, int key2)
+	{
+		return text.Trim();
+	}
 
-	internal static void SelectTab(TabControl tabControl, TabPage tabPage, int key1, int key2) => tabControl.SelectedTab = tabPage;
+	internal static void SelectTab(TabControl tabControl, TabPage tabPage, int key1, int key2)
+	{
+		tabControl.SelectedTab = tabPage;
+	}
 
-	internal static void SetMenuItemChecked(MenuItem menuItem, bool value, int key1, int key2) => menuItem.Checked = value;
+	internal static void SetMenuItemChecked(MenuItem menuItem, bool value, int key1, int key2)
+	{
+		menuItem.Checked = value;
+	}
 
 	public class ControlCollections
 	{
@@ -26,7 +41,10 @@ public partial class StreamHelper
 		/// The stream is opened by path and owns its file, so handle is left as it was (zero):
 		/// callers close the stream and close handle only when it was set.
 		/// </summary>
-		internal static FileStream OpenFile(ref string path, ref IntPtr handle, FileAccess access, FileMode mode) => new FileStream(path, mode, access);
+		internal static FileStream OpenFile(ref string path, ref IntPtr handle, FileAccess access, FileMode mode)
+		{
+			return new FileStream(path, mode, access);
+		}
 
 		[DllImport("kernel32.dll", SetLastError = true)]
 		internal static extern bool CloseHandle(IntPtr handle);
@@ -34,13 +52,25 @@ public partial class StreamHelper
 		/// <summary>
 		/// Creates the folder that will hold the file at path.
 		/// </summary>
-		internal static void EnsureDirectory(string path) => Directory.CreateDirectory(Path.GetDirectoryName(path));
+		internal static void EnsureDirectory(string path)
+		{
+			Directory.CreateDirectory(Path.GetDirectoryName(path));
+		}
 
-		internal static void DeleteFile(string path) => File.Delete(path);
+		internal static void DeleteFile(string path)
+		{
+			File.Delete(path);
+		}
 
-		internal static Menu.MenuItemCollection GetMenuItems(Menu menu, int key1, int key2) => menu.MenuItems;
+		internal static Menu.MenuItemCollection GetMenuItems(Menu menu, int key1, int key2)
+		{
+			return menu.MenuItems;
+		}
 
-		internal static TabControl.TabPageCollection GetTabPages(TabControl tabControl, int key1, int key2) => tabControl.TabPages;
+		internal static TabControl.TabPageCollection GetTabPages(TabControl tabControl, int key1, int key2)
+		{
+			return tabControl.TabPages;
+		}
 	}
 
 	public class Data
@@ -57,21 +87,33 @@ public partial class StreamHelper
 
 	public class InteropHelpers
 	{
-		internal static void SetBrowserFlag(AxSHDocVw.AxWebBrowser browser, bool value, int key1, int key2) => browser.RegisterAsBrowser = value;
+		internal static void SetBrowserFlag(AxSHDocVw.AxWebBrowser browser, bool value, int key1, int key2)
+		{
+			browser.RegisterAsBrowser = value;
+		}
 	}
 
 	public class ListUtil
 	{
-		internal static void InsertBytes(ArrayList list, int index, byte[] bytes, int key1, int key2) => list.InsertRange(index, bytes);
+		internal static void InsertBytes(ArrayList list, int index, byte[] bytes, int key1, int key2)
+		{
+			list.InsertRange(index, bytes);
+		}
 	}
 
 	public class MenuItemHelpers
 	{
-		internal static void AddClickHandler(MenuItem menuItem, EventHandler handler, int key1, int key2) => menuItem.Click += handler;
+		internal static void AddClickHandler(MenuItem menuItem, EventHandler handler, int key1, int key2)
+		{
+			menuItem.Click += handler;
+		}
 	}
 
 	public class TabHelper
 	{
-		internal static void SetSelectedIndex(TabControl tabControl, int index, int key1, int key2) => tabControl.SelectedIndex = index;
+		internal static void SetSelectedIndex(TabControl tabControl, int index, int key1, int key2)
+		{
+			tabControl.SelectedIndex = index;
+		}
 	}
 }

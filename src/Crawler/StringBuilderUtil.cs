@@ -7,10 +7,19 @@ namespace Crawler
 	/// </summary>
 	public class StringBuilderUtil
 	{
-		internal static void AppendText(StringBuilder builder, string text, int key1, int key2) => builder.Append(text);
+		internal static void AppendText(StringBuilder builder, string text, int key1, int key2)
+		{
+			builder.Append(text);
+		}
 
-		internal static string Concat(object[] values, int key1, int key2) => string.Concat(values);
+		internal static string Concat(object[] values, int key1, int key2)
+		{
+			return string.Concat(values);
+		}
 
-		internal static void Ⴈ(int key1, int key2) => System.Windows.Forms.Application.Exit();
+		internal static void Ⴈ(int key1, int key2)
+		{
+			System.Windows.Forms.Application.Exit();
+		}
 	}
 }

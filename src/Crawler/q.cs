@@ -7,6 +7,9 @@ namespace Crawler
 		/// <summary>
 		/// The folder under which the default save folder of a project lies: the user's documents.
 		/// </summary>
-		internal static string ႠႳ() => Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+		internal static string ႠႳ()
+		{
+			return Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+		}
 	}
 }

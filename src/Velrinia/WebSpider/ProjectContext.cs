@@ -86,7 +86,8 @@ namespace Velrinia.WebSpider
 
 		public void SuspendJobs()
 		{
-			suspendedParsingJobs.Clear();
+			// The page in work when the run was stopped stays suspended, so the restarted worker
+			// reads it first.
 			parsingStatus = false;
 			downloadStatus = false;
 			mainJobAdapter.ResetCurrentJob();

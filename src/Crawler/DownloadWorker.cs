@@ -639,6 +639,7 @@ namespace Crawler
 				{
 					if (this.workerArgs.Context.currentState == 1)
 					{
+						Velrinia.WebSpider.DownloadPreference.SleepThread(250, 671, 655);
 						continue;
 					}
 					this.DownloadedBytes = 0L;

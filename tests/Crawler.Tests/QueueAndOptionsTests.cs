@@ -23,6 +23,7 @@ namespace Crawler.Tests
 		private readonly MainForm host;
 		private readonly ProjectContext project;
 		private Exception failure;
+		private readonly List<System.Windows.Forms.Timer> timers = new List<System.Windows.Forms.Timer>();
 
 		public QueueAndOptionsTests()
 		{
@@ -35,6 +36,11 @@ namespace Crawler.Tests
 
 		public void Dispose()
 		{
+			// A timer still waiting for its form would act on the next test's dialog.
+			foreach (System.Windows.Forms.Timer timer in this.timers)
+			{
+				timer.Dispose();
+			}
 			this.host.ProcessProject(null, null, null);
 			this.host.Dispose();
 		}
@@ -298,12 +304,12 @@ namespace Crawler.Tests
 			return job;
 		}
 
-		/// <summary>Runs act on the next shown form of type T, from a timer, then stops.</summary>
+		/// <summary>Runs act on the next shown form of type T, from a timer, then stops; Dispose stops it otherwise.</summary>
 		private void When<T>(Action<T> act) where T : Form
 		{
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+			this.timers.Add(timer);
 			timer.Interval = 50;
-			int ticks = 0;
 			timer.Tick += delegate
 			{
 				foreach (Form open in Application.OpenForms)
@@ -322,10 +328,6 @@ namespace Crawler.Tests
 						}
 						return;
 					}
-				}
-				if (++ticks > 100)
-				{
-					timer.Stop();
 				}
 			};
 			timer.Start();

@@ -17,7 +17,7 @@ namespace Crawler.Tests
 			T found = null;
 			Timer timer = new Timer();
 			timer.Interval = 100;
-			int ticks = 0;
+			// The timer runs until the action returns, so a dialog shown late is still closed.
 			timer.Tick += delegate
 			{
 				foreach (Form open in Application.OpenForms)
@@ -29,10 +29,6 @@ namespace Crawler.Tests
 						open.Close();
 						return;
 					}
-				}
-				if (++ticks > 50)
-				{
-					timer.Stop();
 				}
 			};
 			timer.Start();
@@ -129,11 +125,22 @@ namespace Crawler.Tests
 			timer.Tick += delegate
 			{
 				timer.Stop();
-				form.Location = new System.Drawing.Point(form.Location.X + 37, form.Location.Y + 23);
-				placed = form.Location;
-				AppMainMenu menu = form.GetOptions();
-				menu.GetFileMenuPresenter().HandleEvent(menu.FileMenuItem12, EventArgs.Empty);
-				closed = true;
+				try
+				{
+					form.Location = new System.Drawing.Point(form.Location.X + 37, form.Location.Y + 23);
+					placed = form.Location;
+					AppMainMenu menu = form.GetOptions();
+					menu.GetFileMenuPresenter().HandleEvent(menu.FileMenuItem12, EventArgs.Empty);
+					closed = true;
+				}
+				finally
+				{
+					// A failed exit still ends the message loop, so the test fails instead of waiting.
+					if (!closed)
+					{
+						form.Close();
+					}
+				}
 			};
 			try
 			{

@@ -192,22 +192,23 @@ namespace Crawler
 		} // OnLinkTagsClicked
 
 		private void OnButton1Click(object sender, EventArgs e) {
-			// Browses for the temporary folder, starting from the folder in the box.
-			FolderBrowserDialog dialog = new FolderBrowserDialog();
-			dialog.SelectedPath = Controls.TempDirectoryTextBox.Text;
-			if (DialogResult.OK == dialog.ShowDialog(this))
-				Controls.TempDirectoryTextBox.Text = dialog.SelectedPath;
-			dialog.Dispose();
+			// Browses for the temporary folder.
+			BrowseForFolder(Controls.TempDirectoryTextBox);
 		} // OnButton1Click
 
 		private void OnButton2Click(object sender, EventArgs e) {
-			// Browses for the save folder, starting from the folder in the box.
-			FolderBrowserDialog dialog = new FolderBrowserDialog();
-			dialog.SelectedPath = Controls.SaveDirectoryTextBox.Text;
-			if (DialogResult.OK == dialog.ShowDialog(this))
-				Controls.SaveDirectoryTextBox.Text = dialog.SelectedPath;
-			dialog.Dispose();
+			// Browses for the save folder.
+			BrowseForFolder(Controls.SaveDirectoryTextBox);
 		} // OnButton2Click
+
+		private void BrowseForFolder(TextBox folderBox) {
+			// Starts from the folder in the box and puts the chosen one back into it.
+			FolderBrowserDialog dialog = new FolderBrowserDialog();
+			dialog.SelectedPath = folderBox.Text;
+			if (DialogResult.OK == dialog.ShowDialog(this))
+				folderBox.Text = dialog.SelectedPath;
+			dialog.Dispose();
+		} // BrowseForFolder
 
 		private void OnDownloadOptionChanged(object sender, EventArgs e) {
 			if (Controls.useDefaultDownloadRadioButton.Checked) {

@@ -24,7 +24,7 @@ namespace Crawler
 			controls.Settings = settings;
 			controls.Tag = tag;
 			
-			StartupUrl = CollectionHelpers.CombinePath(settings.GetLastError(), DownloadManager.DecryptString(806472824, 8), 107, 115);
+			StartupUrl = CollectionHelpers.Concat(settings.GetLastError(), DownloadManager.DecryptString(806472824, 8), 107, 115);
 			
 			InitializeComponent();
 			

@@ -45,31 +45,6 @@ namespace Crawler
 			return first + second;
 		}
 
-		internal static string ConcatStrings(string first, string second, int key1, int key2)
-		{
-			return first + second;
-		}
-
-		internal static string ConcatText(string first, string second, int key1, int key2)
-		{
-			return first + second;
-		}
-
-		internal static string CombinePath(string first, string second, int key1, int key2)
-		{
-			return first + second;
-		}
-
-		internal static string CombineText(string first, string second, int key1, int key2)
-		{
-			return first + second;
-		}
-
-		internal static string Ⴈ(string first, string second, int key1, int key2)
-		{
-			return first + second;
-		}
-
 		internal static object GetItem(ArrayList list, int index, int key1, int key2)
 		{
 			return list[index];

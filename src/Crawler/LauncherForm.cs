@@ -113,7 +113,7 @@ public sealed class LauncherForm : System.Windows.Forms.Form
 
 		InitializeComponent();
 
-		Velrinia.WebSpider.JobType.SetControlText(this.controls.HintLabel, CollectionHelpers.ConcatStrings(isAuthenticated? LoginForm.DecodeString(1304428142, 0):OptionsForm2.DecodeString(708808991, 0), DownloadManager.DecryptString(806477257, 1), 47, 55), 210, 160);
+		Velrinia.WebSpider.JobType.SetControlText(this.controls.HintLabel, CollectionHelpers.Concat(isAuthenticated? LoginForm.DecodeString(1304428142, 0):OptionsForm2.DecodeString(708808991, 0), DownloadManager.DecryptString(806477257, 1), 47, 55), 210, 160);
 		this.controls.InfoLabel.Text = PreferenceForm.TrimEndChars (footerText, trimChars = new char[]{'0', '.'}, 760, 758);
 		// The title label shows the runtime version, not the product version.
 		this.controls.TitleLabel.Text = System.Environment.Version.ToString();
@@ -153,7 +153,7 @@ public sealed class LauncherForm : System.Windows.Forms.Form
 	{
 		try 
 		{
-			Velrinia.WebSpider.JobQueue.LaunchUrl (CollectionHelpers.ConcatStrings (Velrinia.Application.WebSpiderFamily.UserInterface.Model.ProxyServerOptions.DecryptString(600301364, 7), this.controls.HeaderText, 412, 388), 458, 482);
+			Velrinia.WebSpider.JobQueue.LaunchUrl (CollectionHelpers.Concat (Velrinia.Application.WebSpiderFamily.UserInterface.Model.ProxyServerOptions.DecryptString(600301364, 7), this.controls.HeaderText, 412, 388), 458, 482);
 		}
 		catch {}
 	}

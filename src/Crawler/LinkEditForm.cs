@@ -329,13 +329,13 @@ namespace Crawler
             if(uriAttName != null
                 && !PreferenceForm.IsEqual(uriAttName, SpiderResponse.DecodeString(1548444454, 1), 260, 332))
             {
-                uriAttName = CollectionHelpers.CombineText(uriAttName, PrivacyPreference.DecodeString(540450051, 2), 152, 128);
+                uriAttName = CollectionHelpers.Concat(uriAttName, PrivacyPreference.DecodeString(540450051, 2), 152, 128);
             }
 
             if(baseAttName != null
                 && !PreferenceForm.IsEqual(baseAttName, SpiderResponse.DecodeString(1548444451, 4), 449, 393))
             {
-                baseAttName = CollectionHelpers.CombineText(baseAttName, StartupController.DecodeString(527352226, 6), 0, 24);
+                baseAttName = CollectionHelpers.Concat(baseAttName, StartupController.DecodeString(527352226, 6), 0, 24);
             }
 
             // Any combo text other than the one matched value, including null, falls to the else

@@ -36,7 +36,7 @@ namespace Crawler
         {
             this.holder.container = view;
 
-            this.MessageCaption = CollectionHelpers.ConcatStrings(ProxyServerOptions.DecryptString(600300675, 5), view.GetProjectName(), 993, 1017);
+            this.MessageCaption = CollectionHelpers.Concat(ProxyServerOptions.DecryptString(600300675, 5), view.GetProjectName(), 993, 1017);
 
             this.DefaultDirectory = AppResources.GetBaseDirectory() + StartupController.DecodeString(527353594, 6);
         }

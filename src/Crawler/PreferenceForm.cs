@@ -20,7 +20,7 @@ namespace Crawler
 			InitializeComponent();
 			// Focus starts in the first entry so the user can type right away.
 			base.ActiveControl = controls.NameTextBox;
-			Text = CollectionHelpers.Ⴈ(Velrinia.WebSpider.Authentication.GetControlText(this, 280, 278), mainView.GetProjectName(), 206, 214);
+			Text = CollectionHelpers.Concat(Velrinia.WebSpider.Authentication.GetControlText(this, 280, 278), mainView.GetProjectName(), 206, 214);
 			Velrinia.Tool.Windows.WinXPControlStyle.apply(base.Controls);
 		}
 

@@ -244,7 +244,7 @@ namespace Crawler
                 body = LinkClassifier.ReplaceOrJoin(body, types2[1].url, StringTable.DecodeString(1548162457, 1), 488, 511);
                 body = LinkClassifier.ReplaceOrJoin(body, types2[types2.Length - 1].url, OptionsForm2.DecodeSecondString(338547585, 6), 114, 101);
             }
-            body = CollectionHelpers.ConcatText(body, StringTable.DecodeString(1548162442, 4), 712, 720);
+            body = CollectionHelpers.Concat(body, StringTable.DecodeString(1548162442, 4), 712, 720);
             // The save directory is appended as is, followed by the status report of the finished
             // project.
             body = body + project.preferences.savePreference.saveDirectory;

@@ -252,6 +252,7 @@ namespace Crawler
 			{
 				return;
 			}
+			StreamHelper.ControlCollections.EnsureDirectory(destination);
 			StreamHelper.ControlCollections.DeleteFile(destination);
 			byte attempts = 5;
 			while (attempts > 0)

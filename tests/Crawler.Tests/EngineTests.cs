@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Velrinia.Application.WebSpiderFamily.UserInterface.Model;
@@ -195,6 +196,26 @@ namespace Crawler.Tests
 			Assert.True(CountNodes(this.form.GetTreeView().Nodes) >= 7);
 			Assert.True(this.project.GetDownloadedBytes() > 0);
 			Assert.Equal(14, this.project.GetFileCount());
+		}
+
+		[Fact]
+		public void RunPutsDownloadedFilesInTheirFoldersWhereTheSavedPageLinks()
+		{
+			this.site.Add("/", this.Links("img/logo.png", "files/deep/pack.zip"), Html);
+			this.site.Add("/img/logo.png", "PNGDATA", "image/png");
+			this.site.Add("/files/deep/pack.zip", "ZIPDATA", "application/zip");
+			this.OpenProject(this.Root);
+			this.Command(m => m.ToolsMenuItem1);
+
+			Assert.True(this.WaitFor(() => this.project.currentState == 6), "the project did not complete");
+			// The start page is the host folder's one file; its links point at the files' copies.
+			string host = this.Saved("");
+			string[] pages = Directory.GetFiles(host);
+			Assert.Single(pages);
+			MatchCollection links = Regex.Matches(File.ReadAllText(pages[0]), "(?:src|href)=\"([^\"]+)\"");
+			Assert.Equal(2, links.Count);
+			Assert.Equal("PNGDATA", File.ReadAllText(Path.Combine(host, links[0].Groups[1].Value)));
+			Assert.Equal("ZIPDATA", File.ReadAllText(Path.Combine(host, links[1].Groups[1].Value)));
 		}
 
 		/// <summary>

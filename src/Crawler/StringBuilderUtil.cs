@@ -20,6 +20,8 @@ namespace Crawler
 		internal static void Ⴈ(int key1, int key2)
 		{
 			System.Windows.Forms.Application.Exit();
+			// Called from a modal dialog's loop, Mono's Exit ends only that loop.
+			System.Environment.Exit(0);
 		}
 	}
 }

@@ -26,6 +26,7 @@ namespace Crawler.Tests
 		readonly string dir = Path.Combine(Path.GetTempPath(), "engine-" + Guid.NewGuid().ToString("N"));
 		readonly MainForm form;
 		readonly System.Windows.Forms.Timer dialogCloser = new System.Windows.Forms.Timer();
+		readonly ArrayList closedDialogs = new ArrayList();
 		ProjectContext project;
 
 		public EngineTests()
@@ -39,7 +40,10 @@ namespace Crawler.Tests
 				foreach (Form open in new ArrayList(Application.OpenForms))
 				{
 					if (open != this.form && open.Modal)
+					{
+						this.closedDialogs.Add(open.GetType().Name);
 						open.Close();
+					}
 				}
 			};
 			this.dialogCloser.Start();
@@ -329,6 +333,20 @@ namespace Crawler.Tests
 			Assert.True(Contains(this.project.failedDownloadJobs, this.Root + "gone.zip"));
 			Assert.Equal(0, this.Requests("/"));
 			Assert.Equal(4, CountNodes(this.form.GetTreeView().Nodes));
+		}
+
+		[Fact]
+		public void FreeDiskLimitAboveTheFreeSpacePausesTheRunWithANotice()
+		{
+			this.site.Add("/", this.Links("slow"), Html);
+			this.site.Add("/slow", "<html><body>slow</body></html>", Html).Delay = 15000;
+			this.form.GetAppContext().memoryOptions.freeDiskSpaceLimitBytes = 99999999UL * 1048576;
+			this.OpenProject(this.Root);
+			this.Command(m => m.ToolsMenuItem1);
+
+			// The free-space timer runs every ten seconds.
+			Assert.True(this.WaitFor(() => this.project.currentState == 1, 14000), "the project was not paused");
+			Assert.True(this.WaitFor(() => this.closedDialogs.Contains("MessageBoxForm")), "no notice was shown");
 		}
 
 		// ---- the rules the jobs rest on ----

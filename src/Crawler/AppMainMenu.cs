@@ -186,8 +186,8 @@ namespace Crawler
 			System.Windows.Forms.MenuItem[] recentItems = new System.Windows.Forms.MenuItem[] {this.RecentProjectItem1, this.RecentProjectItem2, this.RecentProjectItem3, this.RecentProjectItem4};
 			
 			// The enabled state of the list menu is set here on every call, so it depends on the
-			// recent project count.
-			if (appContext.GetRecentProjectCount() != 0)
+			// history setting and the recent project count.
+			if (appContext.generalOptions.recentProjectHistoryEnabled && appContext.GetRecentProjectCount() != 0)
 			{
 				BrowserView.SetMenuItemEnabled(this.RecentProjectListMenu, true, 887, 857);
 			}

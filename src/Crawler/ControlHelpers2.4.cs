@@ -146,8 +146,8 @@ namespace Crawler
 			cookie.shouldAcceptAndReturnCookies = Controls.acceptAndReturnCookiesCheckBox.Checked;
 			cookie.shouldUseCustomCookies = Controls.useCustomCookiesCheckBox.Checked;
 			cookie.shouldImportInternetExplorerCookies = Controls.importInternetExplorerCookiesCheckBox.Checked;
-			// With an empty list customCookies is left as it was rather than cleared, so cookies
-			// removed from the list are still there after saving.
+			// With an empty list customCookies is set to an empty array, so cookies removed from
+			// the list are gone after saving.
 			if (Controls.customCookieListView.Items.Count > 0) {
 				cookie.customCookies = new Cookie[Controls.customCookieListView.Items.Count];
 				for (int i = 0; i < Controls.customCookieListView.Items.Count; i++) {
@@ -155,6 +155,8 @@ namespace Crawler
 					// Tag type breaks this cast.
 					cookie.customCookies [i] = (Cookie) Controls.customCookieListView.Items [i].Tag;
 				}
+			} else {
+				cookie.customCookies = new Cookie[0];
 			}
 		} // ApplyCookiePreference
 

@@ -246,8 +246,9 @@ namespace Crawler
                 {
                     continue;
                 }
-                // Only the same quote character that opened the string can close it, so a ' inside
-                // "..." is part of the token.
+                // Only the same quote character that opened the string can close it. A ' inside
+                // "..." opens a new string instead, so an address quoted inside a script string,
+                // such as the href in '<a href="x.htm">', becomes its own token.
                 if (inQuote && c == quote)
                 {
                     if (looksLikePath)
@@ -272,10 +273,12 @@ namespace Crawler
                     continue;
                 }
                 // Any other quote character, or the first quote seen, opens a new string. The
-                // index after it becomes the token start.
+                // index after it becomes the token start, and the new string starts with no path
+                // character seen.
                 quote = c;
                 start = i + 1;
                 inQuote = true;
+                looksLikePath = false;
             }
             return arrayList;
         }

@@ -126,23 +126,31 @@ namespace Crawler
 			IntPtr handle = IntPtr.Zero;
 			FileStream file = StreamHelper.ControlCollections.OpenFile(ref fileName, ref handle, FileAccess.Write, FileMode.Create);
 
-			Stream stream = response.GetResponseStream();
+			Stream stream = null;
 
-			int size = 1024;
-			byte[] buffer = new byte[size];
-
-			int count = 0;
-			while ((count = stream.Read(buffer, 0, size)) > 0)
+			try
 			{
-				file.Write(buffer, 0, count);
+				stream = response.GetResponseStream();
+
+				int size = 1024;
+				byte[] buffer = new byte[size];
+
+				int count = 0;
+				while ((count = stream.Read(buffer, 0, size)) > 0)
+				{
+					file.Write(buffer, 0, count);
+				}
 			}
-
-			stream.Close();
-			file.Close();
-
-			if (handle != IntPtr.Zero)
+			finally
 			{
-				StreamHelper.ControlCollections.CloseHandle(handle);
+				if (stream != null)
+					stream.Close();
+				file.Close();
+
+				if (handle != IntPtr.Zero)
+				{
+					StreamHelper.ControlCollections.CloseHandle(handle);
+				}
 			}
 
 			return true;

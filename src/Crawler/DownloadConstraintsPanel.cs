@@ -464,10 +464,9 @@ namespace Crawler
 		{
 			Velrinia.WebSpider.DownloadConstrains.FileTypeSizeInfo[] favorites = ui.ViewSelector.GetAppContext().myFavoritesOptions.myFavoriteFileTypes;
 
-			// With no favourites the Add button gets no menu, and OnAddButtonClick then does
-			// nothing.
+			// With no favourites the menu holds only the blank add entry.
 			if ( favorites == null )
-				return;
+				favorites = new Velrinia.WebSpider.DownloadConstrains.FileTypeSizeInfo[ 0 ];
 
 			ui.AddButton.ContextMenu = new ContextMenu();
 

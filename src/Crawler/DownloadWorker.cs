@@ -182,8 +182,12 @@ namespace Crawler
 		/// </summary>
 		public static string MakeNumberedFileName(string fileName, int number)
 		{
-			int num = Velrinia.WebSpider.ParsingConstrains.FindLastIndexOfChar(fileName, '\\', 201, 172);
+			int num = Math.Max(0, Velrinia.WebSpider.ParsingConstrains.FindLastIndexOfChar(fileName, '\\', 201, 172));
 			int num2 = Velrinia.WebSpider.ParsingConstrains.FindLastIndexOfChar(fileName, '.', 1000, 909);
+			if (num2 < num)
+			{
+				num2 = fileName.Length;
+			}
 			return StartupController.ExtractSubstring(fileName, 0, num, 1023, 993) + StartupController.ExtractSubstring(fileName, num, num2 - num, 888, 870) + OptionsForm2.DecodeString(708809467, 1) + number + LoginForm.DecodeString(1304427590, 2) + fileName.Substring(num2);
 		}
 
@@ -265,6 +269,10 @@ namespace Crawler
 				{
 					destination = this.NormalizeFileName(destination);
 					attempts--;
+					if (attempts == 0)
+					{
+						throw;
+					}
 					continue;
 				}
 				break;
@@ -521,7 +529,12 @@ namespace Crawler
 				}
 				catch (IOException)
 				{
-					path = this.NormalizeFileName(path);
+					string next = this.NormalizeFileName(path);
+					if (next == path)
+					{
+						throw;
+					}
+					path = next;
 					continue;
 				}
 				break;

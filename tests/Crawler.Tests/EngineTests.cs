@@ -442,6 +442,13 @@ namespace Crawler.Tests
 			Assert.Equal("D\\h.test\\sp ace.zip", DownloadWorker.GetLocalPath("http://h.test/sp%20ace.zip", save, false, '\\', mirror));
 			mirror.shouldLocalizeLinks = true;
 			Assert.Equal("D\\h.test\\sp%20ace.zip", DownloadWorker.GetLocalPath("http://h.test/sp%20ace.zip", save, false, '\\', mirror));
+			// A clashing name is numbered before its extension, or at its end when it has none,
+			// also when the only dot is in a folder name or the path has no backslash.
+			Assert.StartsWith("D\\a.b\\pack", DownloadWorker.MakeNumberedFileName("D\\a.b\\pack", 2));
+			Assert.DoesNotContain(".", DownloadWorker.MakeNumberedFileName("D\\a.b\\pack", 2).Substring(5));
+			string numbered = DownloadWorker.MakeNumberedFileName("/tmp/site.prj", 2);
+			Assert.StartsWith("/tmp/site", numbered);
+			Assert.EndsWith(".prj", numbered);
 		}
 
 		[Fact]

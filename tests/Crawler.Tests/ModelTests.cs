@@ -78,6 +78,10 @@ namespace Crawler.Tests
 				Assert.False(project.isModified);
 				Assert.Null(project.linkStructureTreeSave);
 				Assert.Equal(path, form.GetAppContext().GetRecentProject(0));
+				// Saving again writes over the file, through a backup that is then removed.
+				project.isModified = true;
+				Assert.True(fileMenu.SaveCurrentProject());
+				Assert.Single(Directory.GetFiles(Path.GetDirectoryName(path), Path.GetFileNameWithoutExtension(path) + "*"));
 				form.GetAppContext().ClearRecentProjects();
 
 				Assert.True(fileMenu.LoadProjectFile(path, false));
@@ -133,7 +137,7 @@ namespace Crawler.Tests
 			{
 				ProjectContext project = NewProject(directory);
 				// A value that cannot be serialised makes the write fail half way.
-				project.SetAdditionalProperty((ProjectContext.ADDITIONAL_PROPERTY_ID_ENUM)1, new System.Collections.ArrayList { new object() });
+				project.SetAdditionalProperty((ProjectContext.ADDITIONAL_PROPERTY_ID_ENUM)1, new System.Collections.ArrayList { this });
 				project.saveFilePath = path;
 				project.isModified = true;
 				form.ProcessProject(project, null, null);

@@ -38,6 +38,7 @@ namespace Crawler
 		// Variables
 		private Velrinia.WebSpider.LinkTagCollection ExcludedLinks; // LinkTagCollectionClass
 		private Velrinia.WebSpider.LinkTagCollection IncludedLinks; // LinkTagCollectionClass
+		private bool SnapshotRestored;
 
 
 		public LinkEditorForm(Velrinia.WebSpider.LinkTagCollection aLinkTagCollection) : base()
@@ -380,8 +381,21 @@ namespace Crawler
 			// Edits are applied to the caller's collection as they happen; copying the constructor
 			// snapshot back is what undoes them on cancel.
 			ExcludedLinks.ႷႥ(IncludedLinks); // LinkTagCollectionClass
+			SnapshotRestored = true;
 
 			base.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+		}
+
+		protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
+		{
+			// Closing from the title bar also cancels, so the snapshot is copied back here too.
+			if (System.Windows.Forms.DialogResult.Cancel == base.DialogResult && !SnapshotRestored)
+			{
+				ExcludedLinks.ႷႥ(IncludedLinks); // LinkTagCollectionClass
+				SnapshotRestored = true;
+			}
+
+			base.OnClosing(e);
 		}
 		#endregion // Event Handlers
 		

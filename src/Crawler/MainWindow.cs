@@ -144,7 +144,7 @@ namespace Crawler
                 DialogResult dr = this.PromptSaveChanges();
                 if (dr == DialogResult.Yes)
                 {
-                    this.CanCloseProject();
+                    if (!this.CanCloseProject()) return false;
                 }
                 else if (dr == DialogResult.Cancel)
                 {
@@ -171,7 +171,7 @@ namespace Crawler
             DialogResult dr = this.PromptSaveChanges();
             if (dr == DialogResult.Yes)
             {
-                this.CanCloseProject();
+                if (!this.CanCloseProject()) return;
             }
             else if (dr == DialogResult.Cancel)
             {
@@ -194,7 +194,7 @@ namespace Crawler
                 DialogResult dr = this.PromptSaveChanges();
                 if (dr == DialogResult.Yes)
                 {
-                    this.CanCloseProject();
+                    if (!this.CanCloseProject()) return false;
                 }
                 else if (dr == DialogResult.Cancel)
                 {
@@ -217,7 +217,7 @@ namespace Crawler
             DialogResult dr = this.PromptSaveChanges();
             if (dr == DialogResult.Yes)
             {
-                this.CanCloseProject();
+                if (!this.CanCloseProject()) return;
             }
             else if (dr == DialogResult.Cancel)
             {
@@ -613,8 +613,9 @@ namespace Crawler
                 // nothing to protect, so the catch then leaves the disk alone.
                 if (HelperMethods.FileExists(path, 895, 847))
                 {
-                    backupPath = DownloadWorker.MakeUniqueFileName(path);
-                    FileFilter.MoveFile(path, backupPath, 706, 699);
+                    string backupName = DownloadWorker.MakeUniqueFileName(path);
+                    FileFilter.MoveFile(path, backupName, 706, 699);
+                    backupPath = backupName;
                 }
 
                 bool suspended = false;
@@ -729,7 +730,7 @@ namespace Crawler
                 DialogResult dr = ShowSaveChangesPrompt(view);
                 if (dr == DialogResult.Yes)
                 {
-                    view.GetOptions().GetFileMenuPresenter().CanCloseProject();
+                    if (!view.GetOptions().GetFileMenuPresenter().CanCloseProject()) return false;
                 }
                 else if (dr == DialogResult.Cancel)
                 {

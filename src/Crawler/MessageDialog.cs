@@ -533,6 +533,12 @@ namespace Crawler
             {
             }
         }
+        private void StepCountdown()
+        {
+            System.Windows.Forms.ProgressBar progressBar = Velrinia.Application.WebSpiderFamily.UserInterface.Model.MemoryOptions.GetControlTag(this, 514, 626) as System.Windows.Forms.ProgressBar;
+            int seconds = containerState.Index;
+            Velrinia.WebSpider.ProjectContext.SetProgressValue(progressBar, Velrinia.WebSpider.ParsingConstrains.GetProgressValue(progressBar, 445, 493) + 100 / seconds, 305, 295);
+        }
         /// <summary>
         /// Steps the bar once a second for containerState.Index seconds and then clicks the
         /// secondary button. Any exception ends the countdown silently.
@@ -541,7 +547,6 @@ namespace Crawler
         {
             try
             {
-                System.Windows.Forms.ProgressBar progressBar = Velrinia.Application.WebSpiderFamily.UserInterface.Model.MemoryOptions.GetControlTag(this, 514, 626) as System.Windows.Forms.ProgressBar;
                 int seconds = containerState.Index;
                 for (int remaining = seconds; remaining > 0; remaining--)
                 {
@@ -549,11 +554,11 @@ namespace Crawler
                     // Each step adds 100 / seconds, rounded down by integer division. For example,
                     // 3 seconds gives 33 per step and ends at 99. More than 100 seconds gives 0
                     // per step, so the bar never moves.
-                    Velrinia.WebSpider.ProjectContext.SetProgressValue(progressBar, Velrinia.WebSpider.ParsingConstrains.GetProgressValue(progressBar, 445, 493) + 100 / seconds, 305, 295);
+                    base.Invoke(new System.Windows.Forms.MethodInvoker(this.StepCountdown));
                 }
                 // The secondary button has DialogResult.Cancel, so this click closes the dialog as
                 // Cancel.
-                SecondaryButton.PerformClick();
+                base.Invoke(new System.Windows.Forms.MethodInvoker(SecondaryButton.PerformClick));
             }
             catch (System.Exception)
             {

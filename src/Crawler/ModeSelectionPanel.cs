@@ -37,7 +37,7 @@ namespace Crawler
 			CopyModeName= "Mirror whole website";
 			CrawlModeName= "Crawl for interested files";
 			DownloadModeName= "Download an list of files";
-			MirrorModeName= "Setting";
+			MirrorModeName= "Create website mirrors";
 			ExploreModeName= "Visualize Website structures";
 		}
 

@@ -15,10 +15,10 @@ namespace Crawler
 			this.controls.Components = null;
 			InitializeComponent();
 			// Without this, the default NumericUpDown maximum of 100 would clamp larger range
-			// bounds and padding widths.
-			this.controls.TimeoutInput.Maximum = decimal.MaxValue;
-			this.controls.RetryCountInput.Maximum = decimal.MaxValue;
-			this.controls.PortInput.Maximum = decimal.MaxValue;
+			// bounds and padding widths. The values are cast to int when used.
+			this.controls.TimeoutInput.Maximum = int.MaxValue;
+			this.controls.RetryCountInput.Maximum = int.MaxValue;
+			this.controls.PortInput.Maximum = int.MaxValue;
 			// Applies the enabled state of the initially checked mode and fills the preview.
 			this.OnModeChanged(null,null);
 		}
@@ -390,7 +390,7 @@ namespace Crawler
             {
                 // A value needs no padding once it reaches this divisor. The value 0 gets the full
                 // `digits` count.
-                int divisor =(int) Math.Pow( 10 , digits );
+                double divisor = Math.Pow( 10 , digits );
                 for( int value = from ; value <= to ; value++ )
                 {
                     // In the short list, only the first two values (from and from+1) and the last
@@ -403,12 +403,12 @@ namespace Crawler
                     if( value == 0 ) padding = digits;
                     else
                     {
-                        int scaled = value;
+                        double scaled = value;
                         // Counts how many times the value must be multiplied by 10 to reach the
                         // divisor. For example, with digits = 3 and value = 7, it goes 7 → 70 →
                         // 700 → 7000, so padding is 3. The loop below then adds padding - 1 = 2
                         // pad strings before "7".
-                        while( scaled / divisor <= 0 ) { scaled *= 10; padding++; }
+                        while( scaled < divisor ) { scaled *= 10; padding++; }
                     }
 
                     string number = SpiderResponse.DecodeString( 1548444452 , 3 );
@@ -423,8 +423,9 @@ namespace Crawler
                     // kept value uses its offset from `from`, which is 0 or 1.
                     result[ shortList && value + 1 >= to ? result.Length - 1 - to + value : value - from ] = text.Replace( wildcard.ToString() , number );
                 }
-                // Slot 1 is dropped here, so the reversal below yields to, to-1, from.
-                if( swapped && result.Length == 4 )
+                // Slot 1 of the short list is dropped here, so the reversal below yields to, to-1,
+                // from.
+                if( shortList && swapped && result.Length == 4 )
                 {
                     string[] compacted = new string[3];
                     compacted[ 0 ] = result[ 0 ];
@@ -464,10 +465,18 @@ namespace Crawler
                                 (int)this.controls.TimeoutInput.Value,
                                 (int)this.controls.RetryCountInput.Value,
                                 (int)this.controls.PortInput.Value,
-                                this.controls.HostTextBox.Text[0],
-                                this.controls.UserTextBox.Text[0], 
+                                FirstLetter(this.controls.HostTextBox.Text, 'a'),
+                                FirstLetter(this.controls.UserTextBox.Text, 'z'), 
                                 false
                                 );
+        }
+
+        /// <summary>
+        /// An emptied letter box stands for the first or last letter of the alphabet.
+        /// </summary>
+        private static char FirstLetter( string text , char empty )
+        {
+            return text.Length > 0 ? text[0] : empty;
         }
 
         private void OnOkClick(object sender, System.EventArgs e)
@@ -522,8 +531,8 @@ namespace Crawler
                 (int)this.controls.TimeoutInput.Value,
                 (int)this.controls.RetryCountInput.Value,
                 (int)this.controls.PortInput.Value,
-                this.controls.HostTextBox.Text[0], 
-                this.controls.UserTextBox.Text[0] , 
+                FirstLetter(this.controls.HostTextBox.Text, 'a'), 
+                FirstLetter(this.controls.UserTextBox.Text, 'z') , 
                 true);
 
             if( entries == null )

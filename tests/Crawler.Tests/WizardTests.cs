@@ -262,6 +262,8 @@ namespace Crawler.Tests
 			AddressBox(wizard).Text = "http://127.0.0.1:1/";
 			WhenShown<OptionsForm>(batch =>
 			{
+				// An emptied letter box does not stop the preview from following the address.
+				Get<TextBox>(batch, "controls", "UserTextBox").Text = "";
 				Get<TextBox>(batch, "controls", "PasswordTextBox").Text = "http://127.0.0.1:1/p*.html";
 				Get<RadioButton>(batch, "controls", "AutoModeButton").Checked = false;
 				Get<TextBox>(batch, "controls", "HostTextBox").Text = "c";
@@ -279,6 +281,9 @@ namespace Crawler.Tests
 			Assert.Equal(3, numbers.Length);
 			Assert.EndsWith("3", numbers[0]);
 			Assert.EndsWith("1", numbers[2]);
+			Assert.Equal(4, OptionsForm.SplitEscaped("u*", '*', true, 4, 1, 1, 'a', 'a', false).Length);
+			// A padding of ten digits or more still ends.
+			Assert.EndsWith("7", OptionsForm.SplitEscaped("u*", '*', true, 7, 7, 10, 'a', 'a', false)[0]);
 			string[] preview = OptionsForm.SplitEscaped("u*", '*', true, 1, 10, 2, 'a', 'a', true);
 			Assert.Equal(4, preview.Length);
 			Assert.EndsWith("9", preview[2]);

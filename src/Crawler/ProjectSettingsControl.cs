@@ -481,7 +481,7 @@ namespace Crawler
 
 				// The job list was read before the loop above added jobs, so only jobs that
 				// existed beforehand are offered for removal.
-				for (int i = 0; i < jobUrls.Length; i++)
+				for (int i = 0; jobUrls != null && i < jobUrls.Length; i++)
 				{
 					item = jobUrls[i];
 					found = false;

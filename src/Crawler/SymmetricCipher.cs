@@ -44,11 +44,11 @@ namespace Crawler
 			{
 				KeySizes keySizes = this.cipherHolder.Cipher.LegalKeySizes[0];
 				keySize = keySizes.MinSize;
-				while ((password.Length * 8) > keySize && keySizes.SkipSize > 0)
+				while ((password.Length * 8) > keySize && keySizes.SkipSize > 0 && keySize < keySizes.MaxSize)
 				{
 					keySize += keySizes.SkipSize;
 				}
-				paddedPassword = password.PadRight(keySize / 8, '\u0020');
+				paddedPassword = password.PadRight(keySize / 8, '\u0020').Substring(0, keySize / 8);
 			}
 			else
 			{
@@ -62,7 +62,9 @@ namespace Crawler
 			MemoryStream memoryStream = new MemoryStream();
 			byte[] keyBytes = this.GetKeyBytes(password);
 			this.cipherHolder.Cipher.Key = keyBytes;
-			this.cipherHolder.Cipher.IV = keyBytes;
+			byte[] ivBytes = keyBytes;
+			Array.Resize(ref ivBytes, this.cipherHolder.Cipher.BlockSize / 8);
+			this.cipherHolder.Cipher.IV = ivBytes;
 			ICryptoTransform encryptor = this.cipherHolder.Cipher.CreateEncryptor();
 			CryptoStream cryptoStream = new CryptoStream(memoryStream, encryptor, CryptoStreamMode.Write);
 			cryptoStream.Write(plainBytes, 0, plainBytes.Length);
@@ -76,7 +78,9 @@ namespace Crawler
 			MemoryStream memoryStream = new MemoryStream(cipherBytes, 0, cipherBytes.Length);
 			byte[] keyBytes = this.GetKeyBytes(password);
 			this.cipherHolder.Cipher.Key = keyBytes;
-			this.cipherHolder.Cipher.IV = keyBytes;
+			byte[] ivBytes = keyBytes;
+			Array.Resize(ref ivBytes, this.cipherHolder.Cipher.BlockSize / 8);
+			this.cipherHolder.Cipher.IV = ivBytes;
 			ICryptoTransform decryptor = this.cipherHolder.Cipher.CreateDecryptor();
 			CryptoStream cryptoStream = new CryptoStream(memoryStream, decryptor, CryptoStreamMode.Read);
 			StreamReader reader = new StreamReader(cryptoStream);

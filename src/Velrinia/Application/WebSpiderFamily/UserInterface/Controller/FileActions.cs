@@ -100,7 +100,9 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller {
 			if(shouldRemindSave){
 				System.Windows.Forms.DialogResult result = remindSavingWorkingProject();
 				if(result == System.Windows.Forms.DialogResult.Yes){
-					this.handleCommandSaveProject();
+					if(!this.handleCommandSaveProject()){
+						return false;
+					}
 				}else if(result == System.Windows.Forms.DialogResult.Cancel){
 					return false;
 				}
@@ -134,7 +136,9 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller {
 			if(shouldRemindSave){
 				result= remindSavingWorkingProject();
 				if(result == System.Windows.Forms.DialogResult.Yes){
-					this.handleCommandSaveProject();
+					if(!this.handleCommandSaveProject()){
+						return false;
+					}
 				}else if(result == System.Windows.Forms.DialogResult.Cancel){
 					return false;
 				}

@@ -1944,6 +1944,10 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Model
 					cookiePreference.customCookies[i]=(System.Net.Cookie)this.listViewCookiesCustom.Items[i].Tag;
 				}
 			}
+			else
+			{
+				cookiePreference.customCookies=new System.Net.Cookie[0];
+			}
 		}
 		
 		public void UpdateMirroringPreferenceFromUI(MirroringPreference mirroringPreference)

@@ -41,7 +41,12 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.View
 			InitializeComponent();
 
 			labelProductVersion.Text = (IS_TRIAL_VERSION ? "Trial" : "Full") + " Version:";
-			labelProductVersionNum.Text = APPLICATION_VERSION.TrimEnd("0.".ToCharArray());
+			String productVersion = APPLICATION_VERSION;
+			while (productVersion.EndsWith(".0"))
+			{
+				productVersion = productVersion.Substring(0, productVersion.Length - 2);
+			}
+			labelProductVersionNum.Text = productVersion;
 			labelEnvironmentVersionNum.Text = System.Environment.Version.ToString();
 			
 			// The splash screen never shows the machine ID.
@@ -52,14 +57,29 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.View
 			{
 				// The machine ID is read on its own thread, so building the about box does not
 				// wait for the lookup.
+				CreateHandle();
 				Thread thread = new Thread(new ThreadStart(threadStartGetMachineId));
 				thread.Start();
 			}
 		}
 		
+		private String machineId = null;
+
 		private void threadStartGetMachineId()
 		{
-			textBoxMachineId.Text = Velrinia.Tool.Windows.Win32API.getMachineId();
+			try
+			{
+				machineId = Velrinia.Tool.Windows.Win32API.getMachineId();
+				BeginInvoke(new MethodInvoker(setMachineIdText));
+			}
+			catch
+			{
+			}
+		}
+
+		private void setMachineIdText()
+		{
+			textBoxMachineId.Text = machineId;
 		}
 		
 
@@ -117,7 +137,13 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.View
 			{
 				if (splashAboutForm != null)
 				{
-					splashAboutForm.Close();
+					try
+					{
+						splashAboutForm.Invoke(new MethodInvoker(splashAboutForm.Close));
+					}
+					catch
+					{
+					}
 					// Clearing the field makes the next show() build a new form.
 					splashAboutForm = null;
 				}

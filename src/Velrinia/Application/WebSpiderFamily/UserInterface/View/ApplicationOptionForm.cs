@@ -244,7 +244,11 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.View
 
 		protected void setMyFavoriteFileTypes(MyFavoritesOptions favorites)
 		{
-			if(this.listViewFavoriteFileTypeAndSize.Items.Count < 1)return;
+			if(this.listViewFavoriteFileTypeAndSize.Items.Count < 1)
+			{
+				favorites.myFavoriteFileTypes = new FileTypeSizeInfo[0];
+				return;
+			}
 			FileTypeSizeInfo[] fileTypes = new FileTypeSizeInfo[this.listViewFavoriteFileTypeAndSize.Items.Count];
 			for(int i = 0; i < this.listViewFavoriteFileTypeAndSize.Items.Count; i ++)
 			{
@@ -313,6 +317,7 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.View
 				{
 					proxyServerOptions.authentication = new Authentication(textBoxProxyServerUserName.Text, textBoxProxyServerPassword.Text,null);
 				}
+				else proxyServerOptions.authentication = null;
 			}
 			if(!validTextBox)
 			{

@@ -941,8 +941,9 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.View
 				}
 
 				JobQueue itemQueue = item.queue;
-				// Branch updates stay enabled only when the head job's queue has jobType 0.
-				if (itemQueue.jobType != 0)
+				// Branch updates are disabled when the head job's queue has a jobType other than 0.
+				if (itemQueue != null
+					&& itemQueue.jobType != 0)
 				{
 					enabled[7] = false;	// update branch
 				}
@@ -976,7 +977,7 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.View
 				}
 
 				JobQueue itemQueue = item.queue;
-				// Unlike the selection branch above, this one tolerates a head job with no queue.
+				// Like the selection branch above, this one tolerates a head job with no queue.
 				if (itemQueue != null
 					&& itemQueue.jobType != 0)
 				{

@@ -525,9 +525,9 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.View
 		/// </summary>
 		protected void loadButtonAddContextMenu()
 		{
-			// Without favourites the button gets no menu, and buttonAdd_Click then does nothing.
+			// Without favourites the menu holds only the custom entry.
 			DownloadConstrains.FileTypeSizeInfo[] fav_data = this.mainApp.getApplicationContext().myFavoritesOptions.myFavoriteFileTypes;
-			if( fav_data==null ) return;
+			if( fav_data==null ) fav_data = new DownloadConstrains.FileTypeSizeInfo[0];
 
 			this.buttonAdd.ContextMenu = new ContextMenu();
 

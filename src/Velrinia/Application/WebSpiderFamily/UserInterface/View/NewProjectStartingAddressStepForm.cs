@@ -438,6 +438,7 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.View {
                         urls[i] = ((JobType)this.projectContext.pendingDownloadJobQueue.Current).url;
                         i++;
                     }
+                    this.textBoxAddressList.Lines = urls;
                 }
             }
 

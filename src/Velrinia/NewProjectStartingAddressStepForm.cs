@@ -411,6 +411,7 @@ namespace Velrinia
                             urlsToDownload[ i ] = ( (JobType)projectContext.pendingDownloadJobQueue.Current ).url;
                             i++;
                         }
+                        textBoxAddressList.Lines = urlsToDownload;
                         break;
                 }
             }

@@ -52,13 +52,13 @@ namespace Velrinia.Tool.Security
             if (mobjCryptoService.LegalKeySizes.Length > 0)
             {
                 int moreSize = mobjCryptoService.LegalKeySizes[0].MinSize;
-                while (Key.Length * 8 > moreSize)
+                while (Key.Length * 8 > moreSize && moreSize < mobjCryptoService.LegalKeySizes[0].MaxSize)
                 {
 
                     moreSize += mobjCryptoService.LegalKeySizes[0].SkipSize;
 
                 }
-                sTemp = Key.PadRight(moreSize / 8, ' ');
+                sTemp = Key.PadRight(moreSize / 8, ' ').Substring(0, moreSize / 8);
             }
             else
             {
@@ -66,6 +66,13 @@ namespace Velrinia.Tool.Security
             }
             
             return ASCIIEncoding.ASCII.GetBytes(sTemp);
+        }
+
+        private byte[] getLegalIV(byte[] bytKey)
+        {
+            byte[] bytIV = new byte[mobjCryptoService.BlockSize / 8];
+            Array.Copy(bytKey, bytIV, Math.Min(bytKey.Length, bytIV.Length));
+            return bytIV;
         }
 
 
@@ -76,7 +83,7 @@ namespace Velrinia.Tool.Security
             byte[] bytKey = getLegalKey (Key);
         	
             mobjCryptoService.Key = bytKey;
-            mobjCryptoService.IV = bytKey;
+            mobjCryptoService.IV = getLegalIV(bytKey);
         	
             ICryptoTransform encrypto = mobjCryptoService.CreateEncryptor();
             
@@ -95,7 +102,7 @@ namespace Velrinia.Tool.Security
             byte[] bytKey = getLegalKey (Key);
 
             mobjCryptoService.Key = bytKey;
-            mobjCryptoService.IV = bytKey;
+            mobjCryptoService.IV = getLegalIV(bytKey);
             
             ICryptoTransform decrypto = mobjCryptoService.CreateDecryptor();
 

@@ -262,8 +262,8 @@ namespace Crawler.Tests
 
 			// Update swaps a job in place; the old one is unlinked.
 			Job2 d = new Job2(0, "d", null, null);
-			d.queue = pending;
 			pending.Update(a, d);
+			Assert.Same(pending, d.queue);
 			Assert.Same(d, pending.tail);
 			Assert.Same(d, c.next);
 			Assert.Null(a.queue);

@@ -211,6 +211,7 @@ namespace Velrinia.WebSpider
 				// is disposed only after the swap.
 				@new.previous = old.previous;
 				@new.next = old.next;
+				@new.queue = this;
 
 				if (head == old)
 				{

@@ -51,7 +51,7 @@ namespace Velrinia.WebSpider
 					Hashtable histCap;
 					double sum = 0;
 					double count = 0;
-					for(int i = 0; i < currentJobIndex; i++)
+					for(int i = 0; i < currentJobIndex && i < mainJobParsedLinkHistoryList.Count; i++)
 					{
 						if((histCap = mainJobParsedLinkHistoryList[i] as Hashtable) != null)
 						{
@@ -160,7 +160,7 @@ namespace Velrinia.WebSpider
 		{
 			if(currentJobIndex == -1) return null;
 			// Counts every job up to and including the current one.
-			string[] completedJobUrls = new string[currentJobIndex + 1];
+			string[] completedJobUrls = new string[Math.Min(currentJobIndex + 1, mainJobList.Count)];
 			for(int i = 0; i < completedJobUrls.Length; i++)
 			{
 				completedJobUrls[i] = ((JobType)mainJobList[i]).url;

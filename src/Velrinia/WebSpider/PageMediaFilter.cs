@@ -159,7 +159,7 @@ namespace Velrinia.WebSpider
 		{
 			if(parsingConstrains.isMainServerOnly)
 			{
-				if(this.currentMainJobServerName.Equals(getUrlServerName(url)))
+				if(string.Equals(this.currentMainJobServerName, getUrlServerName(url)))
 				{
 					return true;
 				}

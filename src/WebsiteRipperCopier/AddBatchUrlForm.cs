@@ -42,9 +42,9 @@ namespace WebsiteRipperCopier
 
 			// Lifts the control's default maximum so larger ranges can be entered. The values are
 			// still cast to int when used.
-			numericUpDownFromNumber.Maximum = decimal.MaxValue;
-			numericUpDownToNumber.Maximum = decimal.MaxValue;
-			numericUpDownWildcardSize.Maximum = decimal.MaxValue;
+			numericUpDownFromNumber.Maximum = int.MaxValue;
+			numericUpDownToNumber.Maximum = int.MaxValue;
+			numericUpDownWildcardSize.Maximum = int.MaxValue;
 
 			// Initialize enabled states.
 			radioButtonReplaceWithNumbers_CheckedChanged(null, null);
@@ -433,7 +433,7 @@ namespace WebsiteRipperCopier
 				if (replaceWithNumbers)
 				{
 					// Replace * with numbers.
-					int p = (int)Math.Pow(10, numberWildcardSize);
+					double p = Math.Pow(10, numberWildcardSize);
 					for (int i = numberFrom; i <= numberTo; i++)
 					{
 						// In preview mode only the first two and the last two numbers are built;
@@ -455,7 +455,7 @@ namespace WebsiteRipperCopier
 								// example, with size 3 (p = 1000), i = 7 steps through 7, 70, 700
 								// and gives 3, so "007". i = 42 gives 2, so "042". If i is already
 								// at least p, the loop never runs and no zeros are added.
-								for (int j = i; j / p <= 0; j *= 10)
+								for (double j = i; j < p; j *= 10)
 								{
 									digitCount++;
 								}
@@ -474,7 +474,7 @@ namespace WebsiteRipperCopier
 					}
 
 					// Reduce items to just start, middle, last.
-					if (reversed && (items.Length == 4))
+					if (getFilenames && reversed && (items.Length == 4))
 					{
 						string[] temp = new string[3];
 						temp[0] = items[0];
@@ -519,8 +519,8 @@ namespace WebsiteRipperCopier
 				(int)numericUpDownFromNumber.Value,
 				(int)numericUpDownToNumber.Value,
 				(int)numericUpDownWildcardSize.Value,
-				textBoxFromLetter.Text[0],
-				textBoxToLetter.Text[0],
+				(textBoxFromLetter.Text.Length > 0) ? textBoxFromLetter.Text[0] : 'a',
+				(textBoxToLetter.Text.Length > 0) ? textBoxToLetter.Text[0] : 'z',
 				false);
 		}
 
@@ -577,8 +577,8 @@ namespace WebsiteRipperCopier
 					(int)numericUpDownFromNumber.Value,
 					(int)numericUpDownToNumber.Value,
 					(int)numericUpDownWildcardSize.Value,
-					textBoxFromLetter.Text[0],
-					textBoxToLetter.Text[0],
+					(textBoxFromLetter.Text.Length > 0) ? textBoxFromLetter.Text[0] : 'a',
+					(textBoxToLetter.Text.Length > 0) ? textBoxToLetter.Text[0] : 'z',
 					true);
 				if ((items != null) && (items.Length > 0))
 				{

@@ -11,7 +11,7 @@ namespace WebsiteRipperCopier
     {
         public readonly string messageNameException = "A cookie name must not be empty.";
         public readonly string messageNameException2 = "The first character of a cookie name must not be the dollarsign($).";
-        public readonly string messageNameException3 = "A cookie name must not contain any of these characters:  equalsign(=), semicolon(;), comma(,), newline(\\n), return(\\r), or tab(\\t).";
+        public readonly string messageNameException3 = "A cookie name must not contain any of these characters:  equalsign(=), semicolon(;), comma(,), newline(\\n), return(\\r), tab(\\t), or space( ).";
         public readonly string messageValueException = "A cookie value must not contain any of these characters:  semicolon(;) or comma(,).";
         public readonly string messageDomainException = "A cookie domain must not be empty.";
         internal GroupBox groupBoxCookie;
@@ -199,7 +199,7 @@ namespace WebsiteRipperCopier
                 message = this.messageNameException2;
                 base.ActiveControl = this.textBoxName;
             }
-            else if (text.IndexOfAny(new char[] { '=', ';', ',', '\n', '\r', '\t' }) != -1)
+            else if (text.IndexOfAny(new char[] { '=', ';', ',', '\n', '\r', '\t', ' ' }) != -1)
             {
                 message = this.messageNameException3;
                 base.ActiveControl = this.textBoxName;

@@ -283,21 +283,25 @@ namespace ns0 {
 				ProgressBar progressBar = base.Tag as ProgressBar;
 				int seconds = countdownSeconds;
 				for (int i = seconds; i > 0; i--) {
-					// This runs on a background thread and touches controls directly. Any
-					// exception thrown here, including cross-thread access errors, is caught and
+					// This runs on a background thread and updates controls through Invoke. Any
+					// exception thrown here, such as when the form is already closed, is caught and
 					// dropped below, so the countdown can end without a click.
 					Thread.Sleep(1000);
 					// Each tick adds 100 / seconds, using integer division. With 3 seconds the bar
 					// ends at 99, not 100. With more than 100 seconds the step is 0 and the bar
 					// never moves. The form closes after the loop either way.
-					progressBar.Value += checked(100 / seconds);
+					base.Invoke(new MethodInvoker(StepCountdownBar));
 				}
 				// When the countdown finishes, it clicks the cancel-position button. In
 				// ShowOkCancel that button holds the OK text, so a timeout returns Yes.
-				this.buttonRightOne.PerformClick();
+				base.Invoke(new MethodInvoker(this.buttonRightOne.PerformClick));
 			}
 			catch (Exception) {
 			}
+		}
+		private void StepCountdownBar() {
+			ProgressBar progressBar = base.Tag as ProgressBar;
+			progressBar.Value += checked(100 / countdownSeconds);
 		}
 		public static DialogResult ShowYesNoCancel(IWin32Window owner, Icon icon, string caption, string instruction, string brief, string yesText, string noText, bool boldInstruction) {
 			MsgForm msgForm = new MsgForm();

@@ -669,8 +669,8 @@ namespace Crawler
                     states[6] = false;
                     states[7] = false;
                 }
-                // Unlike the check further down, job.queue is not tested for null here.
-                if (job.queue.jobType != JobKind.Parsing)
+                // Like the check further down, this one tolerates a head job with no queue.
+                if (job.queue != null && job.queue.jobType != JobKind.Parsing)
                 {
                     states[7] = false;
                 }

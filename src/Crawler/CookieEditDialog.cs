@@ -315,7 +315,7 @@ namespace Crawler
 				message = NameCaption;
 				base.ActiveControl = controls.UrlTextBox;
 			}
-			else if (name.IndexOfAny(new char[] { '=', ';', ',', '\n', '\r', '\t' }) != -1)
+			else if (name.IndexOfAny(new char[] { '=', ';', ',', '\n', '\r', '\t', ' ' }) != -1)
 			{
 				message = DomainCaption;
 				base.ActiveControl = controls.UrlTextBox;

@@ -235,9 +235,12 @@ namespace Crawler
 
         protected void CollectFileTypeRules(Velrinia.Application.WebSpiderFamily.UserInterface.Model.MyFavoritesOptions favoritesOptions)
         {
-            // An empty list view returns without assigning, so previously stored file-type rules
-            // remain. Rows therefore cannot be cleared down to none through this path.
-            if (ListViewHelper.GetItems(this.controls.fileTypeListView, 80, 97).Count < 1) return;
+            // An empty list view stores an empty list, so the rows can be cleared down to none.
+            if (ListViewHelper.GetItems(this.controls.fileTypeListView, 80, 97).Count < 1)
+            {
+                favoritesOptions.myFavoriteFileTypes = new Velrinia.WebSpider.DownloadConstrains.FileTypeSizeInfo[0];
+                return;
+            }
             Velrinia.WebSpider.DownloadConstrains.FileTypeSizeInfo[] rules = new Velrinia.WebSpider.DownloadConstrains.FileTypeSizeInfo[ListViewHelper.GetItems(this.controls.fileTypeListView, 934, 919).Count];
             int index = 0;
             for (index = 0; index < this.controls.fileTypeListView.Items.Count; index++)
@@ -308,12 +311,13 @@ namespace Crawler
                         this.ActiveControl = this.controls.proxyPortTextBox;
                     }
                 }
-                // Credentials are replaced only when a user name is entered. A blank user name
-                // leaves any earlier authentication object in place.
+                // Credentials are replaced when a user name is entered. A blank user name removes
+                // them.
                 if (!PreferenceForm.IsEqual(StreamHelper.TrimText(Velrinia.WebSpider.Authentication.GetControlText(this.controls.proxyUserNameTextBox, 921, 919), 435, 411), global::Crawler.SpiderResponse.DecodeString(1548444454, 1), 399, 455))
                 {
                     proxyOptions.authentication = new Velrinia.WebSpider.Authentication(this.controls.proxyUserNameTextBox.Text, this.controls.proxyPasswordTextBox.Text, null);
                 }
+                else proxyOptions.authentication = null;
                 // The message is shown once, after all proxy fields have been checked, and the
                 // focused text box is selected so it can be retyped right away.
                 if (!(result))

@@ -100,7 +100,6 @@ public sealed class LauncherForm : System.Windows.Forms.Form
 
 	public LauncherForm (string headerText, string footerText, bool isAuthenticated, bool showSplash) : base ()
 	{
-		char[] trimChars;
 		System.ComponentModel.Container container = null;
 		//
 		// Required for Windows Form Designer support
@@ -114,7 +113,13 @@ public sealed class LauncherForm : System.Windows.Forms.Form
 		InitializeComponent();
 
 		Velrinia.WebSpider.JobType.SetControlText(this.controls.HintLabel, CollectionHelpers.Concat(isAuthenticated? LoginForm.DecodeString(1304428142, 0):OptionsForm2.DecodeString(708808991, 0), DownloadManager.DecryptString(806477257, 1), 47, 55), 210, 160);
-		this.controls.InfoLabel.Text = PreferenceForm.TrimEndChars (footerText, trimChars = new char[]{'0', '.'}, 760, 758);
+		// Trailing ".0" parts are dropped whole, so a zero inside a part, as in 1.10, stays.
+		string version = footerText;
+		while (version.EndsWith (".0"))
+		{
+			version = version.Substring (0, version.Length - 2);
+		}
+		this.controls.InfoLabel.Text = version;
 		// The title label shows the runtime version, not the product version.
 		this.controls.TitleLabel.Text = System.Environment.Version.ToString();
 	}

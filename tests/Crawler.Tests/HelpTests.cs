@@ -39,8 +39,10 @@ namespace Crawler.Tests
 				});
 				Assert.NotNull(about);
 				Assert.NotNull(FindStartingWith(about, LoginForm.DecodeString(1304428142, 0)));
-				Assert.NotNull(StartTests.FindText(about, form.GetStatusText().TrimEnd('0', '.')));
-				Assert.NotEqual("", form.GetStatusText().TrimEnd('0', '.'));
+				// Trailing ".0" parts are dropped; a zero that ends a part stays.
+				string version = System.Text.RegularExpressions.Regex.Replace(form.GetStatusText(), @"(\.0)+$", "");
+				Assert.NotNull(StartTests.FindText(about, version));
+				Assert.NotEqual("", version);
 			}
 			finally
 			{

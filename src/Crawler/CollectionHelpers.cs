@@ -10,17 +10,17 @@ namespace Crawler
 	/// </summary>
 	public class CollectionHelpers
 	{
-		public string Ⴗ;
-		public string Ⴃ;
-		public string Ⴓ;
-		public ProcessStatus Ⴄ;
+		public string url;
+		public string description;
+		public string extension;
+		public ProcessStatus status;
 
 		public CollectionHelpers(string url, string description, ProcessStatus status)
 		{
-			this.Ⴗ = url;
-			this.Ⴃ = description;
-			this.Ⴓ = LinkFilter.ExtractHost(url);
-			this.Ⴄ = status;
+			this.url = url;
+			this.description = description;
+			this.extension = LinkFilter.ExtractHost(url);
+			this.status = status;
 		}
 
 		/// <summary>
@@ -29,10 +29,10 @@ namespace Crawler
 		/// </summary>
 		public CollectionHelpers(string url, string description, string extension)
 		{
-			this.Ⴗ = url;
-			this.Ⴃ = description;
-			this.Ⴓ = extension;
-			this.Ⴄ = ProcessStatus.Idle;
+			this.url = url;
+			this.description = description;
+			this.extension = extension;
+			this.status = ProcessStatus.Idle;
 		}
 
 		public CollectionHelpers(string url, string description)

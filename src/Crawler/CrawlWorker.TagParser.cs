@@ -429,7 +429,7 @@ namespace Crawler
 			// still passed on, with their outcome.
 			if (Aborted && IsDeepSearch)
 			{
-				RewriteLinks(uri, filtered, accepted, linkPosition, entry.Ⴄ);
+				RewriteLinks(uri, filtered, accepted, linkPosition, entry.status);
 			}
 		}
 

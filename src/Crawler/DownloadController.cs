@@ -63,27 +63,27 @@ namespace Crawler
             }
             else if (sender == menu.SaveMenuSubItem1 || sender == toolBar.ThirteenthButton || sender == toolBar.FirstMenuItem)
             {
-                ShowPrimaryDialog(host, ႨႷ.Ⴄ);
+                ShowPrimaryDialog(host, QueueKind.Pending);
             }
             else if (sender == menu.SaveMenuSubItem2 || sender == toolBar.SecondMenuItem)
             {
-                ShowPrimaryDialog(host, ႨႷ.Ⴓ);
+                ShowPrimaryDialog(host, QueueKind.Completed);
             }
             else if (sender == menu.SaveMenuSubItem3 || sender == toolBar.ThirdMenuItem)
             {
-                ShowPrimaryDialog(host, ႨႷ.Ⴈ);
+                ShowPrimaryDialog(host, QueueKind.Failed);
             }
             else if (sender == menu.ExitMenuSubItem1 || sender == toolBar.FourteenthButton || sender == toolBar.FourthMenuItem)
             {
-                ShowSecondaryDialog(host, ႨႷ.Ⴄ);
+                ShowSecondaryDialog(host, QueueKind.Pending);
             }
             else if (sender == menu.ExitMenuSubItem2 || sender == toolBar.FourteenthButton || sender == toolBar.FifthMenuItem)
             {
-                ShowSecondaryDialog(host, ႨႷ.Ⴓ);
+                ShowSecondaryDialog(host, QueueKind.Completed);
             }
             else if (sender == menu.ExitMenuSubItem3 || sender == toolBar.FourteenthButton || sender == toolBar.SixthMenuItem)
             {
-                ShowSecondaryDialog(host, ႨႷ.Ⴈ);
+                ShowSecondaryDialog(host, QueueKind.Failed);
             }
             else if (sender == menu.ToolsMenuItem14 || sender == toolBar.FifteenthButton)
             {
@@ -205,15 +205,15 @@ namespace Crawler
         {
             JobListForm form = new JobListForm(mainView, JobListForm.ParsingViewMode, ((IJobHost)mainView).GetProjectContext());
 
-            if (mode == ႨႷ.Ⴄ)
+            if (mode == QueueKind.Pending)
             {
                 form.ShowPendingJobs();
             }
-            else if (mode == ႨႷ.Ⴓ)
+            else if (mode == QueueKind.Completed)
             {
                 form.ShowCompletedJobs();
             }
-            else if (mode == ႨႷ.Ⴈ)
+            else if (mode == QueueKind.Failed)
             {
                 form.ShowFailedJobs();
             }
@@ -230,15 +230,15 @@ namespace Crawler
         {
             JobListForm form = new JobListForm(mainView, JobListForm.DownloadViewMode, ((IJobHost)mainView).GetProjectContext());
 
-            if (mode == ႨႷ.Ⴄ)
+            if (mode == QueueKind.Pending)
             {
                 form.ShowPendingJobs();
             }
-            else if (mode == ႨႷ.Ⴓ)
+            else if (mode == QueueKind.Completed)
             {
                 form.ShowCompletedJobs();
             }
-            else if (mode == ႨႷ.Ⴈ)
+            else if (mode == QueueKind.Failed)
             {
                 form.ShowFailedJobs();
             }

@@ -52,7 +52,7 @@ namespace Crawler
 
 		public static void ClickYes(object sender, EventArgs e)
 		{
-			StringBuilderUtil.Ⴈ(735, 654);
+			StringBuilderUtil.ExitProcess(735, 654);
 		}
 
 		public static void OnUnhandledException(object sender, UnhandledExceptionEventArgs e)

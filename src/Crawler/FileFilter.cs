@@ -130,10 +130,10 @@ namespace Crawler
 		[StructLayout(LayoutKind.Auto)]
 		internal struct RuleLists
 		{
-			internal ArrayList Ⴓ;
-			internal ArrayList Ⴀ;
-			internal ArrayList Ⴍ;
-			internal ArrayList Ⴃ;
+			internal ArrayList Urls;
+			internal ArrayList Suffixes;
+			internal ArrayList Matched;
+			internal ArrayList Unmatched;
 		}
 	}
 }

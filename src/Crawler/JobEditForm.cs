@@ -42,7 +42,7 @@ namespace Crawler
             {
                 this.Text = SpiderResponse.DecodeString(1548445578, 6);
             }
-            else if (job.queue.jobType == ႳႼ.Ⴄ)
+            else if (job.queue.jobType == JobKind.Parsing)
             {
                 this.Text = StringTable.DecodeString(1548161241, 7);
             }
@@ -89,19 +89,19 @@ namespace Crawler
             {
                 this.dialogControls.UrlBox.Text = OptionsForm2.DecodeString(708810135, 0);
             }
-            else if (this.Job.queue.jobStatus == ႨႷ.Ⴄ)
+            else if (this.Job.queue.jobStatus == QueueKind.Pending)
             {
                 this.dialogControls.UrlBox.Text = StringTable.DecodeString(1548161225, 5);
             }
-            else if (this.Job.queue.jobStatus == ႨႷ.Ⴓ)
+            else if (this.Job.queue.jobStatus == QueueKind.Completed)
             {
                 this.dialogControls.UrlBox.Text = ProxyServerOptions.DecryptString(600300489, 2);
             }
-            else if (this.Job.queue.jobStatus == ႨႷ.Ⴈ)
+            else if (this.Job.queue.jobStatus == QueueKind.Failed)
             {
                 this.dialogControls.UrlBox.Text = MainPresenter.StatusWorker.LookupText(61050087, 8);
             }
-            else if (this.Job.queue.jobStatus == ႨႷ.Ⴅ)
+            else if (this.Job.queue.jobStatus == QueueKind.Suspended)
             {
                 this.dialogControls.UrlBox.Text = OptionsForm2.DecodeString(708810121, 4);
             }

@@ -299,7 +299,7 @@ namespace Crawler
 			{
 				// The tag goes into the live collection at once, not on confirm, so the snapshot
 				// restore on cancel is what rolls it back.
-				ExcludedLinks.ႷႷ(tForm.GetLink()); // LinkTagCollectionClass
+				ExcludedLinks.AddLinkTag(tForm.GetLink()); // LinkTagCollectionClass
 				AddLinkItem(tForm.GetLink());
 			}
 		} // OnAddClick
@@ -343,7 +343,7 @@ namespace Crawler
 			{
 				// The row's Tag holds the same object as the collection, so removal from the
 				// collection must use it before the row is dropped.
-				ExcludedLinks.ႷႰ((Velrinia.WebSpider.LinkTag)LinkListView.SelectedItems[0].Tag);
+				ExcludedLinks.RemoveLinkTag((Velrinia.WebSpider.LinkTag)LinkListView.SelectedItems[0].Tag);
 				LinkListView.Items.Remove(LinkListView.SelectedItems[0]);
 			} // if
 		} // OnRemoveClick
@@ -354,7 +354,7 @@ namespace Crawler
 			LinkListView.Items.Clear();
 			// The list view is cleared first so that LoadLinks, which only appends, does not
 			// duplicate rows after the collection is reset.
-			ExcludedLinks.ႥႨ();
+			ExcludedLinks.RestoreDefaults();
 
 			LoadLinks();
 		} // OnResetClick
@@ -380,7 +380,7 @@ namespace Crawler
 		{
 			// Edits are applied to the caller's collection as they happen; copying the constructor
 			// snapshot back is what undoes them on cancel.
-			ExcludedLinks.ႷႥ(IncludedLinks); // LinkTagCollectionClass
+			ExcludedLinks.CopyFrom(IncludedLinks); // LinkTagCollectionClass
 			SnapshotRestored = true;
 
 			base.DialogResult = System.Windows.Forms.DialogResult.Cancel;
@@ -391,7 +391,7 @@ namespace Crawler
 			// Closing from the title bar also cancels, so the snapshot is copied back here too.
 			if (System.Windows.Forms.DialogResult.Cancel == base.DialogResult && !SnapshotRestored)
 			{
-				ExcludedLinks.ႷႥ(IncludedLinks); // LinkTagCollectionClass
+				ExcludedLinks.CopyFrom(IncludedLinks); // LinkTagCollectionClass
 				SnapshotRestored = true;
 			}
 

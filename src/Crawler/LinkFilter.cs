@@ -79,18 +79,18 @@ namespace Crawler
 
             // Keys in the visited set are stored trimmed, so "a/page/" and "a/page#top" count as
             // the same link as "a/page".
-            url = TrimTrailingSlashes(link.Ⴗ);
+            url = TrimTrailingSlashes(link.url);
             isNew = !this.mainJobAdapter.IsLinkParsedInAnyJob(url);
 
             // A running link is always treated as a page, even when its type is not a page type,
             // so it takes the parsing path below.
-            if (link.Ⴄ == ProcessStatus.Running || pageInfo.IsFlagName(link.Ⴓ))
+            if (link.status == ProcessStatus.Running || pageInfo.IsFlagName(link.extension))
             {
                 isPage = true;
 
                 // The host check applies only to links that are neither running nor paused; those
                 // two states are parsed even off the main host.
-                if (link.Ⴄ != ProcessStatus.Running && link.Ⴄ != ProcessStatus.Paused && !this.IsSameHost(link.Ⴗ))
+                if (link.status != ProcessStatus.Running && link.status != ProcessStatus.Paused && !this.IsSameHost(link.url))
                 {
                     return true;
                 }
@@ -121,13 +121,13 @@ namespace Crawler
             }
             else
             {
-                sizeRange = this.downloadConstrains.GetSizeRange(link.Ⴓ);
+                sizeRange = this.downloadConstrains.GetSizeRange(link.extension);
             }
 
             // With no size restriction and no range for this type, the link is skipped unless it
             // failed, or it is paused while depth is limited.
-            if (!restrictBySize && sizeRange == null && link.Ⴄ != ProcessStatus.Failed
-                && (link.Ⴄ != ProcessStatus.Paused || !this.limitDepth))
+            if (!restrictBySize && sizeRange == null && link.status != ProcessStatus.Failed
+                && (link.status != ProcessStatus.Paused || !this.limitDepth))
             {
                 return true;
             }
@@ -146,7 +146,7 @@ namespace Crawler
 
             // This makes a network request for each candidate download, so it runs only after the
             // cheaper pattern checks have passed.
-            if (!IsSizeInRange(link.Ⴗ, sizeRange))
+            if (!IsSizeInRange(link.url, sizeRange))
             {
                 return true;
             }
@@ -333,7 +333,7 @@ namespace Crawler
         {
             string value;
 
-            value = link.Ⴃ;
+            value = link.description;
 
             if (filter.IsActive() && !ContainsAny(value, filter.GetIncludePatterns()))
             {
@@ -345,7 +345,7 @@ namespace Crawler
                 return false;
             }
 
-            value = link.Ⴗ;
+            value = link.url;
 
             if (filter.IsLocked() && !ContainsAny(value, filter.GetStartUrls()))
             {
@@ -361,7 +361,7 @@ namespace Crawler
 
             if (filter.IsHidden())
             {
-                value = DownloadWorker.NormalizeUrl(ref link.Ⴗ, true);
+                value = DownloadWorker.NormalizeUrl(ref link.url, true);
 
                 if (!ContainsAny(value, filter.GetBlockedHosts()))
                 {
@@ -373,7 +373,7 @@ namespace Crawler
             {
                 if (value == null)
                 {
-                    value = DownloadWorker.NormalizeUrl(ref link.Ⴗ, true);
+                    value = DownloadWorker.NormalizeUrl(ref link.url, true);
                 }
 
                 if (ContainsAny(value, filter.GetMimeTypes()))

@@ -213,7 +213,7 @@ namespace Crawler
 			/// </summary>
 			protected static string BuildRequestBody(ActivationState activation, ProxySettings proxy)
 			{
-				return TimeSpanAccumulator.Ⴀ(new object[]
+				return TimeSpanAccumulator.ConcatAll(new object[]
 				{
 					OptionsForm2.DecodeString(708810816, 3),
 					(byte) activation,
@@ -234,7 +234,7 @@ namespace Crawler
 						// Closing the response in the finally block releases the connection even
 						// when reading the body throws.
 						response = OptionBinder.FetchResponse(UiHelpers.CreateWebRequest(url, 955, 997), 237, 250);
-						content = MessageDialog.ReadAllText(new StreamReader(StringTable.ႨႤ.Ⴃ(response, 833, 860)), 531, 635);
+						content = MessageDialog.ReadAllText(new StreamReader(StringTable.ReadTimeoutException.GetResponseStream(response, 833, 860)), 531, 635);
 					} catch {}
 				} finally
 				{

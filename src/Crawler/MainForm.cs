@@ -690,7 +690,7 @@ namespace Crawler
 			TreeNodeCollection nodes = parent != null && parent.treeNode != null ? parent.treeNode.Nodes : this.linkTree.Nodes;
 			foreach (CollectionHelpers link in links)
 			{
-				Job2 job = new Job2(level, link.Ⴗ, link.Ⴃ, null);
+				Job2 job = new Job2(level, link.url, link.description, null);
 				queue.Add(job);
 				int imageIndex = this.GetJobCount(job);
 				TreeNode node = new TreeNode(job.url, imageIndex, imageIndex);

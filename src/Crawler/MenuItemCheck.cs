@@ -2,14 +2,11 @@ using System.Windows.Forms;
 
 namespace Crawler
 {
-	public class ႰႠ
+	public class MenuItemCheck
 	{
-		public class ListViewHelper
+		internal static bool IsChecked(MenuItem menuItem, int key1, int key2)
 		{
-			internal static bool ႤႭ(MenuItem menuItem, int key1, int key2)
-			{
-				return menuItem.Checked;
-			}
+			return menuItem.Checked;
 		}
 	}
 }

@@ -52,16 +52,16 @@ namespace Crawler
 		{
             // The initial capacity is only a sizing hint; the table grows as needed.
             this.Options=new Hashtable(199);
-			this.RegisterKeys(Velrinia.Application.WebSpiderFamily.UserInterface.Model.MyFavoritesOptions.ႠႭ(),OptionKey.Depth);
-			this.RegisterKeys(Velrinia.Application.WebSpiderFamily.UserInterface.Model.MyFavoritesOptions.ႠႣ(),OptionKey.Timeout);
-			this.RegisterKeys(Velrinia.Application.WebSpiderFamily.UserInterface.Model.MyFavoritesOptions.ႠႰ(),OptionKey.Retries);
-			this.RegisterKeys(Velrinia.Application.WebSpiderFamily.UserInterface.Model.MyFavoritesOptions.ႠႷ(),OptionKey.Threads);
-			this.RegisterKeys(Velrinia.Application.WebSpiderFamily.UserInterface.Model.MyFavoritesOptions.ႠႤ(),OptionKey.Proxy);
-			this.RegisterKeys(Velrinia.Application.WebSpiderFamily.UserInterface.Model.MyFavoritesOptions.ႠႨ() ,OptionKey.UserAgent);
-			this.RegisterKeys(Velrinia.Application.WebSpiderFamily.UserInterface.Model.MyFavoritesOptions.ႠႠ(),OptionKey.Cookies);
-			this.RegisterKeys(Velrinia.Application.WebSpiderFamily.UserInterface.Model.MyFavoritesOptions.ႠႥ(),OptionKey.Redirects);
+			this.RegisterKeys(Velrinia.Application.WebSpiderFamily.UserInterface.Model.MyFavoritesOptions.GetExtensions(0),OptionKey.Depth);
+			this.RegisterKeys(Velrinia.Application.WebSpiderFamily.UserInterface.Model.MyFavoritesOptions.GetExtensions(1),OptionKey.Timeout);
+			this.RegisterKeys(Velrinia.Application.WebSpiderFamily.UserInterface.Model.MyFavoritesOptions.GetExtensions(2),OptionKey.Retries);
+			this.RegisterKeys(Velrinia.Application.WebSpiderFamily.UserInterface.Model.MyFavoritesOptions.GetExtensions(3),OptionKey.Threads);
+			this.RegisterKeys(Velrinia.Application.WebSpiderFamily.UserInterface.Model.MyFavoritesOptions.GetExtensions(4),OptionKey.Proxy);
+			this.RegisterKeys(Velrinia.Application.WebSpiderFamily.UserInterface.Model.MyFavoritesOptions.GetExtensions(5) ,OptionKey.UserAgent);
+			this.RegisterKeys(Velrinia.Application.WebSpiderFamily.UserInterface.Model.MyFavoritesOptions.GetExtensions(6),OptionKey.Cookies);
+			this.RegisterKeys(Velrinia.Application.WebSpiderFamily.UserInterface.Model.MyFavoritesOptions.GetExtensions(7),OptionKey.Redirects);
 			// Scripts is never registered, so no key maps to it.
-			this.RegisterKeys(Velrinia.Application.WebSpiderFamily.UserInterface.Model.MyFavoritesOptions.ႠႳ(), OptionKey.Images);
+			this.RegisterKeys(Velrinia.Application.WebSpiderFamily.UserInterface.Model.MyFavoritesOptions.GetExtensions(8), OptionKey.Images);
 		}
 
 		#region funcs

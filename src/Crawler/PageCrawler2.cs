@@ -13,16 +13,16 @@ namespace Crawler
 		/// </summary>
 		public PageCrawler2(ArrayList urls, ArrayList suffixes)
 		{
-			this.lists.Ⴓ = urls;
-			this.lists.Ⴀ = suffixes;
-			this.lists.Ⴍ = new ArrayList();
-			this.lists.Ⴃ = new ArrayList();
+			this.lists.Urls = urls;
+			this.lists.Suffixes = suffixes;
+			this.lists.Matched = new ArrayList();
+			this.lists.Unmatched = new ArrayList();
 		}
 
 		public void Clear()
 		{
-			int urlCount = this.lists.Ⴓ.Count;
-			int suffixCount = this.lists.Ⴀ.Count;
+			int urlCount = this.lists.Urls.Count;
+			int suffixCount = this.lists.Suffixes.Count;
 			// Items that cannot be parsed as a Uri are skipped and end up in neither result list.
 			for (int i = 0; i < urlCount; i++)
 			{
@@ -30,7 +30,7 @@ namespace Crawler
 				Uri uri;
 				try
 				{
-					uri = new Uri(WebRequestCreator.Ⴈ(this.lists.Ⴓ[i], 554, 615));
+					uri = new Uri(WebRequestCreator.GetString(this.lists.Urls[i], 554, 615));
 				}
 				catch
 				{
@@ -41,71 +41,71 @@ namespace Crawler
 				{
 					// The first matching suffix puts the item in the match list, so each item
 					// lands in at most one list.
-					if (MainPresenter.StatusWorker.HasSuffix(path, WebRequestCreator.Ⴈ(this.lists.Ⴀ[j], 462, 387), 863, 817))
+					if (MainPresenter.StatusWorker.HasSuffix(path, WebRequestCreator.GetString(this.lists.Suffixes[j], 462, 387), 863, 817))
 					{
-						this.lists.Ⴍ.Add(this.lists.Ⴓ[i]);
+						this.lists.Matched.Add(this.lists.Urls[i]);
 						matched = true;
 						break;
 					}
 				}
 				if (!matched)
 				{
-					this.lists.Ⴃ.Add(this.lists.Ⴓ[i]);
+					this.lists.Unmatched.Add(this.lists.Urls[i]);
 				}
 			}
 		}
 
 		public void CollectLinks()
 		{
-			int urlCount = this.lists.Ⴓ.Count;
-			int suffixCount = this.lists.Ⴀ.Count;
+			int urlCount = this.lists.Urls.Count;
+			int suffixCount = this.lists.Suffixes.Count;
 			for (int i = 0; i < urlCount; i++)
 			{
 				bool matched = false;
 				Uri uri;
 				try
 				{
-					uri = new Uri(WebRequestCreator.Ⴈ(this.lists.Ⴓ[i], 678, 747));
+					uri = new Uri(WebRequestCreator.GetString(this.lists.Urls[i], 678, 747));
 				}
 				catch
 				{
 					continue;
 				}
-				string url = WebRequestCreator.Ⴈ(this.lists.Ⴓ[i], 430, 483);
+				string url = WebRequestCreator.GetString(this.lists.Urls[i], 430, 483);
 				string path = FilterRuleCollection.NormalizePath(uri.LocalPath, 540, 556);
 				// A path whose last dot comes before its last slash has no file ending, such as
 				// "/a.b/c", so it is counted as a match without checking suffixes. When neither
 				// character is present, both sides are -1 and the test is false.
 				if (MainPresenter.StatusWorker.HasSuffix(path, StringTable.DecodeString(1548161601, 8), 207, 161) || path.LastIndexOf('.') < path.LastIndexOf('/'))
 				{
-					this.lists.Ⴍ.Add(url);
+					this.lists.Matched.Add(url);
 					continue;
 				}
 				for (int j = 0; j < suffixCount; j++)
 				{
 					// Unlike Clear, this is a plain ordinal EndsWith against the raw suffix text.
-					if (path.EndsWith(this.lists.Ⴀ[j].ToString()))
+					if (path.EndsWith(this.lists.Suffixes[j].ToString()))
 					{
-						this.lists.Ⴍ.Add(url);
+						this.lists.Matched.Add(url);
 						matched = true;
 						break;
 					}
 				}
 				if (!matched)
 				{
-					this.lists.Ⴃ.Add(url);
+					this.lists.Unmatched.Add(url);
 				}
 			}
 		}
 
 		public ArrayList GetItems()
 		{
-			return this.lists.Ⴍ;
+			return this.lists.Matched;
 		}
 
 		public ArrayList GetErrors()
 		{
-			return this.lists.Ⴃ;
+			return this.lists.Unmatched;
 		}
 
 		/// <summary>
@@ -117,7 +117,7 @@ namespace Crawler
 			value = FilterRuleCollection.NormalizePath(value, 620, 604);
 			for (int i = 0; i < count; i++)
 			{
-				if (MainPresenter.StatusWorker.HasSuffix(value, WebRequestCreator.Ⴈ(list[i], 924, 977), 706, 684))
+				if (MainPresenter.StatusWorker.HasSuffix(value, WebRequestCreator.GetString(list[i], 924, 977), 706, 684))
 				{
 					return true;
 				}

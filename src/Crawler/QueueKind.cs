@@ -7,14 +7,14 @@ namespace Crawler
     /// values are the status codes the project context gives its queues, so a queue's jobStatus
     /// can be compared with them.
     /// </summary>
-    public sealed class ႨႷ
+    public sealed class QueueKind
     {
-        public static readonly short Ⴄ = PendingStatisticsService.PENDING;
+        public static readonly short Pending = PendingStatisticsService.PENDING;
 
-        public static readonly short Ⴓ = PendingStatisticsService.COMPLETED;
+        public static readonly short Completed = PendingStatisticsService.COMPLETED;
 
-        public static readonly short Ⴈ = PendingStatisticsService.FAILED;
+        public static readonly short Failed = PendingStatisticsService.FAILED;
 
-        public static readonly short Ⴅ = PendingStatisticsService.SUSPENDED;
+        public static readonly short Suspended = PendingStatisticsService.SUSPENDED;
     }
 }

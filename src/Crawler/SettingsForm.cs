@@ -65,7 +65,7 @@ namespace Crawler
 			MainWindow.SetControlLocation(controls.domainLabel, new System.Drawing.Point(10, 10), 712, 754);
 			OptionsForm.SetControlName(controls.domainLabel, LoginForm.DecodeString(1304428041, 6), 69, 123);
 			OptionBinder.SetControlSize(controls.domainLabel, new System.Drawing.Size(100, 20), 726, 752);
-			Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.Ⴐ(controls.domainLabel, 1, 188, 170);
+			Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.SetTabIndex(controls.domainLabel, 1, 188, 170);
 			Velrinia.WebSpider.JobType.SetControlText(controls.domainLabel, OptionsForm2.DecodeSecondString(338548539, 6), 48, 66);
 			ProjectSettingsDialog.SetTextAlign(controls.domainLabel, System.Drawing.ContentAlignment.MiddleLeft, 379, 359);
 			// 
@@ -74,7 +74,7 @@ namespace Crawler
 			MainWindow.SetControlLocation(controls.pathLabel, new System.Drawing.Point(10, 40), 793, 803);
 			OptionsForm.SetControlName(controls.pathLabel, LoginForm.DecodeString(1304428037, 1), 420, 410);
 			OptionBinder.SetControlSize(controls.pathLabel, new System.Drawing.Size(100, 20), 58, 28);
-			Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.Ⴐ(controls.pathLabel, 2, 584, 606);
+			Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.SetTabIndex(controls.pathLabel, 2, 584, 606);
 			Velrinia.WebSpider.JobType.SetControlText(controls.pathLabel, Velrinia.Application.WebSpiderFamily.UserInterface.Model.ProxyServerOptions.DecryptString(600300411, 5), 785, 867);
 			ProjectSettingsDialog.SetTextAlign(controls.pathLabel, System.Drawing.ContentAlignment.MiddleLeft, 972, 976);
 			// 
@@ -83,7 +83,7 @@ namespace Crawler
 			MainWindow.SetControlLocation(controls.nameBox, new System.Drawing.Point(110, 10), 248, 194);
 			OptionsForm.SetControlName(controls.nameBox, LoginForm.DecodeString(1304427674, 3), 538, 548);
 			OptionBinder.SetControlSize(controls.nameBox, new global::System.Drawing.Size(308, 20), 638, 600);
-			Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.Ⴐ(controls.nameBox, 4, 806, 816);
+			Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.SetTabIndex(controls.nameBox, 4, 806, 816);
 			Velrinia.WebSpider.JobType.SetControlText(controls.nameBox, SpiderResponse.DecodeString(1548444448, 7), 443, 457);
 			// 
 			// valueBox
@@ -91,7 +91,7 @@ namespace Crawler
 			MainWindow.SetControlLocation(controls.valueBox, new System.Drawing.Point(110, 40), 42, 16);
 			OptionsForm.SetControlName(controls.valueBox, StringTable.DecodeString(1548161801, 4), 670, 672);
 			OptionBinder.SetControlSize(controls.valueBox, new global::System.Drawing.Size(308, 20), 902, 928);
-			Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.Ⴐ(controls.valueBox, 5, 997, 1011);
+			Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.SetTabIndex(controls.valueBox, 5, 997, 1011);
 			Velrinia.WebSpider.JobType.SetControlText(controls.valueBox, SpiderResponse.DecodeString(1548444455, 0), 603, 553);
 			// 
 			// domainBox
@@ -100,7 +100,7 @@ namespace Crawler
 			MainWindow.SetControlLocation(controls.domainBox, new System.Drawing.Point(10, 70), 779, 817);
 			OptionsForm.SetControlName(controls.domainBox, SpiderResponse.DecodeString(1548445603, 6), 548, 538);
 			OptionBinder.SetControlSize(controls.domainBox, new global::System.Drawing.Size(408, 20), 275, 309);
-			Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.Ⴐ(controls.domainBox, 6, 367, 377);
+			Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.SetTabIndex(controls.domainBox, 6, 367, 377);
 			Velrinia.WebSpider.JobType.SetControlText(controls.domainBox, SpiderResponse.DecodeString(1548444450, 5), 41, 91);
 			ControlState.SetTextAlign(controls.domainBox, global::System.Windows.Forms.HorizontalAlignment.Center, 654, 697);
 			// 
@@ -110,7 +110,7 @@ namespace Crawler
 			MainWindow.SetControlLocation(controls.pathBox, new System.Drawing.Point(10, 100), 201, 243);
 			OptionsForm.SetControlName(controls.pathBox, StringTable.DecodeString(1548161830, 3), 888, 838);
 			OptionBinder.SetControlSize(controls.pathBox, new global::System.Drawing.Size(128, 23), 326, 352);
-			Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.Ⴐ(controls.pathBox, 7, 168, 190);
+			Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.SetTabIndex(controls.pathBox, 7, 168, 190);
 			Velrinia.WebSpider.JobType.SetControlText(controls.pathBox, StartupController.DecodeString(527352135, 3), 312, 330);
 			Velrinia.WebSpider.Authentication.AddClickHandler(controls.pathBox, new System.EventHandler(this.OnPathButtonClick), 999, 980);
 			// 
@@ -119,7 +119,7 @@ namespace Crawler
 			Velrinia.WebSpider.Job.SetFlatStyle(controls.okButton, FlatStyle.System, 402, 468);
 			MainWindow.SetControlLocation(controls.okButton, new global::System.Drawing.Point(259, 100), 819, 777);
 			OptionsForm.SetControlName(controls.okButton, OptionsForm2.DecodeString(708809069, 0), 18, 44);
-			Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.Ⴐ(controls.okButton, 8, 384, 406);
+			Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.SetTabIndex(controls.okButton, 8, 384, 406);
 			Velrinia.WebSpider.JobType.SetControlText(controls.okButton, MainPresenter.StatusWorker.LookupText(61050763, 4), 525, 639);
 			Velrinia.WebSpider.Authentication.AddClickHandler(controls.okButton, new System.EventHandler(this.OnOkClick), 799, 812);
 			// 

@@ -38,7 +38,7 @@ namespace Crawler
 				LoginForm.SerializeTo(binaryFormatter, stream, data, 533, 534);
 				if (stream != null)
 				{
-					Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.ႳႣ.Ⴅ(stream, 886, 837);
+					Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.StreamActions.CloseStream(stream, 886, 837);
 				}
 				if (StreamHelper.HandlesDiffer(handle, IntPtr.Zero, 984, 960))
 				{
@@ -91,7 +91,7 @@ namespace Crawler
 				result = CrawlController.DeserializeObject(binaryFormatter, fileStream, 531, 588);
 				if (fileStream != null)
 				{
-					Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.ႳႣ.Ⴅ(fileStream, 138, 185);
+					Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.StreamActions.CloseStream(fileStream, 138, 185);
 				}
 				if (StreamHelper.HandlesDiffer(handle, IntPtr.Zero, 516, 540))
 				{

@@ -17,7 +17,7 @@ namespace Crawler
 			return string.Concat(values);
 		}
 
-		internal static void Ⴈ(int key1, int key2)
+		internal static void ExitProcess(int key1, int key2)
 		{
 			System.Windows.Forms.Application.Exit();
 			// Called from a modal dialog's loop, Mono's Exit ends only that loop.

@@ -137,14 +137,6 @@ namespace Crawler
 			}
 		}
 
-		public class ႨႤ
-		{
-			internal static Stream Ⴃ(WebResponse response, int key1, int key2)
-			{
-				return response.GetResponseStream();
-			}
-		}
-
 		internal static int GetListCount(ArrayList list, int key1, int key2)
 		{
 			return list.Count;

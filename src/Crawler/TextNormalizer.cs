@@ -24,16 +24,6 @@ namespace Crawler
 			return connection.RequestUri;
 		}
 
-		internal static byte[] Ⴍ(Encoding encoding, string text, int key1, int key2)
-		{
-			return encoding.GetBytes(text);
-		}
-
-		internal static void Ⴓ(MenuItem menuItem, bool value, int key1, int key2)
-		{
-			menuItem.Checked = value;
-		}
-
 		/// <summary>
 		/// The machine id: the checksum of the processor details that SystemInfo reads over WMI.
 		/// </summary>

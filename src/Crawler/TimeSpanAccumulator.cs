@@ -55,12 +55,7 @@ namespace Crawler
 			return string.Concat(values);
 		}
 
-		internal static string Ⴀ(object[] values, int key1, int key2)
-		{
-			return string.Concat(values);
-		}
-
-		internal static void Ⴈ(int key1, int key2)
+		internal static void ExitApplication(int key1, int key2)
 		{
 			Application.Exit();
 		}

@@ -14,7 +14,7 @@ namespace Crawler
 				return null;
 			}
 
-			return TextNormalizer.Ⴍ(StringTable.PickEncoding(708, 745), text, 712, 663);
+			return StreamHelper.GetBytes(StringTable.PickEncoding(708, 745), text, 712, 663);
 		}
 		public static string GetString(byte[] bytes)
 		{

@@ -25,22 +25,22 @@ namespace Crawler
 				// and ShowPanels, which set the three panel items themselves.
 				if(sender != (object) menu.SettingsSubItem1 && sender != (object) menu.SettingsSubItem2)
 				{
-					TextNormalizer.Ⴓ((MenuItem) sender, !ႰႠ.ListViewHelper.ႤႭ((MenuItem) sender, 142, 194), 290, 264);
+					StreamHelper.SetMenuItemChecked((MenuItem) sender, !MenuItemCheck.IsChecked((MenuItem) sender, 142, 194), 290, 264);
 				}
 			}
 			// Only the first matching item is acted on. A sender that matches none of these items
 			// changes no view setting.
 			if(sender == (object) menu.ToolbarItem)
 			{
-				SetToolbarVisible(ႰႠ.ListViewHelper.ႤႭ(menu.ToolbarItem, 788, 856));
+				SetToolbarVisible(MenuItemCheck.IsChecked(menu.ToolbarItem, 788, 856));
 			}
 			else if(sender == (object) menu.LinkStructureTreeItem)
 			{
-				SetLinkTreeVisible(ႰႠ.ListViewHelper.ႤႭ(menu.LinkStructureTreeItem, 1022, 946));
+				SetLinkTreeVisible(MenuItemCheck.IsChecked(menu.LinkStructureTreeItem, 1022, 946));
 			}
 			else if(sender == (object) menu.StatusBarItem)
 			{
-				SetStatusBarVisible(ႰႠ.ListViewHelper.ႤႭ(menu.StatusBarItem, 327, 267));
+				SetStatusBarVisible(MenuItemCheck.IsChecked(menu.StatusBarItem, 327, 267));
 			}
 			else if(sender == (object) menu.SettingsSubItem1)
 			{
@@ -53,7 +53,7 @@ namespace Crawler
 			else if(sender == (object) menu.MinimizeToTrayItem)
 			{
 				// This reads the item's Checked state directly rather than going through
-				// ListViewHelper.ႤႭ like the other items.
+				// MenuItemCheck.IsChecked like the other items.
 				SetMinimizeToTray(menu.MinimizeToTrayItem.Checked);
 			}
 		}
@@ -62,9 +62,9 @@ namespace Crawler
 			AppMainMenu menu = Form.GetOptions();
 			// Each menu item is set before its panel, so the menu and the panels end up in the
 			// same state.
-			TextNormalizer.Ⴓ(menu.ToolbarItem, false, 757, 735);
-			TextNormalizer.Ⴓ(menu.LinkStructureTreeItem, false, 202, 224);
-			TextNormalizer.Ⴓ(menu.StatusBarItem, false, 930, 904);
+			StreamHelper.SetMenuItemChecked(menu.ToolbarItem, false, 757, 735);
+			StreamHelper.SetMenuItemChecked(menu.LinkStructureTreeItem, false, 202, 224);
+			StreamHelper.SetMenuItemChecked(menu.StatusBarItem, false, 930, 904);
 			SetToolbarVisible(false);
 			SetLinkTreeVisible(false);
 			SetStatusBarVisible(false);
@@ -72,9 +72,9 @@ namespace Crawler
 		public void ShowPanels()
 		{
 			AppMainMenu menu = Form.GetOptions();
-			TextNormalizer.Ⴓ(menu.ToolbarItem, true, 542, 564);
-			TextNormalizer.Ⴓ(menu.LinkStructureTreeItem, true, 772, 814);
-			TextNormalizer.Ⴓ(menu.StatusBarItem, true, 439, 413);
+			StreamHelper.SetMenuItemChecked(menu.ToolbarItem, true, 542, 564);
+			StreamHelper.SetMenuItemChecked(menu.LinkStructureTreeItem, true, 772, 814);
+			StreamHelper.SetMenuItemChecked(menu.StatusBarItem, true, 439, 413);
 			SetToolbarVisible(true);
 			SetLinkTreeVisible(true);
 			SetStatusBarVisible(true);

@@ -382,7 +382,7 @@ namespace Crawler.Tests
 			Assert.True(this.Crawls(filter, this.Root + "big.zip", null, pages, files));
 			Assert.Single(pages);
 			Assert.Single(files);
-			Assert.Equal(this.Root + "big.zip", ((CollectionHelpers)files[0]).Ⴗ);
+			Assert.Equal(this.Root + "big.zip", ((CollectionHelpers)files[0]).url);
 		}
 
 		[Fact]

@@ -23,10 +23,6 @@ namespace Crawler {
 			return value.ToString();
 		}
 
-		internal static string Ⴈ(object value, int key1, int key2) {
-			return value.ToString();
-		}
-
 		internal static Point GetFormLocation(Form form, int key1, int key2) {
 			return form.Location;
 		}

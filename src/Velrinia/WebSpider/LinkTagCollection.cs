@@ -94,26 +94,6 @@ namespace Velrinia.WebSpider
 			return copy;
 		}
 
-		public void ႷႷ(LinkTag linkTag)
-		{
-			this.AddLinkTag(linkTag);
-		}
-
-		public void ႷႰ(LinkTag linkTag)
-		{
-			this.RemoveLinkTag(linkTag);
-		}
-
-		public void ႥႨ()
-		{
-			this.RestoreDefaults();
-		}
-
-		public void ႷႥ(LinkTagCollection other)
-		{
-			this.CopyFrom(other);
-		}
-
 		internal static void ReleaseStream(Stream stream, int key1, int key2)
 		{
 			stream.Close();

@@ -73,7 +73,7 @@ namespace Velrinia.WebSpider
 		/// <returns>缺省的保存目录</returns>
 		public static string DefaultSaveDirectory()
 		{
-			return Crawler.LinkClassifier.ReplaceOrJoin(Crawler.q.ႠႳ(), Crawler.SpiderResponse.DecodeString(1548444698, 1), Crawler.TextResources.Text, 608, 631);
+			return Crawler.LinkClassifier.ReplaceOrJoin(Crawler.UserFolders.GetDocumentsFolder(), Crawler.SpiderResponse.DecodeString(1548444698, 1), Crawler.TextResources.Text, 608, 631);
 		}
 
 		/// <summary>

@@ -207,11 +207,6 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Model
 			control.TabIndex = index;
 		}
 
-		internal static void Ⴐ(Control control, int index, int keyA, int keyB)
-		{
-			control.TabIndex = index;
-		}
-
 		internal static short GetStartState(object state)
 		{
 			return Convert.ToInt16(state);
@@ -265,13 +260,6 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Model
 			}
 		}
 
-		internal class ႳႣ
-		{
-			internal static void Ⴅ(FileStream stream, int keyA, int keyB)
-			{
-				stream.Close();
-			}
-		}
 		#endregion
 	}
 	#endregion

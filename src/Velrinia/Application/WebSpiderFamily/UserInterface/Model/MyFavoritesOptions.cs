@@ -82,7 +82,7 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Model
 		/// <summary>
 		/// A copy, so callers may change the list they get.
 		/// </summary>
-		private static string[] GetExtensions(int category)
+		internal static string[] GetExtensions(int category)
 		{
 			return (string[])CategoryExtensions[category].Clone();
 		}
@@ -91,16 +91,6 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Model
 		public static string[] FILE_TYPE_HTML()			{ return GetExtensions(0); }
 		public static string[] FILE_TYPE_IMAGE()		{ return GetExtensions(2); }
 		public static string[] FILE_TYPE_MULTIMEDIA()	{ return GetExtensions(7); }
-
-		internal static string[] ႠႭ() { return GetExtensions(0); }
-		internal static string[] ႠႣ() { return GetExtensions(1); }
-		internal static string[] ႠႰ() { return GetExtensions(2); }
-		internal static string[] ႠႷ() { return GetExtensions(3); }
-		internal static string[] ႠႤ() { return GetExtensions(4); }
-		internal static string[] ႠႨ() { return GetExtensions(5); }
-		internal static string[] ႠႠ() { return GetExtensions(6); }
-		internal static string[] ႠႥ() { return GetExtensions(7); }
-		internal static string[] ႠႳ() { return GetExtensions(8); }
 		#endregion
 
 		#region <<<------------- HELPERS -------------->>> 

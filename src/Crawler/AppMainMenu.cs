@@ -21,53 +21,53 @@ namespace Crawler
         /// </summary>
         protected IMainView controller;
 		protected MainWindow fileMenuPresenter;
-		protected PreferenceEventHandler projectMenuPresenter;
-		protected DownloadController toolsMenuPresenter;
-		protected MainMenuHandler helpMenuPresenter;
-		protected BrowserSessionController viewMenuPresenter;
+		protected PreferenceEventHandler editMenuPresenter;
+		protected DownloadController projectMenuPresenter;
+		protected MainMenuHandler viewMenuPresenter;
+		protected BrowserSessionController helpMenuPresenter;
 		protected StartupController toolBarPresenter;
 
 		public System.Windows.Forms.MenuItem FileMenu;
+		public System.Windows.Forms.MenuItem NewWindowItem;
 		public System.Windows.Forms.MenuItem NewProjectItem;
 		public System.Windows.Forms.MenuItem OpenProjectItem;
+		public System.Windows.Forms.MenuItem CloseProjectItem;
 		public System.Windows.Forms.MenuItem SaveProjectItem;
 		public System.Windows.Forms.MenuItem SaveProjectAsItem;
-		public System.Windows.Forms.MenuItem CloseProjectItem;
-		public System.Windows.Forms.MenuItem ProjectPropertiesItem;
-		public System.Windows.Forms.MenuItem RecentProjectsItem;
-		public System.Windows.Forms.MenuItem FileMenuItem12;
+		public System.Windows.Forms.MenuItem RecentProjectsSeparator;
+		public System.Windows.Forms.MenuItem ExitItem;
+		public System.Windows.Forms.MenuItem EditMenu;
+		public System.Windows.Forms.MenuItem MyFavoritesItem;
+		public System.Windows.Forms.MenuItem ProxyServerItem;
+		public System.Windows.Forms.MenuItem MemoryItem;
+		public System.Windows.Forms.MenuItem OptionsItem;
 		public System.Windows.Forms.MenuItem ProjectMenu;
-		public System.Windows.Forms.MenuItem ProjectMenuItem1;
-		public System.Windows.Forms.MenuItem ProjectMenuItem2;
-		public System.Windows.Forms.MenuItem ProjectMenuItem3;
-		public System.Windows.Forms.MenuItem ProjectMenuItem5;
-		public System.Windows.Forms.MenuItem ToolsMenu;
-		public System.Windows.Forms.MenuItem ToolsMenuItem1;
-		public System.Windows.Forms.MenuItem ToolsMenuItem3;
-		public System.Windows.Forms.MenuItem ToolsMenuItem5;
-		public System.Windows.Forms.MenuItem ToolsMenuItem6;
-		public System.Windows.Forms.MenuItem ToolsMenuItem8;
-		public System.Windows.Forms.MenuItem ToolsMenuItem9;
-		public System.Windows.Forms.MenuItem SaveMenuSubItem1;
-		public System.Windows.Forms.MenuItem SaveMenuSubItem2;
-		public System.Windows.Forms.MenuItem SaveMenuSubItem3;
-		public System.Windows.Forms.MenuItem ExitMenuSubItem1;
-		public System.Windows.Forms.MenuItem ExitMenuSubItem2;
-		public System.Windows.Forms.MenuItem ExitMenuSubItem3;
-		public System.Windows.Forms.MenuItem ToolsMenuItem14;
+		public System.Windows.Forms.MenuItem RunItem;
+		public System.Windows.Forms.MenuItem StopItem;
+		public System.Windows.Forms.MenuItem RestartItem;
+		public System.Windows.Forms.MenuItem RestartAllItem;
+		public System.Windows.Forms.MenuItem UpdateItem;
+		public System.Windows.Forms.MenuItem UpdateAllItem;
+		public System.Windows.Forms.MenuItem PendingPagesItem;
+		public System.Windows.Forms.MenuItem CompletedPagesItem;
+		public System.Windows.Forms.MenuItem FailedPagesItem;
+		public System.Windows.Forms.MenuItem PendingDownloadsItem;
+		public System.Windows.Forms.MenuItem CompletedDownloadsItem;
+		public System.Windows.Forms.MenuItem FailedDownloadsItem;
+		public System.Windows.Forms.MenuItem PropertiesItem;
 		public System.Windows.Forms.MenuItem ViewMenu;
 		public System.Windows.Forms.MenuItem ToolbarItem;
 		public System.Windows.Forms.MenuItem LinkStructureTreeItem;
 		public System.Windows.Forms.MenuItem StatusBarItem;
-		public System.Windows.Forms.MenuItem SettingsSubItem1;
-		public System.Windows.Forms.MenuItem SettingsSubItem2;
+		public System.Windows.Forms.MenuItem BrowserModeItem;
+		public System.Windows.Forms.MenuItem ProjectModeItem;
 		public System.Windows.Forms.MenuItem MinimizeToTrayItem;
 		public System.Windows.Forms.MenuItem HelpMenu;
-		public System.Windows.Forms.MenuItem HelpMenuItem1;
-		public System.Windows.Forms.MenuItem HelpMenuItem3;
-		public System.Windows.Forms.MenuItem HelpMenuItem5;
-		public System.Windows.Forms.MenuItem HelpMenuItem6;
-		public System.Windows.Forms.MenuItem ToolsMenuItem2;
+		public System.Windows.Forms.MenuItem HelpItem;
+		public System.Windows.Forms.MenuItem WebSiteItem;
+		public System.Windows.Forms.MenuItem AboutItem;
+		public System.Windows.Forms.MenuItem TellAFriendItem;
+		public System.Windows.Forms.MenuItem PauseItem;
 		public System.Windows.Forms.MenuItem RecentProjectListMenu;
 		public System.Windows.Forms.MenuItem RecentProjectItem1;
 		public System.Windows.Forms.MenuItem RecentProjectItem2;
@@ -78,8 +78,8 @@ namespace Crawler
 		public System.Windows.Forms.MenuItem ToolBarMenuItem2;
         private ProxyServerOptions.MainMenuItems sharedItems;
 		public readonly int FileMenuIndex = 0;
-		public readonly int ProjectMenuIndex = 1;
-		public readonly int ToolsMenuIndex = 2;
+		public readonly int EditMenuIndex = 1;
+		public readonly int ProjectMenuIndex = 2;
 		public readonly int ViewMenuIndex = 3;
 		public readonly int HelpMenuIndex = 4;
 		public readonly int ToolBarIndex = 5;
@@ -110,36 +110,36 @@ namespace Crawler
 			return fileMenuPresenter;
 		}
         /// <summary>
+        /// Return edit menu presenter.
+        /// </summary>
+        /// <returns></returns>
+		public PreferenceEventHandler GetEditMenuPresenter()
+		{
+			return this.editMenuPresenter;
+		}
+        /// <summary>
         /// Return project menu presenter.
         /// </summary>
         /// <returns></returns>
-		public PreferenceEventHandler GetProjectMenuPresenter()
+		public DownloadController GetProjectMenuPresenter()
 		{
 			return this.projectMenuPresenter;
-		}
-        /// <summary>
-        /// Return tools menu presenter.
-        /// </summary>
-        /// <returns></returns>
-		public DownloadController GetToolsMenuPresenter()
-		{
-			return this.toolsMenuPresenter;
-		}
-        /// <summary>
-        /// Return help menu presenter.
-        /// </summary>
-        /// <returns></returns>
-		public MainMenuHandler GetHelpMenuPresenter()
-		{
-			return this.helpMenuPresenter;
 		}
         /// <summary>
         /// Return view menu presenter.
         /// </summary>
         /// <returns></returns>
-		public BrowserSessionController GetViewMenuPresenter()
+		public MainMenuHandler GetViewMenuPresenter()
 		{
 			return this.viewMenuPresenter;
+		}
+        /// <summary>
+        /// Return help menu presenter.
+        /// </summary>
+        /// <returns></returns>
+		public BrowserSessionController GetHelpMenuPresenter()
+		{
+			return this.helpMenuPresenter;
 		}
         /// <summary>
         /// Return toolbar presenter.
@@ -220,35 +220,35 @@ namespace Crawler
         /// </summary>
 		protected void UpdateMenuState()
 		{
-			// When HasErrors returns false, the Tools menu and the project items are disabled and
+			// When HasErrors returns false, the Project menu and the project items are disabled and
 			// the job state checks below are skipped.
 			if (!this.controller.HasErrors())
 			{
-				BrowserView.SetMenuItemEnabled(this.ToolsMenu, false, 42, 4);
-				BrowserView.SetMenuItemEnabled(this.SaveProjectAsItem, false, 395, 421);
-				BrowserView.SetMenuItemEnabled(this.CloseProjectItem, false, 412, 434);
-				BrowserView.SetMenuItemEnabled(this.ProjectPropertiesItem, false, 87, 121);
+				BrowserView.SetMenuItemEnabled(this.ProjectMenu, false, 42, 4);
+				BrowserView.SetMenuItemEnabled(this.CloseProjectItem, false, 395, 421);
+				BrowserView.SetMenuItemEnabled(this.SaveProjectItem, false, 412, 434);
+				BrowserView.SetMenuItemEnabled(this.SaveProjectAsItem, false, 87, 121);
 				return;
 			}
 
-			BrowserView.SetMenuItemEnabled(this.ToolsMenu, true, 849, 895);
-			BrowserView.SetMenuItemEnabled(this.SaveProjectAsItem, true, 406, 440);
-			BrowserView.SetMenuItemEnabled(this.ProjectPropertiesItem, true, 990, 1008);
+			BrowserView.SetMenuItemEnabled(this.ProjectMenu, true, 849, 895);
+			BrowserView.SetMenuItemEnabled(this.CloseProjectItem, true, 406, 440);
+			BrowserView.SetMenuItemEnabled(this.SaveProjectAsItem, true, 990, 1008);
 			// The context is read only on this branch and is used without a null check, so the
 			// controller must return one here.
 			ProjectContext context = ((IJobHost)this.controller).GetProjectContext();
 			
-			// Close Project is enabled only while the project context reports it as modified.
+			// Save Project is enabled only while the project context reports it as modified.
 			if (context.isModified)
 			{
-				BrowserView.SetMenuItemEnabled(this.CloseProjectItem, true, 186, 148);
+				BrowserView.SetMenuItemEnabled(this.SaveProjectItem, true, 186, 148);
 			}
 			else
 			{
-				BrowserView.SetMenuItemEnabled(this.CloseProjectItem, false, 70, 104);
+				BrowserView.SetMenuItemEnabled(this.SaveProjectItem, false, 70, 104);
 			}
 
-			// ToolsMenuItem1, ToolsMenuItem2 and ToolsMenuItem3 are toggled as a group for each
+			// RunItem, PauseItem and StopItem are toggled as a group for each
 			// job state. States -1 and 3 enable only the first item. States 0, 2, 4 and 5 enable
 			// the second and third items. State 1 enables the first and third items. State 6
 			// enables only the first. Any other value leaves all three unchanged.
@@ -256,36 +256,36 @@ namespace Crawler
 			{
 				case -1:
 				case 3:
-					BrowserView.SetMenuItemEnabled(this.ToolsMenuItem1, true, 810, 772);
-					BrowserView.SetMenuItemEnabled(this.ToolsMenuItem2, false, 453, 491);
-					BrowserView.SetMenuItemEnabled(this.ToolsMenuItem3, false, 514, 556);
+					BrowserView.SetMenuItemEnabled(this.RunItem, true, 810, 772);
+					BrowserView.SetMenuItemEnabled(this.PauseItem, false, 453, 491);
+					BrowserView.SetMenuItemEnabled(this.StopItem, false, 514, 556);
 					break;
 				case 0:
 				case 2:
 				case 4:
 				case 5:
-					BrowserView.SetMenuItemEnabled(this.ToolsMenuItem1, false, 422, 392);
-					BrowserView.SetMenuItemEnabled(this.ToolsMenuItem2, true, 12, 34);
-					BrowserView.SetMenuItemEnabled(this.ToolsMenuItem3, true, 358, 328);
+					BrowserView.SetMenuItemEnabled(this.RunItem, false, 422, 392);
+					BrowserView.SetMenuItemEnabled(this.PauseItem, true, 12, 34);
+					BrowserView.SetMenuItemEnabled(this.StopItem, true, 358, 328);
 					break;
 				case 1:
-					BrowserView.SetMenuItemEnabled(this.ToolsMenuItem1, true, 781, 803);
-					this.ToolsMenuItem2.Enabled = false;
-					this.ToolsMenuItem3.Enabled = true;
+					BrowserView.SetMenuItemEnabled(this.RunItem, true, 781, 803);
+					this.PauseItem.Enabled = false;
+					this.StopItem.Enabled = true;
 					break;
 				case 6:
-					this.ToolsMenuItem1.Enabled = true;
-					this.ToolsMenuItem2.Enabled = false;
-					this.ToolsMenuItem3.Enabled = false;
+					this.RunItem.Enabled = true;
+					this.PauseItem.Enabled = false;
+					this.StopItem.Enabled = false;
 					break;
 			}
 			
-			// ToolsMenuItem6 and ToolsMenuItem9 are shown after their anchors only once the project
+			// RestartAllItem and UpdateAllItem are shown after their anchors only once the project
 			// has at least two starting addresses.
-			ShowMenuItemPair(this.controller, this.ToolsMenu.MenuItems, this.ToolsMenuItem5, this.ToolsMenuItem6, this.ToolsMenuItem8, this.ToolsMenuItem9);
+			ShowMenuItemPair(this.controller, this.ProjectMenu.MenuItems, this.RestartItem, this.RestartAllItem, this.UpdateItem, this.UpdateAllItem);
 			// The shared Save item is placed just before the shared Exit item unless the project
 			// is in known address download mode.
-			InsertOrRemoveItem((IJobHost)this.controller, this.ToolsMenu.MenuItems, this.sharedItems.SaveMenuItem, this.sharedItems.ExitMenuItem);
+			InsertOrRemoveItem((IJobHost)this.controller, this.ProjectMenu.MenuItems, this.sharedItems.PageQueuedMenu, this.sharedItems.DownloadQueuedMenu);
 		}
         /// <summary>
         /// Insert or remove a pair of items from a menu item collection.
@@ -392,20 +392,18 @@ namespace Crawler
             int fileIndex = this.FileMenuIndex;
             this.fileMenuPresenter = new MainWindow(this.controller);
 			this.BindMenuEvents(fileIndex, this.fileMenuPresenter);
+			int editIndex = this.EditMenuIndex;
+			this.editMenuPresenter = new PreferenceEventHandler(this.controller);
+			this.BindMenuEvents(editIndex, this.editMenuPresenter);
 			int projectIndex = this.ProjectMenuIndex;
-			this.projectMenuPresenter = new PreferenceEventHandler(this.controller);
+			this.projectMenuPresenter = new DownloadController(this.controller);
 			this.BindMenuEvents(projectIndex, this.projectMenuPresenter);
-			int toolsIndex = this.ToolsMenuIndex;
-			this.toolsMenuPresenter = new DownloadController(this.controller);
-			this.BindMenuEvents(toolsIndex, this.toolsMenuPresenter);
 			int viewIndex = this.ViewMenuIndex;
-			this.helpMenuPresenter = new MainMenuHandler(this.controller);
-			// ViewMenuIndex is bound to the presenter stored as helpMenuPresenter, and
-			// HelpMenuIndex to the one stored as viewMenuPresenter.
-			this.BindMenuEvents(viewIndex, this.helpMenuPresenter);
+			this.viewMenuPresenter = new MainMenuHandler(this.controller);
+			this.BindMenuEvents(viewIndex, this.viewMenuPresenter);
 			int helpIndex = this.HelpMenuIndex;
-			this.viewMenuPresenter = new BrowserSessionController(this.controller);
-			this.BindMenuEvents(helpIndex, this.viewMenuPresenter);
+			this.helpMenuPresenter = new BrowserSessionController(this.controller);
+			this.BindMenuEvents(helpIndex, this.helpMenuPresenter);
 			// Each call to BindMenuEvents adds handlers without removing any, so CreatePresenters
 			// must run only once per menu instance.
 			int toolBarIndex = this.ToolBarIndex;
@@ -439,61 +437,61 @@ namespace Crawler
 		private void CreateMenuItems()
 		{
 			this.FileMenu = new System.Windows.Forms.MenuItem();
+			this.NewWindowItem = new System.Windows.Forms.MenuItem();
+			this.sharedItems.FileSeparator1 = new System.Windows.Forms.MenuItem();
 			this.NewProjectItem = new System.Windows.Forms.MenuItem();
-			this.sharedItems.ExportMenuItem = new System.Windows.Forms.MenuItem();
 			this.OpenProjectItem = new System.Windows.Forms.MenuItem();
+			this.CloseProjectItem = new System.Windows.Forms.MenuItem();
+			this.sharedItems.FileSeparator2 = new System.Windows.Forms.MenuItem();
 			this.SaveProjectItem = new System.Windows.Forms.MenuItem();
 			this.SaveProjectAsItem = new System.Windows.Forms.MenuItem();
-			this.sharedItems.FileMenu = new System.Windows.Forms.MenuItem();
-			this.CloseProjectItem = new System.Windows.Forms.MenuItem();
-			this.ProjectPropertiesItem = new System.Windows.Forms.MenuItem();
-			this.RecentProjectsItem = new System.Windows.Forms.MenuItem();
-			this.sharedItems.EditMenu = new System.Windows.Forms.MenuItem();
-			this.FileMenuItem12 = new System.Windows.Forms.MenuItem();
+			this.RecentProjectsSeparator = new System.Windows.Forms.MenuItem();
+			this.sharedItems.FileSeparator3 = new System.Windows.Forms.MenuItem();
+			this.ExitItem = new System.Windows.Forms.MenuItem();
+			this.EditMenu = new System.Windows.Forms.MenuItem();
+			this.MyFavoritesItem = new System.Windows.Forms.MenuItem();
+			this.ProxyServerItem = new System.Windows.Forms.MenuItem();
+			this.MemoryItem = new System.Windows.Forms.MenuItem();
+			this.sharedItems.EditSeparator = new System.Windows.Forms.MenuItem();
+			this.OptionsItem = new System.Windows.Forms.MenuItem();
 			this.ProjectMenu = new System.Windows.Forms.MenuItem();
-			this.ProjectMenuItem1 = new System.Windows.Forms.MenuItem();
-			this.ProjectMenuItem2 = new System.Windows.Forms.MenuItem();
-			this.ProjectMenuItem3 = new System.Windows.Forms.MenuItem();
-			this.sharedItems.ViewMenu = new System.Windows.Forms.MenuItem();
-			this.ProjectMenuItem5 = new System.Windows.Forms.MenuItem();
-			this.ToolsMenu = new System.Windows.Forms.MenuItem();
-			this.ToolsMenuItem1 = new System.Windows.Forms.MenuItem();
-			this.ToolsMenuItem2 = new System.Windows.Forms.MenuItem();
-			this.ToolsMenuItem3 = new System.Windows.Forms.MenuItem();
-			this.sharedItems.ToolsMenu = new System.Windows.Forms.MenuItem();
-			this.ToolsMenuItem5 = new System.Windows.Forms.MenuItem();
-			this.ToolsMenuItem6 = new System.Windows.Forms.MenuItem();
-			this.sharedItems.HelpMenu = new System.Windows.Forms.MenuItem();
-			this.ToolsMenuItem8 = new System.Windows.Forms.MenuItem();
-			this.ToolsMenuItem9 = new System.Windows.Forms.MenuItem();
-			this.sharedItems.OpenMenuItem = new System.Windows.Forms.MenuItem();
-			this.sharedItems.SaveMenuItem = new System.Windows.Forms.MenuItem();
-			this.SaveMenuSubItem1 = new System.Windows.Forms.MenuItem();
-			this.SaveMenuSubItem2 = new System.Windows.Forms.MenuItem();
-			this.SaveMenuSubItem3 = new System.Windows.Forms.MenuItem();
-			this.sharedItems.ExitMenuItem = new System.Windows.Forms.MenuItem();
-			this.ExitMenuSubItem1 = new System.Windows.Forms.MenuItem();
-			this.ExitMenuSubItem2 = new System.Windows.Forms.MenuItem();
-			this.ExitMenuSubItem3 = new System.Windows.Forms.MenuItem();
-			this.sharedItems.CopyMenuItem = new System.Windows.Forms.MenuItem();
-			this.ToolsMenuItem14 = new System.Windows.Forms.MenuItem();
+			this.RunItem = new System.Windows.Forms.MenuItem();
+			this.PauseItem = new System.Windows.Forms.MenuItem();
+			this.StopItem = new System.Windows.Forms.MenuItem();
+			this.sharedItems.ProjectSeparator1 = new System.Windows.Forms.MenuItem();
+			this.RestartItem = new System.Windows.Forms.MenuItem();
+			this.RestartAllItem = new System.Windows.Forms.MenuItem();
+			this.sharedItems.ProjectSeparator2 = new System.Windows.Forms.MenuItem();
+			this.UpdateItem = new System.Windows.Forms.MenuItem();
+			this.UpdateAllItem = new System.Windows.Forms.MenuItem();
+			this.sharedItems.ProjectSeparator3 = new System.Windows.Forms.MenuItem();
+			this.sharedItems.PageQueuedMenu = new System.Windows.Forms.MenuItem();
+			this.PendingPagesItem = new System.Windows.Forms.MenuItem();
+			this.CompletedPagesItem = new System.Windows.Forms.MenuItem();
+			this.FailedPagesItem = new System.Windows.Forms.MenuItem();
+			this.sharedItems.DownloadQueuedMenu = new System.Windows.Forms.MenuItem();
+			this.PendingDownloadsItem = new System.Windows.Forms.MenuItem();
+			this.CompletedDownloadsItem = new System.Windows.Forms.MenuItem();
+			this.FailedDownloadsItem = new System.Windows.Forms.MenuItem();
+			this.sharedItems.ProjectSeparator4 = new System.Windows.Forms.MenuItem();
+			this.PropertiesItem = new System.Windows.Forms.MenuItem();
 			this.ViewMenu = new System.Windows.Forms.MenuItem();
 			this.ToolbarItem = new System.Windows.Forms.MenuItem();
 			this.LinkStructureTreeItem = new System.Windows.Forms.MenuItem();
 			this.StatusBarItem = new System.Windows.Forms.MenuItem();
-			this.sharedItems.PasteMenuItem = new System.Windows.Forms.MenuItem();
-			this.sharedItems.SettingsMenuItem = new System.Windows.Forms.MenuItem();
-			this.SettingsSubItem1 = new System.Windows.Forms.MenuItem();
-			this.SettingsSubItem2 = new System.Windows.Forms.MenuItem();
-			this.sharedItems.AboutMenuItem = new System.Windows.Forms.MenuItem();
+			this.sharedItems.ViewSeparator1 = new System.Windows.Forms.MenuItem();
+			this.sharedItems.DisplayMenu = new System.Windows.Forms.MenuItem();
+			this.BrowserModeItem = new System.Windows.Forms.MenuItem();
+			this.ProjectModeItem = new System.Windows.Forms.MenuItem();
+			this.sharedItems.ViewSeparator2 = new System.Windows.Forms.MenuItem();
 			this.MinimizeToTrayItem = new System.Windows.Forms.MenuItem();
 			this.HelpMenu = new System.Windows.Forms.MenuItem();
-			this.HelpMenuItem1 = new System.Windows.Forms.MenuItem();
-			this.sharedItems.RefreshMenuItem = new System.Windows.Forms.MenuItem();
-			this.HelpMenuItem3 = new System.Windows.Forms.MenuItem();
-			this.sharedItems.ClearMenuItem = new System.Windows.Forms.MenuItem();
-			this.HelpMenuItem5 = new System.Windows.Forms.MenuItem();
-			this.HelpMenuItem6 = new System.Windows.Forms.MenuItem();
+			this.HelpItem = new System.Windows.Forms.MenuItem();
+			this.sharedItems.HelpSeparator1 = new System.Windows.Forms.MenuItem();
+			this.WebSiteItem = new System.Windows.Forms.MenuItem();
+			this.sharedItems.HelpSeparator2 = new System.Windows.Forms.MenuItem();
+			this.AboutItem = new System.Windows.Forms.MenuItem();
+			this.TellAFriendItem = new System.Windows.Forms.MenuItem();
 			this.RecentProjectListMenu = new System.Windows.Forms.MenuItem();
 			this.RecentProjectItem1 = new System.Windows.Forms.MenuItem();
 			this.RecentProjectItem2 = new System.Windows.Forms.MenuItem();
@@ -507,8 +505,8 @@ namespace Crawler
 			// with FileMenuIndex through ToolBarIndex.
 			this.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 				this.FileMenu,
+				this.EditMenu,
 				this.ProjectMenu,
-				this.ToolsMenu,
 				this.ViewMenu,
 				this.HelpMenu,
 				this.ToolBarMenu});
@@ -519,131 +517,131 @@ namespace Crawler
 			// RecentProjectListMenu sits at position 9, between the items with Index 8 and Index
 			// 10.
 			this.FileMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.NewWindowItem,
+				this.sharedItems.FileSeparator1,
 				this.NewProjectItem,
-				this.sharedItems.ExportMenuItem,
 				this.OpenProjectItem,
+				this.CloseProjectItem,
+				this.sharedItems.FileSeparator2,
 				this.SaveProjectItem,
 				this.SaveProjectAsItem,
-				this.sharedItems.FileMenu,
-				this.CloseProjectItem,
-				this.ProjectPropertiesItem,
-				this.RecentProjectsItem,
+				this.RecentProjectsSeparator,
 				this.RecentProjectListMenu,
-				this.sharedItems.EditMenu,
-				this.FileMenuItem12});
+				this.sharedItems.FileSeparator3,
+				this.ExitItem});
 			this.FileMenu.Text = ProxyServerOptions.DecryptString(600300253, 4);
-			this.NewProjectItem.Index = 0;
-			this.NewProjectItem.Text = PrivacyPreference.DecodeString(540450116, 3);
-			this.sharedItems.ExportMenuItem.Index = 1;
-			this.sharedItems.ExportMenuItem.Text = StringTable.DecodeString(1548161428, 3);
-			this.OpenProjectItem.Index = 2;
-			this.OpenProjectItem.Text = DownloadManager.DecryptString(806474845, 6);
-			this.SaveProjectItem.Index = 3;
-			this.SaveProjectItem.Text = OptionsForm2.DecodeString(708810524, 2);
-			this.SaveProjectAsItem.Index = 4;
-			this.SaveProjectAsItem.Text = ProxyServerOptions.DecryptString(600300259, 2);
-			this.sharedItems.FileMenu.Index = 5;
-			this.sharedItems.FileMenu.Text = StringTable.DecodeString(1548161439, 8);
-			this.CloseProjectItem.Index = 6;
-			this.CloseProjectItem.Text = StringTable.DecodeString(1548161429, 6);
-			this.ProjectPropertiesItem.Index = 7;
-			this.ProjectPropertiesItem.Text = DownloadManager.DecryptString(806474857, 4);
-			this.RecentProjectsItem.Index = 8;
-			this.RecentProjectsItem.Text = StringTable.DecodeString(1548161425, 6);
-			this.sharedItems.EditMenu.Index = 10;
-			this.sharedItems.EditMenu.Text = StringTable.DecodeString(1548161429, 2);
-			this.FileMenuItem12.Index = 11;
-			this.FileMenuItem12.Text = ProxyServerOptions.DecryptString(600300272, 2);
+			this.NewWindowItem.Index = 0;
+			this.NewWindowItem.Text = PrivacyPreference.DecodeString(540450116, 3);
+			this.sharedItems.FileSeparator1.Index = 1;
+			this.sharedItems.FileSeparator1.Text = StringTable.DecodeString(1548161428, 3);
+			this.NewProjectItem.Index = 2;
+			this.NewProjectItem.Text = DownloadManager.DecryptString(806474845, 6);
+			this.OpenProjectItem.Index = 3;
+			this.OpenProjectItem.Text = OptionsForm2.DecodeString(708810524, 2);
+			this.CloseProjectItem.Index = 4;
+			this.CloseProjectItem.Text = ProxyServerOptions.DecryptString(600300259, 2);
+			this.sharedItems.FileSeparator2.Index = 5;
+			this.sharedItems.FileSeparator2.Text = StringTable.DecodeString(1548161439, 8);
+			this.SaveProjectItem.Index = 6;
+			this.SaveProjectItem.Text = StringTable.DecodeString(1548161429, 6);
+			this.SaveProjectAsItem.Index = 7;
+			this.SaveProjectAsItem.Text = DownloadManager.DecryptString(806474857, 4);
+			this.RecentProjectsSeparator.Index = 8;
+			this.RecentProjectsSeparator.Text = StringTable.DecodeString(1548161425, 6);
+			this.sharedItems.FileSeparator3.Index = 10;
+			this.sharedItems.FileSeparator3.Text = StringTable.DecodeString(1548161429, 2);
+			this.ExitItem.Index = 11;
+			this.ExitItem.Text = ProxyServerOptions.DecryptString(600300272, 2);
+
+			// Edit menu
+			this.EditMenu.Index = 1;
+			this.EditMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.MyFavoritesItem,
+				this.ProxyServerItem,
+				this.MemoryItem,
+				this.sharedItems.EditSeparator,
+				this.OptionsItem});
+			this.EditMenu.Text = StartupController.DecodeString(527351819, 5);
+			this.MyFavoritesItem.Index = 0;
+			this.MyFavoritesItem.Text = SpiderResponse.DecodeString(1548445397, 0);
+			this.ProxyServerItem.Index = 1;
+			this.ProxyServerItem.Text = OptionsForm2.DecodeSecondString(338548327, 1);
+			this.MemoryItem.Index = 2;
+			this.MemoryItem.Text = MainPresenter.StatusWorker.LookupText(61049390, 5);
+			this.sharedItems.EditSeparator.Index = 3;
+			this.sharedItems.EditSeparator.Text = StringTable.DecodeString(1548161439, 8);
+			this.OptionsItem.Index = 4;
+			this.OptionsItem.Text = StartupController.DecodeString(527351814, 0);
 
 			// Project menu
-			this.ProjectMenu.Index = 1;
-			this.ProjectMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.ProjectMenuItem1,
-				this.ProjectMenuItem2,
-				this.ProjectMenuItem3,
-				this.sharedItems.ViewMenu,
-				this.ProjectMenuItem5});
-			this.ProjectMenu.Text = StartupController.DecodeString(527351819, 5);
-			this.ProjectMenuItem1.Index = 0;
-			this.ProjectMenuItem1.Text = SpiderResponse.DecodeString(1548445397, 0);
-			this.ProjectMenuItem2.Index = 1;
-			this.ProjectMenuItem2.Text = OptionsForm2.DecodeSecondString(338548327, 1);
-			this.ProjectMenuItem3.Index = 2;
-			this.ProjectMenuItem3.Text = MainPresenter.StatusWorker.LookupText(61049390, 5);
-			this.sharedItems.ViewMenu.Index = 3;
-			this.sharedItems.ViewMenu.Text = StringTable.DecodeString(1548161439, 8);
-			this.ProjectMenuItem5.Index = 4;
-			this.ProjectMenuItem5.Text = StartupController.DecodeString(527351814, 0);
-
-			// Tools menu
-			this.ToolsMenu.Index = 2;
+			this.ProjectMenu.Index = 2;
 			// ShowMenuItemPair and InsertOrRemoveItem later move items in this collection relative
 			// to their anchors, so their positions can shift at run time.
-			this.ToolsMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.ToolsMenuItem1,
-				this.ToolsMenuItem2,
-				this.ToolsMenuItem3,
-				this.sharedItems.ToolsMenu,
-				this.ToolsMenuItem5,
-				this.ToolsMenuItem6,
-				this.sharedItems.HelpMenu,
-				this.ToolsMenuItem8,
-				this.ToolsMenuItem9,
-				this.sharedItems.OpenMenuItem,
-				this.sharedItems.SaveMenuItem,
-				this.sharedItems.ExitMenuItem,
-				this.sharedItems.CopyMenuItem,
-				this.ToolsMenuItem14});
-			this.ToolsMenu.Text = MainPresenter.StatusWorker.LookupText(61049402, 6);
-			this.ToolsMenuItem1.Index = 0;
-			this.ToolsMenuItem1.Text = LoginForm.DecodeString(1304427930, 1);
-			this.ToolsMenuItem2.Index = 1;
-			this.ToolsMenuItem2.Text = StartupController.DecodeString(527352055, 3);
-			this.ToolsMenuItem3.Index = 2;
-			this.ToolsMenuItem3.Text = SpiderResponse.DecodeString(1548444991, 5);
-			this.sharedItems.ToolsMenu.Index = 3;
-			this.sharedItems.ToolsMenu.Text = StringTable.DecodeString(1548161427, 4);
-			this.ToolsMenuItem5.Index = 4;
-			this.ToolsMenuItem5.Text = MainPresenter.StatusWorker.LookupText(61049419, 8);
-			this.ToolsMenuItem6.Index = 5;
-			this.ToolsMenuItem6.Text = LoginForm.DecodeString(1304427924, 6);
-			this.sharedItems.HelpMenu.Index = 6;
-			this.sharedItems.HelpMenu.Text = StringTable.DecodeString(1548161439, 8);
-			this.ToolsMenuItem8.Index = 7;
-			this.ToolsMenuItem8.Text = SpiderResponse.DecodeString(1548444976, 2);
-			this.ToolsMenuItem9.Index = 8;
-			this.ToolsMenuItem9.Text = OptionsForm2.DecodeSecondString(338548289, 8);
-			this.sharedItems.OpenMenuItem.Index = 9;
-			this.sharedItems.OpenMenuItem.Text = StringTable.DecodeString(1548161426, 5);
-			this.sharedItems.SaveMenuItem.Index = 10;
-			this.sharedItems.SaveMenuItem.Text = MainPresenter.StatusWorker.LookupText(61049425, 7);
+			this.ProjectMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.RunItem,
+				this.PauseItem,
+				this.StopItem,
+				this.sharedItems.ProjectSeparator1,
+				this.RestartItem,
+				this.RestartAllItem,
+				this.sharedItems.ProjectSeparator2,
+				this.UpdateItem,
+				this.UpdateAllItem,
+				this.sharedItems.ProjectSeparator3,
+				this.sharedItems.PageQueuedMenu,
+				this.sharedItems.DownloadQueuedMenu,
+				this.sharedItems.ProjectSeparator4,
+				this.PropertiesItem});
+			this.ProjectMenu.Text = MainPresenter.StatusWorker.LookupText(61049402, 6);
+			this.RunItem.Index = 0;
+			this.RunItem.Text = LoginForm.DecodeString(1304427930, 1);
+			this.PauseItem.Index = 1;
+			this.PauseItem.Text = StartupController.DecodeString(527352055, 3);
+			this.StopItem.Index = 2;
+			this.StopItem.Text = SpiderResponse.DecodeString(1548444991, 5);
+			this.sharedItems.ProjectSeparator1.Index = 3;
+			this.sharedItems.ProjectSeparator1.Text = StringTable.DecodeString(1548161427, 4);
+			this.RestartItem.Index = 4;
+			this.RestartItem.Text = MainPresenter.StatusWorker.LookupText(61049419, 8);
+			this.RestartAllItem.Index = 5;
+			this.RestartAllItem.Text = LoginForm.DecodeString(1304427924, 6);
+			this.sharedItems.ProjectSeparator2.Index = 6;
+			this.sharedItems.ProjectSeparator2.Text = StringTable.DecodeString(1548161439, 8);
+			this.UpdateItem.Index = 7;
+			this.UpdateItem.Text = SpiderResponse.DecodeString(1548444976, 2);
+			this.UpdateAllItem.Index = 8;
+			this.UpdateAllItem.Text = OptionsForm2.DecodeSecondString(338548289, 8);
+			this.sharedItems.ProjectSeparator3.Index = 9;
+			this.sharedItems.ProjectSeparator3.Text = StringTable.DecodeString(1548161426, 5);
+			this.sharedItems.PageQueuedMenu.Index = 10;
+			this.sharedItems.PageQueuedMenu.Text = MainPresenter.StatusWorker.LookupText(61049425, 7);
 			// Save and Exit carry submenus, which is why BindMenuEvents walks a second level.
-			this.sharedItems.SaveMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.SaveMenuSubItem1,
-				this.SaveMenuSubItem2,
-				this.SaveMenuSubItem3});
-			this.SaveMenuSubItem1.Index = 0;
-			this.SaveMenuSubItem1.Text = ProxyServerOptions.DecryptString(600300281, 3);
-			this.SaveMenuSubItem2.Index = 1;
-			this.SaveMenuSubItem2.Text = PrivacyPreference.DecodeString(540450231, 2);
-			this.SaveMenuSubItem3.Index = 2;
-			this.SaveMenuSubItem3.Text = StringTable.DecodeString(1548161419, 8);
-			this.sharedItems.ExitMenuItem.Index = 11;
-			this.sharedItems.ExitMenuItem.Text = SpiderResponse.DecodeString(1548444941, 5);
-			this.sharedItems.ExitMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.ExitMenuSubItem1,
-				this.ExitMenuSubItem2,
-				this.ExitMenuSubItem3});
-			this.ExitMenuSubItem1.Index = 0;
-			this.ExitMenuSubItem1.Text = DownloadManager.DecryptString(806474865, 2);
-			this.ExitMenuSubItem2.Index = 1;
-			this.ExitMenuSubItem2.Text = OptionsForm2.DecodeString(708810508, 7);
-			this.ExitMenuSubItem3.Index = 2;
-			this.ExitMenuSubItem3.Text = ProxyServerOptions.DecryptString(600299790, 5);
-			this.sharedItems.CopyMenuItem.Index = 12;
-			this.sharedItems.CopyMenuItem.Text = StringTable.DecodeString(1548161430, 1);
-			this.ToolsMenuItem14.Index = 13;
-			this.ToolsMenuItem14.Text = PrivacyPreference.DecodeString(540450215, 1);
+			this.sharedItems.PageQueuedMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.PendingPagesItem,
+				this.CompletedPagesItem,
+				this.FailedPagesItem});
+			this.PendingPagesItem.Index = 0;
+			this.PendingPagesItem.Text = ProxyServerOptions.DecryptString(600300281, 3);
+			this.CompletedPagesItem.Index = 1;
+			this.CompletedPagesItem.Text = PrivacyPreference.DecodeString(540450231, 2);
+			this.FailedPagesItem.Index = 2;
+			this.FailedPagesItem.Text = StringTable.DecodeString(1548161419, 8);
+			this.sharedItems.DownloadQueuedMenu.Index = 11;
+			this.sharedItems.DownloadQueuedMenu.Text = SpiderResponse.DecodeString(1548444941, 5);
+			this.sharedItems.DownloadQueuedMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.PendingDownloadsItem,
+				this.CompletedDownloadsItem,
+				this.FailedDownloadsItem});
+			this.PendingDownloadsItem.Index = 0;
+			this.PendingDownloadsItem.Text = DownloadManager.DecryptString(806474865, 2);
+			this.CompletedDownloadsItem.Index = 1;
+			this.CompletedDownloadsItem.Text = OptionsForm2.DecodeString(708810508, 7);
+			this.FailedDownloadsItem.Index = 2;
+			this.FailedDownloadsItem.Text = ProxyServerOptions.DecryptString(600299790, 5);
+			this.sharedItems.ProjectSeparator4.Index = 12;
+			this.sharedItems.ProjectSeparator4.Text = StringTable.DecodeString(1548161430, 1);
+			this.PropertiesItem.Index = 13;
+			this.PropertiesItem.Text = PrivacyPreference.DecodeString(540450215, 1);
 
 			// View menu
 			this.ViewMenu.Index = 3;
@@ -651,9 +649,9 @@ namespace Crawler
 				this.ToolbarItem,
 				this.LinkStructureTreeItem,
 				this.StatusBarItem,
-				this.sharedItems.PasteMenuItem,
-				this.sharedItems.SettingsMenuItem,
-				this.sharedItems.AboutMenuItem,
+				this.sharedItems.ViewSeparator1,
+				this.sharedItems.DisplayMenu,
+				this.sharedItems.ViewSeparator2,
 				this.MinimizeToTrayItem});
 			this.ViewMenu.Text = OptionsForm2.DecodeSecondString(338548292, 3);
 			// These checked flags are defaults only. BuildMenuState overwrites them from the view
@@ -667,45 +665,45 @@ namespace Crawler
 			this.StatusBarItem.Checked = true;
 			this.StatusBarItem.Index = 2;
 			this.StatusBarItem.Text = OptionsForm2.DecodeSecondString(338548407, 6);
-			this.sharedItems.PasteMenuItem.Index = 3;
-			this.sharedItems.PasteMenuItem.Text = StringTable.DecodeString(1548161426, 5);
-			this.sharedItems.SettingsMenuItem.Index = 4;
-			this.sharedItems.SettingsMenuItem.Text = LoginForm.DecodeString(1304427107, 6);
+			this.sharedItems.ViewSeparator1.Index = 3;
+			this.sharedItems.ViewSeparator1.Text = StringTable.DecodeString(1548161426, 5);
+			this.sharedItems.DisplayMenu.Index = 4;
+			this.sharedItems.DisplayMenu.Text = LoginForm.DecodeString(1304427107, 6);
 			// The settings submenu items are added at explicit positions and are given no Index
 			// value.
-			this.sharedItems.SettingsMenuItem.MenuItems.Add(0, this.SettingsSubItem1);
-			this.sharedItems.SettingsMenuItem.MenuItems.Add(1, this.SettingsSubItem2);
-			this.SettingsSubItem1.Text = OptionsForm2.DecodeSecondString(338548359, 8);
-			this.SettingsSubItem2.Text = LoginForm.DecodeString(1304427128, 3);
-			this.sharedItems.AboutMenuItem.Index = 5;
-			this.sharedItems.AboutMenuItem.Text = StringTable.DecodeString(1548161425, 6);
+			this.sharedItems.DisplayMenu.MenuItems.Add(0, this.BrowserModeItem);
+			this.sharedItems.DisplayMenu.MenuItems.Add(1, this.ProjectModeItem);
+			this.BrowserModeItem.Text = OptionsForm2.DecodeSecondString(338548359, 8);
+			this.ProjectModeItem.Text = LoginForm.DecodeString(1304427128, 3);
+			this.sharedItems.ViewSeparator2.Index = 5;
+			this.sharedItems.ViewSeparator2.Text = StringTable.DecodeString(1548161425, 6);
 			this.MinimizeToTrayItem.Index = 6;
 			this.MinimizeToTrayItem.Text = SpiderResponse.DecodeString(1548444955, 6);
 
 			// Help menu
 			this.HelpMenu.Index = 4;
 			this.HelpMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.HelpMenuItem1,
-				this.sharedItems.RefreshMenuItem,
-				this.HelpMenuItem3,
-				this.sharedItems.ClearMenuItem,
-				this.HelpMenuItem5,
-				this.HelpMenuItem6});
+				this.HelpItem,
+				this.sharedItems.HelpSeparator1,
+				this.WebSiteItem,
+				this.sharedItems.HelpSeparator2,
+				this.AboutItem,
+				this.TellAFriendItem});
 			this.HelpMenu.Text = MainPresenter.StatusWorker.LookupText(61049439, 6);
-			this.HelpMenuItem1.Index = 0;
-			this.HelpMenuItem1.Text = LoginForm.DecodeString(1304427085, 7);
-			this.sharedItems.RefreshMenuItem.Index = 1;
-			this.sharedItems.RefreshMenuItem.Text = StringTable.DecodeString(1548161439, 8);
-			this.HelpMenuItem3.Index = 2;
+			this.HelpItem.Index = 0;
+			this.HelpItem.Text = LoginForm.DecodeString(1304427085, 7);
+			this.sharedItems.HelpSeparator1.Index = 1;
+			this.sharedItems.HelpSeparator1.Text = StringTable.DecodeString(1548161439, 8);
+			this.WebSiteItem.Index = 2;
 			// The project name is read once at construction, so this text does not follow later
 			// changes to the name.
-			this.HelpMenuItem3.Text = this.controller.GetProjectName() + StringTable.DecodeString(1548161467, 8);
-			this.sharedItems.ClearMenuItem.Index = 3;
-			this.sharedItems.ClearMenuItem.Text = StringTable.DecodeString(1548161424, 7);
-			this.HelpMenuItem5.Index = 4;
-			this.HelpMenuItem5.Text = StartupController.DecodeString(527352043, 6);
-			this.HelpMenuItem6.Index = 5;
-			this.HelpMenuItem6.Text = SpiderResponse.DecodeString(1548445042, 8);
+			this.WebSiteItem.Text = this.controller.GetProjectName() + StringTable.DecodeString(1548161467, 8);
+			this.sharedItems.HelpSeparator2.Index = 3;
+			this.sharedItems.HelpSeparator2.Text = StringTable.DecodeString(1548161424, 7);
+			this.AboutItem.Index = 4;
+			this.AboutItem.Text = StartupController.DecodeString(527352043, 6);
+			this.TellAFriendItem.Index = 5;
+			this.TellAFriendItem.Text = SpiderResponse.DecodeString(1548445042, 8);
 
 			// Recent project history
 			this.RecentProjectListMenu.Index = 9;

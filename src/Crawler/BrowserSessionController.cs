@@ -8,8 +8,8 @@ namespace Crawler
 {
     public class BrowserSessionController : IEventSink
     {
-        public readonly string HomeUrl;
-        public readonly string ProxyUrl;
+        public readonly string HelpUrl;
+        public readonly string WebSiteUrl;
         public readonly string LogFilePath;
         private CookieEditDialog.ContainerHolder holder;
 
@@ -18,8 +18,8 @@ namespace Crawler
             holder.container = view;
             // The view is stored in the holder first because every later handler reaches the view
             // only through holder.container.
-            HomeUrl = CollectionHelpers.Concat(view.GetLastError(), OptionsForm2.DecodeSecondString(338548528, 7), 542, 518);
-            this.ProxyUrl = CollectionHelpers.Concat(ProxyServerOptions.DecryptString(600301363, 0), view.GetProjectPath(), 220, 196);
+            HelpUrl = CollectionHelpers.Concat(view.GetLastError(), OptionsForm2.DecodeSecondString(338548528, 7), 542, 518);
+            this.WebSiteUrl = CollectionHelpers.Concat(ProxyServerOptions.DecryptString(600301363, 0), view.GetProjectPath(), 220, 196);
             this.LogFilePath = MainPresenter.StatusWorker.LookupText(61050043, 3) + view.GetProjectPath();
         }
 
@@ -28,60 +28,60 @@ namespace Crawler
             AppMainMenu menu = holder.container.GetOptions();
             // Senders are matched by reference against the current menu items. A sender that
             // matches none of them is ignored.
-            if (sender == menu.HelpMenuItem1)
+            if (sender == menu.HelpItem)
             {
-                OpenHomePage();
+                OpenHelp();
             }
-            else if (sender == menu.HelpMenuItem3)
+            else if (sender == menu.WebSiteItem)
             {
-                OpenProxyPage();
+                OpenWebSite();
             }
-            else if (sender == menu.HelpMenuItem5)
+            else if (sender == menu.AboutItem)
             {
-                ShowDetails();
+                ShowAbout();
             }
-            else if (sender == menu.HelpMenuItem6)
+            else if (sender == menu.TellAFriendItem)
             {
-                OpenPrivacyPolicy(null);
+                TellAFriend(null);
             }
             else if (sender == holder.container.GetTreeModel().SeventeenthButton)
             {
-                OpenPrivacyPolicy(null);
+                TellAFriend(null);
             }
         }
 
-        public void OpenHomePage()
+        public void OpenHelp()
         {
             // Any failure to launch the browser is swallowed, so a menu click never raises out of
             // the event handler.
             try
             {
-                JobQueue.OpenInBrowser(HomeUrl, 704, 744);
+                JobQueue.OpenInBrowser(HelpUrl, 704, 744);
             }
             catch
             {
             }
         }
 
-        public void OpenProxyPage()
+        public void OpenWebSite()
         {
             try
             {
-                JobQueue.OpenInBrowser(this.ProxyUrl, 427, 387);
+                JobQueue.OpenInBrowser(this.WebSiteUrl, 427, 387);
             }
             catch
             {
             }
         }
 
-        public void ShowDetails()
+        public void ShowAbout()
         {
             // The dialog gets the current project path, the status text and whether a project is
             // open, all read at the moment of the click.
             SystemHelpers.ShowFormDialog(new LauncherForm(holder.container.GetProjectPath(), holder.container.GetStatusText(), holder.container.IsProjectOpen(), false), holder.container, 601, 585);
         }
 
-        public void OpenPrivacyPolicy(BrowserView view)
+        public void TellAFriend(BrowserView view)
         {
             try
             {

@@ -518,7 +518,7 @@ namespace Crawler
 			}
 			else if (url.Equals(StringTable.DecodeString(1548164093, 8)))
 			{
-				controls.Settings.GetOptions().GetFileMenuPresenter().ExitWithConfirmation();
+				controls.Settings.GetOptions().GetFileMenuPresenter().StartNewProject();
 				cancel = true;
 			}
 			else if (url.Equals(StringTable.DecodeString(1548164066, 4)))
@@ -533,17 +533,17 @@ namespace Crawler
 			}
 			else if (url.Equals(StartupController.DecodeString(527353874, 8)))
 			{
-				controls.Settings.GetOptions().GetHelpMenuPresenter().HidePanels();
+				controls.Settings.GetOptions().GetViewMenuPresenter().HidePanels();
 				cancel = true;
 			}
 			else if (url.Equals(StartupController.DecodeString(527353869, 6)))
 			{
-				controls.Settings.GetOptions().GetHelpMenuPresenter().ShowPanels();
+				controls.Settings.GetOptions().GetViewMenuPresenter().ShowPanels();
 				cancel = true;
 			}
 			else if (url.Equals(StartupController.DecodeString(527354105, 5)))
 			{
-				controls.Settings.GetOptions().GetViewMenuPresenter().OpenHomePage();
+				controls.Settings.GetOptions().GetHelpMenuPresenter().OpenHelp();
 				cancel = true;
 			}
 			else if (url.Equals(StartupController.DecodeString(527354094, 4)))
@@ -553,7 +553,7 @@ namespace Crawler
 			}
 			else if (url.Equals(SpiderResponse.DecodeString(1548447163, 3)))
 			{
-				controls.Settings.GetOptions().GetViewMenuPresenter().OpenPrivacyPolicy(this);
+				controls.Settings.GetOptions().GetHelpMenuPresenter().TellAFriend(this);
 				cancel = true;
 			}
 			else if (url.Equals(StringTable.DecodeString(1548163995, 1)))

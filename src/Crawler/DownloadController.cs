@@ -33,61 +33,61 @@ namespace Crawler
             NavigationToolBar toolBar = host.GetTreeModel();
             // The menu and toolbar are fetched again on every event, so identity checks compare
             // against the controls the host exposes now.
-            if (sender == menu.ToolsMenuItem1 || sender == toolBar.SixthButton)
+            if (sender == menu.RunItem || sender == toolBar.SixthButton)
             {
                 RunStateMachine(host);
             }
-            else if (sender == menu.ToolsMenuItem2 || sender == toolBar.SeventhButton)
+            else if (sender == menu.PauseItem || sender == toolBar.SeventhButton)
             {
-                BeginDownload(host);
+                PauseProject(host);
             }
-            else if (sender == menu.ToolsMenuItem3 || sender == toolBar.EighthButton)
+            else if (sender == menu.StopItem || sender == toolBar.EighthButton)
             {
-                RequestPause(host);
+                StopProject(host);
             }
-            else if (sender == menu.ToolsMenuItem5 || sender == toolBar.NinthButton)
+            else if (sender == menu.RestartItem || sender == toolBar.NinthButton)
             {
-                RequestCancel(host);
+                RestartProject(host);
             }
-            else if (sender == menu.ToolsMenuItem6 || sender == toolBar.TenthButton)
+            else if (sender == menu.RestartAllItem || sender == toolBar.TenthButton)
             {
-                RequestRetry(host);
+                RestartAll(host);
             }
-            else if (sender == menu.ToolsMenuItem8 || sender == toolBar.EleventhButton)
+            else if (sender == menu.UpdateItem || sender == toolBar.EleventhButton)
             {
-                MarkFinished(host);
+                UpdateProject(host);
             }
-            else if (sender == menu.ToolsMenuItem9 || sender == toolBar.TwelfthButton)
+            else if (sender == menu.UpdateAllItem || sender == toolBar.TwelfthButton)
             {
-                MarkFailed(host);
+                UpdateAll(host);
             }
-            else if (sender == menu.SaveMenuSubItem1 || sender == toolBar.ThirteenthButton || sender == toolBar.FirstMenuItem)
+            else if (sender == menu.PendingPagesItem || sender == toolBar.ThirteenthButton || sender == toolBar.FirstMenuItem)
             {
-                ShowPrimaryDialog(host, QueueKind.Pending);
+                ShowPageQueue(host, QueueKind.Pending);
             }
-            else if (sender == menu.SaveMenuSubItem2 || sender == toolBar.SecondMenuItem)
+            else if (sender == menu.CompletedPagesItem || sender == toolBar.SecondMenuItem)
             {
-                ShowPrimaryDialog(host, QueueKind.Completed);
+                ShowPageQueue(host, QueueKind.Completed);
             }
-            else if (sender == menu.SaveMenuSubItem3 || sender == toolBar.ThirdMenuItem)
+            else if (sender == menu.FailedPagesItem || sender == toolBar.ThirdMenuItem)
             {
-                ShowPrimaryDialog(host, QueueKind.Failed);
+                ShowPageQueue(host, QueueKind.Failed);
             }
-            else if (sender == menu.ExitMenuSubItem1 || sender == toolBar.FourteenthButton || sender == toolBar.FourthMenuItem)
+            else if (sender == menu.PendingDownloadsItem || sender == toolBar.FourteenthButton || sender == toolBar.FourthMenuItem)
             {
-                ShowSecondaryDialog(host, QueueKind.Pending);
+                ShowDownloadQueue(host, QueueKind.Pending);
             }
-            else if (sender == menu.ExitMenuSubItem2 || sender == toolBar.FourteenthButton || sender == toolBar.FifthMenuItem)
+            else if (sender == menu.CompletedDownloadsItem || sender == toolBar.FourteenthButton || sender == toolBar.FifthMenuItem)
             {
-                ShowSecondaryDialog(host, QueueKind.Completed);
+                ShowDownloadQueue(host, QueueKind.Completed);
             }
-            else if (sender == menu.ExitMenuSubItem3 || sender == toolBar.FourteenthButton || sender == toolBar.SixthMenuItem)
+            else if (sender == menu.FailedDownloadsItem || sender == toolBar.FourteenthButton || sender == toolBar.SixthMenuItem)
             {
-                ShowSecondaryDialog(host, QueueKind.Failed);
+                ShowDownloadQueue(host, QueueKind.Failed);
             }
-            else if (sender == menu.ToolsMenuItem14 || sender == toolBar.FifteenthButton)
+            else if (sender == menu.PropertiesItem || sender == toolBar.FifteenthButton)
             {
-                ShowProgressDialog(host);
+                ShowProperties(host);
             }
         }
 
@@ -140,7 +140,7 @@ namespace Crawler
         /// Each command below sets one fixed state code and reprocesses the project. They do
         /// nothing while no project context exists.
         /// </summary>
-        public static void BeginDownload(IMainView mainView)
+        public static void PauseProject(IMainView mainView)
         {
             // The context is fetched again on every use instead of held in a local, so each call
             // sees whatever the host returns at that moment.
@@ -151,7 +151,7 @@ namespace Crawler
             }
         }
 
-        public static void RequestPause(IMainView mainView)
+        public static void StopProject(IMainView mainView)
         {
             if (((IJobHost)mainView).GetProjectContext() != null)
             {
@@ -160,7 +160,7 @@ namespace Crawler
             }
         }
 
-        public static void RequestCancel(IMainView mainView)
+        public static void RestartProject(IMainView mainView)
         {
             if (((IJobHost)mainView).GetProjectContext() != null)
             {
@@ -169,7 +169,7 @@ namespace Crawler
             }
         }
 
-        public static void RequestRetry(IMainView mainView)
+        public static void RestartAll(IMainView mainView)
         {
             if (((IJobHost)mainView).GetProjectContext() != null)
             {
@@ -178,7 +178,7 @@ namespace Crawler
             }
         }
 
-        public static void MarkFinished(IMainView mainView)
+        public static void UpdateProject(IMainView mainView)
         {
             if (((IJobHost)mainView).GetProjectContext() != null)
             {
@@ -187,7 +187,7 @@ namespace Crawler
             }
         }
 
-        public static void MarkFailed(IMainView mainView)
+        public static void UpdateAll(IMainView mainView)
         {
             if (((IJobHost)mainView).GetProjectContext() != null)
             {
@@ -201,7 +201,7 @@ namespace Crawler
         /// Opens the job list in parsing view. The mode picks which method is called on the form
         /// before it is shown; a mode matching none of the three values shows the form unchanged.
         /// </summary>
-        public static void ShowPrimaryDialog(IMainView mainView, short mode)
+        public static void ShowPageQueue(IMainView mainView, short mode)
         {
             JobListForm form = new JobListForm(mainView, JobListForm.ParsingViewMode, ((IJobHost)mainView).GetProjectContext());
 
@@ -224,9 +224,9 @@ namespace Crawler
         }
 
         /// <summary>
-        /// Same as ShowPrimaryDialog, but the job list opens in download view.
+        /// Same as ShowPageQueue, but the job list opens in download view.
         /// </summary>
-        public static void ShowSecondaryDialog(IMainView mainView, short mode)
+        public static void ShowDownloadQueue(IMainView mainView, short mode)
         {
             JobListForm form = new JobListForm(mainView, JobListForm.DownloadViewMode, ((IJobHost)mainView).GetProjectContext());
 
@@ -250,7 +250,7 @@ namespace Crawler
         /// Opens the project settings dialog on the current context, which may be null when no
         /// project is open.
         /// </summary>
-        public static void ShowProgressDialog(IMainView mainView)
+        public static void ShowProperties(IMainView mainView)
         {
             ProjectSettingsDialog dialog = new ProjectSettingsDialog(((IJobHost)mainView).GetProjectContext(), mainView);
             DownloadPreference.ShowFormDialog(dialog, mainView, 552, 531);

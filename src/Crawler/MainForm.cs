@@ -256,7 +256,7 @@ namespace Crawler
 		{
 			if (this.IsProjectOpen())
 			{
-				this.ShowTrialNotice(this, this.mainMenu.CloseProjectItem.Text);
+				this.ShowTrialNotice(this, this.mainMenu.SaveProjectItem.Text);
 				return true;
 			}
 			return this.mainMenu.GetFileMenuPresenter().SaveCurrentProject();
@@ -269,7 +269,7 @@ namespace Crawler
 		{
 			if (this.IsProjectOpen())
 			{
-				this.ShowTrialNotice(this, this.mainMenu.ProjectPropertiesItem.Text);
+				this.ShowTrialNotice(this, this.mainMenu.SaveProjectAsItem.Text);
 				return true;
 			}
 			return MainWindow.PromptSaveProjectAs(project, controller, view);

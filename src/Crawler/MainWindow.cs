@@ -66,29 +66,29 @@ namespace Crawler
             AppMainMenu menu = holder.container.GetOptions();
             NavigationToolBar toolBar = holder.container.GetTreeModel();
 
-            if (sender == (object)menu.NewProjectItem)
+            if (sender == (object)menu.NewWindowItem)
             {
-                this.OpenHelpPage();
+                this.OpenNewWindow();
             }
-            else if (sender == (object)menu.OpenProjectItem || sender == (object)toolBar.FirstButton)
+            else if (sender == (object)menu.NewProjectItem || sender == (object)toolBar.FirstButton)
             {
-                this.ExitWithConfirmation();
+                this.StartNewProject();
             }
-            else if (sender == (object)menu.SaveProjectItem || sender == (object)toolBar.SecondButton)
+            else if (sender == (object)menu.OpenProjectItem || sender == (object)toolBar.SecondButton)
             {
                 this.ShowOpenProjectDialog();
             }
-            else if (sender == (object)menu.SaveProjectAsItem || sender == (object)toolBar.ThirdButton)
+            else if (sender == (object)menu.CloseProjectItem || sender == (object)toolBar.ThirdButton)
             {
                 this.TryCloseProject(true);
             }
-            else if (sender == (object)menu.CloseProjectItem || sender == (object)toolBar.FourthButton)
+            else if (sender == (object)menu.SaveProjectItem || sender == (object)toolBar.FourthButton)
             {
-                this.CanCloseProject();
+                this.SaveProject();
             }
-            else if (sender == (object)menu.ProjectPropertiesItem || sender == (object)toolBar.FifthButton)
+            else if (sender == (object)menu.SaveProjectAsItem || sender == (object)toolBar.FifthButton)
             {
-                SaveProject(((IJobHost)holder.container).GetProjectContext(), ((IJobHost)holder.container).GetProjectSettings(), holder.container);
+                SaveProjectAs(((IJobHost)holder.container).GetProjectContext(), ((IJobHost)holder.container).GetProjectSettings(), holder.container);
             }
             else if (sender == (object)menu.RecentProjectItem1)
             {
@@ -106,13 +106,13 @@ namespace Crawler
             {
                 this.OpenRecentProject(3);
             }
-            else if (sender == (object)menu.FileMenuItem12)
+            else if (sender == (object)menu.ExitItem)
             {
                 CloseApplication(holder.container);
             }
         }
 
-        public void OpenHelpPage()
+        public void OpenNewWindow()
         {
             Process.Start(DownloadManager.GetExecutablePath(570, 639));
         }
@@ -144,7 +144,7 @@ namespace Crawler
                 DialogResult dr = this.PromptSaveChanges();
                 if (dr == DialogResult.Yes)
                 {
-                    if (!this.CanCloseProject()) return false;
+                    if (!this.SaveProject()) return false;
                 }
                 else if (dr == DialogResult.Cancel)
                 {
@@ -171,7 +171,7 @@ namespace Crawler
             DialogResult dr = this.PromptSaveChanges();
             if (dr == DialogResult.Yes)
             {
-                if (!this.CanCloseProject()) return;
+                if (!this.SaveProject()) return;
             }
             else if (dr == DialogResult.Cancel)
             {
@@ -194,7 +194,7 @@ namespace Crawler
                 DialogResult dr = this.PromptSaveChanges();
                 if (dr == DialogResult.Yes)
                 {
-                    if (!this.CanCloseProject()) return false;
+                    if (!this.SaveProject()) return false;
                 }
                 else if (dr == DialogResult.Cancel)
                 {
@@ -217,7 +217,7 @@ namespace Crawler
             DialogResult dr = this.PromptSaveChanges();
             if (dr == DialogResult.Yes)
             {
-                if (!this.CanCloseProject()) return;
+                if (!this.SaveProject()) return;
             }
             else if (dr == DialogResult.Cancel)
             {
@@ -456,7 +456,7 @@ namespace Crawler
             return true;
         }
 
-        public void ExitWithConfirmation()
+        public void StartNewProject()
         {
             if (this.TryCloseProject(true))
             {
@@ -464,7 +464,7 @@ namespace Crawler
             }
         }
 
-        public static bool SaveProject(ProjectContext project, CrawlController controller, IMainView view)
+        public static bool SaveProjectAs(ProjectContext project, CrawlController controller, IMainView view)
         {
             return view.TryOpenProject(project, controller, view);
         }
@@ -691,14 +691,14 @@ namespace Crawler
             return true;
         }
 
-        public bool CanCloseProject()
+        public bool SaveProject()
         {
             return holder.container.IsDirty();
         }
 
         /// <summary>
         /// A project with no path yet, or whose extension matches the decoded string, goes through
-        /// SaveProject. Any other path is written in place.
+        /// SaveProjectAs. Any other path is written in place.
         /// </summary>
         public bool SaveCurrentProject()
         {
@@ -706,7 +706,7 @@ namespace Crawler
 
             if (path == null || PreferenceForm.IsEqual(StreamHelper.TrimText(path, 764, 724), SpiderResponse.DecodeString(1548444453, 2), 889, 817))
             {
-                return SaveProject(((IJobHost)holder.container).GetProjectContext(), ((IJobHost)holder.container).GetProjectSettings(), holder.container);
+                return SaveProjectAs(((IJobHost)holder.container).GetProjectContext(), ((IJobHost)holder.container).GetProjectSettings(), holder.container);
             }
 
             return SaveProjectToFile(path, ((IJobHost)holder.container).GetProjectContext(), ((IJobHost)holder.container).GetProjectSettings(), holder.container);
@@ -730,7 +730,7 @@ namespace Crawler
                 DialogResult dr = ShowSaveChangesPrompt(view);
                 if (dr == DialogResult.Yes)
                 {
-                    if (!view.GetOptions().GetFileMenuPresenter().CanCloseProject()) return false;
+                    if (!view.GetOptions().GetFileMenuPresenter().SaveProject()) return false;
                 }
                 else if (dr == DialogResult.Cancel)
                 {

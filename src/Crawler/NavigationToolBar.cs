@@ -357,21 +357,21 @@ namespace Crawler
 		public void UpdateButtonStates(ProjectContext context, CrawlController crawlController, DownloadManager downloadManager)
 		{
 			AppMainMenu menu = this.Controller.GetOptions();
-			this.ThirdButton.Enabled = menu.SaveProjectAsItem.Enabled;
-			FourthButton.Enabled = menu.CloseProjectItem.Enabled;
-			this.FifthButton.Enabled = menu.ProjectPropertiesItem.Enabled;
+			this.ThirdButton.Enabled = menu.CloseProjectItem.Enabled;
+			FourthButton.Enabled = menu.SaveProjectItem.Enabled;
+			this.FifthButton.Enabled = menu.SaveProjectAsItem.Enabled;
 			// When the project actions menu is off, every action button is disabled whatever its
 			// own menu item says. Buttons thirteen to fifteen have no menu item of their own and
 			// follow this flag alone.
-			if (menu.ToolsMenu.Enabled)
+			if (menu.ProjectMenu.Enabled)
 			{
-				SixthButton.Enabled = menu.ToolsMenuItem1.Enabled;
-				SeventhButton.Enabled = menu.ToolsMenuItem2.Enabled;
-				EighthButton.Enabled = menu.ToolsMenuItem3.Enabled;
-				NinthButton.Enabled = menu.ToolsMenuItem5.Enabled;
-				this.TenthButton.Enabled = menu.ToolsMenuItem6.Enabled;
-				this.EleventhButton.Enabled = menu.ToolsMenuItem8.Enabled;
-				this.TwelfthButton.Enabled = menu.ToolsMenuItem9.Enabled;
+				SixthButton.Enabled = menu.RunItem.Enabled;
+				SeventhButton.Enabled = menu.PauseItem.Enabled;
+				EighthButton.Enabled = menu.StopItem.Enabled;
+				NinthButton.Enabled = menu.RestartItem.Enabled;
+				this.TenthButton.Enabled = menu.RestartAllItem.Enabled;
+				this.EleventhButton.Enabled = menu.UpdateItem.Enabled;
+				this.TwelfthButton.Enabled = menu.UpdateAllItem.Enabled;
 				this.ThirteenthButton.Enabled = true;
 				this.FourteenthButton.Enabled = true;
 				this.FifteenthButton.Enabled = true;
@@ -405,7 +405,7 @@ namespace Crawler
 			}
 			else if (ToolBarButton == this.SixteenthButton)
 			{
-				this.Controller.GetOptions().GetProjectMenuPresenter().HandleEvent(ToolBarButton, null);
+				this.Controller.GetOptions().GetEditMenuPresenter().HandleEvent(ToolBarButton, null);
 			}
 			else if (ToolBarButton == this.EighteenthButton)
 			{
@@ -413,11 +413,11 @@ namespace Crawler
 			}
 			else if (ToolBarButton == this.SeventeenthButton)
 			{
-				this.Controller.GetOptions().GetViewMenuPresenter().HandleEvent(ToolBarButton, null);
+				this.Controller.GetOptions().GetHelpMenuPresenter().HandleEvent(ToolBarButton, null);
 			}
 			else
 			{
-				this.Controller.GetOptions().GetToolsMenuPresenter().HandleEvent(ToolBarButton, null);
+				this.Controller.GetOptions().GetProjectMenuPresenter().HandleEvent(ToolBarButton, null);
 			}
 			return;
 		}
@@ -496,7 +496,7 @@ namespace Crawler
 			this.EleventhButton.ToolTipText = ProxyServerOptions.DecryptString(600297626, 5);
 			this.TwelfthButton.ToolTipText = StringTable.DecodeString(1548163592, 1);
 			this.controls.button2.Style = ToolBarButtonStyle.Separator;
-			EventHandler menuHandler = new EventHandler(this.Controller.GetOptions().GetToolsMenuPresenter().HandleEvent);
+			EventHandler menuHandler = new EventHandler(this.Controller.GetOptions().GetProjectMenuPresenter().HandleEvent);
 			this.ThirteenthButton.ToolTipText = OptionsForm2.DecodeString(708812167, 2);
 			this.ThirteenthButton.Style = ToolBarButtonStyle.DropDownButton;
 			ContextMenu firstMenu = new ContextMenu();

@@ -37,29 +37,29 @@ namespace Crawler
 
 			// Each menu item opens the options window on its own tab; the first match returns so
 			// only one dialog opens per click.
-			if (sender == (object)menu.ProjectMenuItem1)
+			if (sender == (object)menu.MyFavoritesItem)
 			{
-				this.ShowPrimaryDialog();
+				this.ShowMyFavorites();
 				return;
 			}
-			if (sender == (object)menu.ProjectMenuItem2)
+			if (sender == (object)menu.ProxyServerItem)
 			{
-				this.ShowSecondaryDialog();
+				this.ShowProxyServer();
 				return;
 			}
-			if (sender == (object)menu.ProjectMenuItem3)
+			if (sender == (object)menu.MemoryItem)
 			{
-				this.ShowTertiaryDialog();
+				this.ShowMemory();
 				return;
 			}
 			// The tree model item and this menu item both open the window without selecting a tab.
-			if (sender == (object)menu.ProjectMenuItem5 || sender == (object)this.Controller.GetTreeModel().SixteenthButton)
+			if (sender == (object)menu.OptionsItem || sender == (object)this.Controller.GetTreeModel().SixteenthButton)
 			{
-				this.ShowQuaternaryDialog();
+				this.ShowOptions();
 			}
 		}
 
-		public void ShowPrimaryDialog()
+		public void ShowMyFavorites()
 		{
 			OptionsForm2 form;
 			form = new OptionsForm2(Controller);
@@ -68,7 +68,7 @@ namespace Crawler
 			DownloadPreference.ShowFormDialog(form, Controller, 779, 816);
 		}
 
-		public void ShowSecondaryDialog()
+		public void ShowProxyServer()
 		{
 			OptionsForm2 form;
 			form = new OptionsForm2(Controller);
@@ -76,7 +76,7 @@ namespace Crawler
 			DownloadPreference.ShowFormDialog(form, Controller, 642, 697);
 		}
 
-		public void ShowTertiaryDialog()
+		public void ShowMemory()
 		{
 			OptionsForm2 form;
 			form = new OptionsForm2(Controller);
@@ -84,7 +84,7 @@ namespace Crawler
 			DownloadPreference.ShowFormDialog(form, Controller, 716, 759);
 		}
 
-		public void ShowQuaternaryDialog()
+		public void ShowOptions()
 		{
 			OptionsForm2 form;
 			form = new OptionsForm2(Controller);

@@ -249,7 +249,7 @@ namespace Crawler
 			{
 				// If saving fails the dialog stays open on the last page with DialogResult None,
 				// and nothing is handed to the main window.
-				if (!MainWindow.SaveProject(this.project, null, this.mainView))
+				if (!MainWindow.SaveProjectAs(this.project, null, this.mainView))
 				{
 					LinkTag.SetDialogResult(this, DialogResult.None, 871, 874);
 					return;
@@ -305,7 +305,7 @@ namespace Crawler
 				LinkTag.SetDialogResult(this, DialogResult.None, 654, 643);
 				return;
 			}
-			if (!MainWindow.SaveProject(this.project, null, this.mainView))
+			if (!MainWindow.SaveProjectAs(this.project, null, this.mainView))
 			{
 				return;
 			}

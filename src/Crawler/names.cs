@@ -23,7 +23,7 @@ namespace Crawler
 			{
 				// The two display-mode items are left out here because they route to HidePanels
 				// and ShowPanels, which set the three panel items themselves.
-				if(sender != (object) menu.SettingsSubItem1 && sender != (object) menu.SettingsSubItem2)
+				if(sender != (object) menu.BrowserModeItem && sender != (object) menu.ProjectModeItem)
 				{
 					StreamHelper.SetMenuItemChecked((MenuItem) sender, !MenuItemCheck.IsChecked((MenuItem) sender, 142, 194), 290, 264);
 				}
@@ -42,11 +42,11 @@ namespace Crawler
 			{
 				SetStatusBarVisible(MenuItemCheck.IsChecked(menu.StatusBarItem, 327, 267));
 			}
-			else if(sender == (object) menu.SettingsSubItem1)
+			else if(sender == (object) menu.BrowserModeItem)
 			{
 				this.HidePanels();
 			}
-			else if(sender == (object) menu.SettingsSubItem2)
+			else if(sender == (object) menu.ProjectModeItem)
 			{
 				this.ShowPanels();
 			}

@@ -125,7 +125,7 @@ namespace Crawler.Tests
 		void Command(Func<AppMainMenu, MenuItem> item)
 		{
 			AppMainMenu menu = this.form.GetOptions();
-			menu.GetToolsMenuPresenter().HandleEvent(item(menu), EventArgs.Empty);
+			menu.GetProjectMenuPresenter().HandleEvent(item(menu), EventArgs.Empty);
 		}
 
 		bool WaitFor(Func<bool> condition, int milliseconds = 5000)
@@ -184,7 +184,7 @@ namespace Crawler.Tests
 		{
 			this.BuildSite();
 			this.OpenProject(this.Root);
-			this.Command(m => m.ToolsMenuItem1);
+			this.Command(m => m.RunItem);
 
 			Assert.True(this.WaitFor(() => this.project.currentState == 6), "the project did not complete");
 			Assert.Equal("<html><body>b</body></html>", File.ReadAllText(this.Saved("b.htm")));
@@ -209,7 +209,7 @@ namespace Crawler.Tests
 			this.site.Add("/img/logo.png", "PNGDATA", "image/png");
 			this.site.Add("/files/deep/pack.zip", "ZIPDATA", "application/zip");
 			this.OpenProject(this.Root);
-			this.Command(m => m.ToolsMenuItem1);
+			this.Command(m => m.RunItem);
 
 			Assert.True(this.WaitFor(() => this.project.currentState == 6), "the project did not complete");
 			// The start page is the host folder's one file; its links point at the files' copies.
@@ -239,16 +239,16 @@ namespace Crawler.Tests
 		{
 			this.BuildSlowSite();
 			this.OpenProject(this.Root);
-			this.Command(m => m.ToolsMenuItem1);
+			this.Command(m => m.RunItem);
 			Assert.True(this.WaitFor(() => this.Requests("/slow") == 1 && this.project.pendingDownloadJobQueue.Size() == 0));
 
-			this.Command(m => m.ToolsMenuItem2);
+			this.Command(m => m.PauseItem);
 			Assert.Equal(1, this.project.currentState);
 			Assert.True(Contains(this.project.suspendedParsingJobs, this.Root + "slow"));
 			Assert.True(Contains(this.project.suspendedDownloadJobs, this.Root + "late.zip"));
 			Assert.Null(this.form.GetProjectSettings().GetWorker().WorkerThread);
 
-			this.Command(m => m.ToolsMenuItem1);
+			this.Command(m => m.RunItem);
 			Assert.Equal(2, this.project.currentState);
 			Assert.True(this.WaitFor(this.Done), "the resumed run did not finish");
 			Assert.True(this.Requests("/slow") >= 2);
@@ -262,15 +262,15 @@ namespace Crawler.Tests
 		{
 			this.BuildSlowSite();
 			this.OpenProject(this.Root);
-			this.Command(m => m.ToolsMenuItem1);
+			this.Command(m => m.RunItem);
 			Assert.True(this.WaitFor(() => this.Requests("/slow") == 1));
 
-			this.Command(m => m.ToolsMenuItem3);
+			this.Command(m => m.StopItem);
 			Assert.Equal(3, this.project.currentState);
 			Assert.Null(this.form.GetProjectSettings().GetWorker());
 			Assert.False(this.form.IsRunning());
 
-			this.Command(m => m.ToolsMenuItem1);
+			this.Command(m => m.RunItem);
 			Assert.Equal(4, this.project.currentState);
 			Assert.True(this.WaitFor(this.Done), "the restarted run did not finish");
 			Assert.True(Contains(this.project.completedParsingJobs, this.Root + "slow"));
@@ -283,10 +283,10 @@ namespace Crawler.Tests
 		{
 			this.BuildSite();
 			this.OpenProject(this.Root);
-			this.Command(m => m.ToolsMenuItem1);
+			this.Command(m => m.RunItem);
 			Assert.True(this.WaitFor(this.Done));
 
-			this.Command(m => m.ToolsMenuItem6);
+			this.Command(m => m.RestartAllItem);
 			Assert.Equal(5, this.project.currentState);
 			Assert.True(this.WaitFor(() => this.Done() && this.Requests("/b") == 4), "the second run did not fetch the pages again");
 			Assert.Equal(2, this.Requests("/img.png"));
@@ -303,11 +303,11 @@ namespace Crawler.Tests
 			this.site.Add("/slow", this.Links("c"), Html).Delay = 400;
 			this.site.Add("/c", "<html><body>c</body></html>", Html);
 			this.OpenProject(this.Root);
-			this.Command(m => m.ToolsMenuItem1);
+			this.Command(m => m.RunItem);
 			Assert.True(this.WaitFor(() => this.Requests("/slow") == 1));
 
 			this.project.downloadConstrains.ClearFileTypes();
-			this.Command(m => state == 7 ? m.ToolsMenuItem8 : m.ToolsMenuItem9);
+			this.Command(m => state == 7 ? m.UpdateItem : m.UpdateAllItem);
 			Assert.Equal(state, this.project.currentState);
 			Assert.True(this.WaitFor(this.Done));
 			Assert.True(Contains(this.project.completedParsingJobs, this.Root + "c"));
@@ -325,7 +325,7 @@ namespace Crawler.Tests
 			this.form.GetRuleSet()((short)1, links, this.project.pendingDownloadJobQueue, holder);
 			Assert.Equal(3, this.project.pendingDownloadJobQueue.Size());
 
-			this.Command(m => m.ToolsMenuItem1);
+			this.Command(m => m.RunItem);
 			Assert.True(this.WaitFor(() => this.project.currentState == 6), "the download did not complete");
 			// The default save method puts every file straight into the save folder.
 			Assert.Equal("ZIPDATA", File.ReadAllText(Path.Combine(this.dir, "f.zip")));
@@ -342,7 +342,7 @@ namespace Crawler.Tests
 			this.site.Add("/slow", "<html><body>slow</body></html>", Html).Delay = 15000;
 			this.form.GetAppContext().memoryOptions.freeDiskSpaceLimitBytes = 99999999UL * 1048576;
 			this.OpenProject(this.Root);
-			this.Command(m => m.ToolsMenuItem1);
+			this.Command(m => m.RunItem);
 
 			// The free-space timer runs every ten seconds.
 			Assert.True(this.WaitFor(() => this.project.currentState == 1, 14000), "the project was not paused");
@@ -393,7 +393,7 @@ namespace Crawler.Tests
 			this.site.Add("/two", this.Links("three"), Html);
 			this.OpenProject(this.Root);
 			this.project.parsingConstrains.depth = 1;
-			this.Command(m => m.ToolsMenuItem1);
+			this.Command(m => m.RunItem);
 
 			Assert.True(this.WaitFor(this.Done));
 			Assert.Equal(1, this.Requests("/one"));
@@ -418,7 +418,7 @@ namespace Crawler.Tests
 				this.project.suspendedDownloadJobs.Add(job);
 			}
 
-			this.Command(m => m.ToolsMenuItem1);
+			this.Command(m => m.RunItem);
 			Assert.True(this.WaitFor(this.Done));
 			Assert.Equal("ZIPDATA", File.ReadAllText(Path.Combine(this.dir, "part.zip")));
 			Assert.Equal("ZIPDATA", File.ReadAllText(Path.Combine(this.dir, "whole.zip")));
@@ -459,7 +459,7 @@ namespace Crawler.Tests
 			string start = "http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port + "/";
 			probe.Stop();
 			this.OpenProject(start);
-			this.Command(m => m.ToolsMenuItem1);
+			this.Command(m => m.RunItem);
 
 			Assert.True(this.WaitFor(this.Done, 8000));
 			Assert.Equal(1, this.project.failedParsingJobs.Size());

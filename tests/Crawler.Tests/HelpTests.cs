@@ -35,7 +35,7 @@ namespace Crawler.Tests
 				AppMainMenu menu = form.GetOptions();
 				LauncherForm about = StartTests.CloseDialog<LauncherForm>(delegate
 				{
-					menu.GetViewMenuPresenter().HandleEvent(menu.HelpMenuItem5, EventArgs.Empty);
+					menu.GetHelpMenuPresenter().HandleEvent(menu.AboutItem, EventArgs.Empty);
 				});
 				Assert.NotNull(about);
 				Assert.NotNull(FindStartingWith(about, LoginForm.DecodeString(1304428142, 0)));

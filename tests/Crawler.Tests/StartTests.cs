@@ -102,7 +102,7 @@ namespace Crawler.Tests
 			Assert.Equal(path, opened.saveFilePath);
 			Assert.Equal(-1, opened.currentState);
 			Assert.NotNull(shown.Menu);
-			Assert.True(shown.GetOptions().SaveProjectAsItem.Enabled);
+			Assert.True(shown.GetOptions().CloseProjectItem.Enabled);
 		}
 
 		[Fact]
@@ -130,7 +130,7 @@ namespace Crawler.Tests
 					form.Location = new System.Drawing.Point(form.Location.X + 37, form.Location.Y + 23);
 					placed = form.Location;
 					AppMainMenu menu = form.GetOptions();
-					menu.GetFileMenuPresenter().HandleEvent(menu.FileMenuItem12, EventArgs.Empty);
+					menu.GetFileMenuPresenter().HandleEvent(menu.ExitItem, EventArgs.Empty);
 					closed = true;
 				}
 				finally
@@ -180,7 +180,7 @@ namespace Crawler.Tests
 				form.ProcessProject(project, null, null);
 				Assert.Same(project, form.GetProjectContext());
 				Assert.Equal(HelperMethods.StringResources.ResourceKey03, form.GetStatusBar().Text);
-				Assert.True(form.GetOptions().SaveProjectAsItem.Enabled);
+				Assert.True(form.GetOptions().CloseProjectItem.Enabled);
 
 				project.currentState = 3;
 				form.ProcessProject(project, null, null);
@@ -188,7 +188,7 @@ namespace Crawler.Tests
 
 				form.ProcessProject(null, null, null);
 				Assert.Null(form.GetProjectContext());
-				Assert.False(form.GetOptions().SaveProjectAsItem.Enabled);
+				Assert.False(form.GetOptions().CloseProjectItem.Enabled);
 				Assert.Empty(form.GetTreeView().Nodes);
 			}
 			finally
@@ -240,7 +240,7 @@ namespace Crawler.Tests
 				MessageDialog notice = CloseDialog<MessageDialog>(delegate { result = form.IsDirty(); });
 				Assert.True(result);
 				Assert.NotNull(notice);
-				Assert.NotNull(FindText(notice, HelperMethods.StringResources.Lookup(form.GetOptions().CloseProjectItem.Text)));
+				Assert.NotNull(FindText(notice, HelperMethods.StringResources.Lookup(form.GetOptions().SaveProjectItem.Text)));
 			}
 			finally
 			{
@@ -256,17 +256,17 @@ namespace Crawler.Tests
 			{
 				form.Show();
 				AppMainMenu menu = form.GetOptions();
-				MainMenuHandler view = menu.GetHelpMenuPresenter();
+				MainMenuHandler view = menu.GetViewMenuPresenter();
 				bool shown = form.GetAppContext().viewOptions.toolbarVisible;
 				view.HandleEvent(menu.ToolbarItem, EventArgs.Empty);
 				Assert.Equal(!shown, menu.ToolbarItem.Checked);
 				Assert.Equal(!shown, form.GetTreeModel().Visible);
 				Assert.Equal(!shown, form.GetAppContext().viewOptions.toolbarVisible);
 
-				view.HandleEvent(menu.SettingsSubItem1, EventArgs.Empty);
+				view.HandleEvent(menu.BrowserModeItem, EventArgs.Empty);
 				Assert.False(form.GetStatusBar().Visible);
 				Assert.False(menu.LinkStructureTreeItem.Checked);
-				view.HandleEvent(menu.SettingsSubItem2, EventArgs.Empty);
+				view.HandleEvent(menu.ProjectModeItem, EventArgs.Empty);
 				Assert.True(form.GetStatusBar().Visible);
 				Assert.True(form.GetTreeModel().Visible);
 				Assert.True(form.GetAppContext().viewOptions.linkStructureTreeVisible);

@@ -93,7 +93,7 @@ namespace Crawler.Tests
 
 		ProjectSettingsDialog NewWizard()
 		{
-			// As MainWindow.ExitWithConfirmation creates it.
+			// As MainWindow.StartNewProject creates it.
 			return new ProjectSettingsDialog(form);
 		}
 
@@ -120,7 +120,7 @@ namespace Crawler.Tests
 					Get<Button>(still, "cancelButton").PerformClick();
 				});
 			});
-			new MainWindow(form).ExitWithConfirmation();
+			new MainWindow(form).StartNewProject();
 			Assert.Equal(1, pageAfterNext);
 			Assert.Null(form.GetProjectContext());
 		}
@@ -320,7 +320,7 @@ namespace Crawler.Tests
 			project.preferences.savePreference.saveDirectory = saveDir;
 			project.mainJobAdapter.AddJob(new Job2((short)0, "http://127.0.0.1:1/", null, null));
 
-			// As DownloadController.ShowProgressDialog creates it.
+			// As DownloadController.ShowProperties creates it.
 			ProjectSettingsDialog properties = new ProjectSettingsDialog(project, form);
 			Get<ComboBox>(Get<IViewHost[]>(properties, "pages")[1], "comboBoxExplorationDepth").Text = "5";
 			Answer(DialogResult.No);

@@ -242,7 +242,7 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
                 memoryManagementObject.Get();
                 if ((ulong)memoryManagementObject.Properties["FreeSpace"].Value < memoryOptions.freeDiskSpaceLimitBytes)
                 {
-                    Crawler.DownloadController.BeginDownload(mainApplication);
+                    Crawler.DownloadController.PauseProject(mainApplication);
                     MessageBox.Show (mainApplication, MSG_PROJECT_PAUSED_FOR_FREE_MEMORY_LIMIT,
                                      mainApplication.GetProjectName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
@@ -258,7 +258,7 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
             
             mainApplication.ShowStatus("Autosaving project, please wait...");
             
-            mainApplication.GetOptions().GetFileMenuPresenter().CanCloseProject();
+            mainApplication.GetOptions().GetFileMenuPresenter().SaveProject();
             
             mainApplication.ShowStatus (Velrinia.Application.WebSpiderFamily.UserInterface.Model.Messages.ProjectStatus.getAutoSavedStatus (projectContext.GetElapsedTime().ToString()));
              
@@ -430,14 +430,14 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
                 
                 if (mainApplication.GetAppContext().generalOptions.autoExitProgramOnCompletion)
                 {
-                    mainApplication.GetOptions().GetFileMenuPresenter().CanCloseProject();
+                    mainApplication.GetOptions().GetFileMenuPresenter().SaveProject();
                     MainWindow.CloseApplication (mainApplication);
                     displayTheMessageBox = false;
                 }
                         
                 if (mainApplication.GetAppContext().generalOptions.autoShutdownSystemOnCompletion)
                 {
-                    mainApplication.GetOptions().GetFileMenuPresenter().CanCloseProject();
+                    mainApplication.GetOptions().GetFileMenuPresenter().SaveProject();
                     TurnOffComputer.shutdown (false);
                     displayTheMessageBox = false;
                 }

@@ -12,21 +12,21 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Model
 		[StructLayout(LayoutKind.Auto)]
 		public struct MainMenuItems
 		{
-			public MenuItem ExportMenuItem;
-			public MenuItem FileMenu;
-			public MenuItem EditMenu;
-			public MenuItem ViewMenu;
-			public MenuItem ToolsMenu;
-			public MenuItem HelpMenu;
-			public MenuItem OpenMenuItem;
-			public MenuItem SaveMenuItem;
-			public MenuItem ExitMenuItem;
-			public MenuItem CopyMenuItem;
-			public MenuItem PasteMenuItem;
-			public MenuItem SettingsMenuItem;
-			public MenuItem AboutMenuItem;
-			public MenuItem RefreshMenuItem;
-			public MenuItem ClearMenuItem;
+			public MenuItem FileSeparator1;
+			public MenuItem FileSeparator2;
+			public MenuItem FileSeparator3;
+			public MenuItem EditSeparator;
+			public MenuItem ProjectSeparator1;
+			public MenuItem ProjectSeparator2;
+			public MenuItem ProjectSeparator3;
+			public MenuItem PageQueuedMenu;
+			public MenuItem DownloadQueuedMenu;
+			public MenuItem ProjectSeparator4;
+			public MenuItem ViewSeparator1;
+			public MenuItem DisplayMenu;
+			public MenuItem ViewSeparator2;
+			public MenuItem HelpSeparator1;
+			public MenuItem HelpSeparator2;
 		}
 	}
 }

@@ -220,9 +220,9 @@ namespace Crawler
         /// </summary>
 		protected void UpdateMenuState()
 		{
-			// When HasErrors returns false, the Project menu and the project items are disabled and
+			// When HasProject returns false, the Project menu and the project items are disabled and
 			// the job state checks below are skipped.
-			if (!this.controller.HasErrors())
+			if (!this.controller.HasProject())
 			{
 				BrowserView.SetMenuItemEnabled(this.ProjectMenu, false, 42, 4);
 				BrowserView.SetMenuItemEnabled(this.CloseProjectItem, false, 395, 421);
@@ -697,7 +697,7 @@ namespace Crawler
 			this.WebSiteItem.Index = 2;
 			// The project name is read once at construction, so this text does not follow later
 			// changes to the name.
-			this.WebSiteItem.Text = this.controller.GetProjectName() + StringTable.DecodeString(1548161467, 8);
+			this.WebSiteItem.Text = this.controller.GetApplicationName() + StringTable.DecodeString(1548161467, 8);
 			this.sharedItems.HelpSeparator2.Index = 3;
 			this.sharedItems.HelpSeparator2.Text = StringTable.DecodeString(1548161424, 7);
 			this.AboutItem.Index = 4;

@@ -18,14 +18,14 @@ namespace Crawler
             holder.container = view;
             // The view is stored in the holder first because every later handler reaches the view
             // only through holder.container.
-            HelpUrl = CollectionHelpers.Concat(view.GetLastError(), OptionsForm2.DecodeSecondString(338548528, 7), 542, 518);
-            this.WebSiteUrl = CollectionHelpers.Concat(ProxyServerOptions.DecryptString(600301363, 0), view.GetProjectPath(), 220, 196);
-            this.LogFilePath = MainPresenter.StatusWorker.LookupText(61050043, 3) + view.GetProjectPath();
+            HelpUrl = CollectionHelpers.Concat(view.GetApplicationDirectory(), OptionsForm2.DecodeSecondString(338548528, 7), 542, 518);
+            this.WebSiteUrl = CollectionHelpers.Concat(ProxyServerOptions.DecryptString(600301363, 0), view.GetApplicationId(), 220, 196);
+            this.LogFilePath = MainPresenter.StatusWorker.LookupText(61050043, 3) + view.GetApplicationId();
         }
 
         public void HandleEvent(object sender, EventArgs e)
         {
-            AppMainMenu menu = holder.container.GetOptions();
+            AppMainMenu menu = holder.container.GetMenuBar();
             // Senders are matched by reference against the current menu items. A sender that
             // matches none of them is ignored.
             if (sender == menu.HelpItem)
@@ -44,7 +44,7 @@ namespace Crawler
             {
                 TellAFriend(null);
             }
-            else if (sender == holder.container.GetTreeModel().SeventeenthButton)
+            else if (sender == holder.container.GetToolBar().SeventeenthButton)
             {
                 TellAFriend(null);
             }
@@ -78,7 +78,7 @@ namespace Crawler
         {
             // The dialog gets the current project path, the status text and whether a project is
             // open, all read at the moment of the click.
-            SystemHelpers.ShowFormDialog(new LauncherForm(holder.container.GetProjectPath(), holder.container.GetStatusText(), holder.container.IsProjectOpen(), false), holder.container, 601, 585);
+            SystemHelpers.ShowFormDialog(new LauncherForm(holder.container.GetApplicationId(), holder.container.GetProductVersion(), holder.container.IsProjectOpen(), false), holder.container, 601, 585);
         }
 
         public void TellAFriend(BrowserView view)

@@ -24,7 +24,7 @@ namespace Crawler
 			controls.Settings = settings;
 			controls.Tag = tag;
 			
-			StartupUrl = CollectionHelpers.Concat(settings.GetLastError(), DownloadManager.DecryptString(806472824, 8), 107, 115);
+			StartupUrl = CollectionHelpers.Concat(settings.GetApplicationDirectory(), DownloadManager.DecryptString(806472824, 8), 107, 115);
 			
 			InitializeComponent();
 			
@@ -98,7 +98,7 @@ namespace Crawler
 		
 		public void ApplyPreferences()
 		{
-			if (controls.Settings.HasErrors())
+			if (controls.Settings.HasProject())
 			{
 				Navigate(((IJobHost)controls.Settings).GetProjectContext().GetPreferences().savePreference.GetSaveDirectory());
 			}
@@ -455,7 +455,7 @@ namespace Crawler
 			}
 			else
 			{
-				BrowserView view = controls.Settings.CreateCrawler(SpiderResponse.DecodeString(1548447065, 4), SpiderResponse.DecodeString(1548444452, 3));
+				BrowserView view = controls.Settings.OpenBrowserWindow(SpiderResponse.DecodeString(1548447065, 4), SpiderResponse.DecodeString(1548444452, 3));
 				disp = view.controls.Browser.Application;
 			}
 		}
@@ -518,12 +518,12 @@ namespace Crawler
 			}
 			else if (url.Equals(StringTable.DecodeString(1548164093, 8)))
 			{
-				controls.Settings.GetOptions().GetFileMenuPresenter().StartNewProject();
+				controls.Settings.GetMenuBar().GetFileMenuPresenter().StartNewProject();
 				cancel = true;
 			}
 			else if (url.Equals(StringTable.DecodeString(1548164066, 4)))
 			{
-				controls.Settings.GetOptions().GetFileMenuPresenter().ShowOpenProjectDialog();
+				controls.Settings.GetMenuBar().GetFileMenuPresenter().ShowOpenProjectDialog();
 				cancel = true;
 			}
 			else if (url.Equals(StringTable.DecodeString(1548164073, 1)))
@@ -533,32 +533,32 @@ namespace Crawler
 			}
 			else if (url.Equals(StartupController.DecodeString(527353874, 8)))
 			{
-				controls.Settings.GetOptions().GetViewMenuPresenter().HidePanels();
+				controls.Settings.GetMenuBar().GetViewMenuPresenter().HidePanels();
 				cancel = true;
 			}
 			else if (url.Equals(StartupController.DecodeString(527353869, 6)))
 			{
-				controls.Settings.GetOptions().GetViewMenuPresenter().ShowPanels();
+				controls.Settings.GetMenuBar().GetViewMenuPresenter().ShowPanels();
 				cancel = true;
 			}
 			else if (url.Equals(StartupController.DecodeString(527354105, 5)))
 			{
-				controls.Settings.GetOptions().GetHelpMenuPresenter().OpenHelp();
+				controls.Settings.GetMenuBar().GetHelpMenuPresenter().OpenHelp();
 				cancel = true;
 			}
 			else if (url.Equals(StartupController.DecodeString(527354094, 4)))
 			{
-				LauncherForm.QueueJob(this, controls.Settings.GetProjectPath(), controls.Settings.GetStatusText(), controls.Settings.IsProjectOpen());
+				LauncherForm.QueueJob(this, controls.Settings.GetApplicationId(), controls.Settings.GetProductVersion(), controls.Settings.IsProjectOpen());
 				cancel = true;
 			}
 			else if (url.Equals(SpiderResponse.DecodeString(1548447163, 3)))
 			{
-				controls.Settings.GetOptions().GetHelpMenuPresenter().TellAFriend(this);
+				controls.Settings.GetMenuBar().GetHelpMenuPresenter().TellAFriend(this);
 				cancel = true;
 			}
 			else if (url.Equals(StringTable.DecodeString(1548163995, 1)))
 			{
-				controls.Settings.GetOptions().GetToolBarPresenter().ShowSettingsDialog();
+				controls.Settings.GetMenuBar().GetToolBarPresenter().ShowSettingsDialog();
 				cancel = true;
 			}
 			else
@@ -570,7 +570,7 @@ namespace Crawler
 		
 		public void TitleChange(string text)
 		{
-			controls.Settings.ReportError(controls.Tag, text);
+			controls.Settings.SetBrowserTitle(controls.Tag, text);
 		}		
 
 		public void WindowSetTop(int top) {}

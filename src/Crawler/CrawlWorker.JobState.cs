@@ -137,7 +137,7 @@ namespace Crawler
                     // No job could be processed: mark paused and poll once a second until
                     // downloads become active or the worker is aborted.
                     SetPaused(true);
-					while(!IsAborted && !Dispatcher.GetWorkerQueue().HasActiveJobs())
+					while(!IsAborted && !Dispatcher.GetDownloadManager().HasActiveJobs())
 					{
 						Thread.Sleep(1000);
 					}
@@ -150,7 +150,7 @@ namespace Crawler
 					lock(Project.mainJobAdapter)
 					{
 						SetPaused(false);
-						Dispatcher.GetWorkerQueue().SetAllPaused(false);
+						Dispatcher.GetDownloadManager().SetAllPaused(false);
 						JobType aparsingJob=Project.GetNextJob();
 						if(aparsingJob!=null)
 						{
@@ -163,7 +163,7 @@ namespace Crawler
 							SetPaused(true);
 							this.state.IsRunning=true;
                             Host.UpdateParsingStatus();
-							Dispatcher.GetWorkerQueue().StartDownloads();
+							Dispatcher.GetDownloadManager().StartDownloads();
 						}
 					}
 				}

@@ -113,8 +113,8 @@ namespace Crawler
 
 			this.Host = controller;
 			this.Dispatcher = jobHost;
-			this.Callback = jobHost.GetRuleSet();
-			this.StatusCallbackField = jobHost.GetFilterList();
+			this.Callback = jobHost.GetAddLinkJobsHandler();
+			this.StatusCallbackField = jobHost.GetAddRootJobHandler();
 
 			// ResetState must run before LoadProject, because LoadProject calls Initialize on
 			// LinkParser, which ResetState creates when it is null.

@@ -29,8 +29,8 @@ namespace Crawler
         /// </summary>
         public void HandleEvent(object sender, EventArgs e)
         {
-            AppMainMenu menu = host.GetOptions();
-            NavigationToolBar toolBar = host.GetTreeModel();
+            AppMainMenu menu = host.GetMenuBar();
+            NavigationToolBar toolBar = host.GetToolBar();
             // The menu and toolbar are fetched again on every event, so identity checks compare
             // against the controls the host exposes now.
             if (sender == menu.RunItem || sender == toolBar.SixthButton)
@@ -133,7 +133,7 @@ namespace Crawler
                 return;
             }
 
-            ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetProjectSettings(), ((IJobHost)mainView).GetWorkerQueue());
+            ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetCrawlController(), ((IJobHost)mainView).GetDownloadManager());
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace Crawler
             if (((IJobHost)mainView).GetProjectContext() != null)
             {
                 ((IJobHost)mainView).GetProjectContext().currentState = 1;
-                ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetProjectSettings(), ((IJobHost)mainView).GetWorkerQueue());
+                ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetCrawlController(), ((IJobHost)mainView).GetDownloadManager());
             }
         }
 
@@ -156,7 +156,7 @@ namespace Crawler
             if (((IJobHost)mainView).GetProjectContext() != null)
             {
                 ((IJobHost)mainView).GetProjectContext().currentState = 3;
-                ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetProjectSettings(), ((IJobHost)mainView).GetWorkerQueue());
+                ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetCrawlController(), ((IJobHost)mainView).GetDownloadManager());
             }
         }
 
@@ -165,7 +165,7 @@ namespace Crawler
             if (((IJobHost)mainView).GetProjectContext() != null)
             {
                 ((IJobHost)mainView).GetProjectContext().currentState = 4;
-                ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetProjectSettings(), ((IJobHost)mainView).GetWorkerQueue());
+                ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetCrawlController(), ((IJobHost)mainView).GetDownloadManager());
             }
         }
 
@@ -174,7 +174,7 @@ namespace Crawler
             if (((IJobHost)mainView).GetProjectContext() != null)
             {
                 ((IJobHost)mainView).GetProjectContext().currentState = 5;
-                ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetProjectSettings(), ((IJobHost)mainView).GetWorkerQueue());
+                ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetCrawlController(), ((IJobHost)mainView).GetDownloadManager());
             }
         }
 
@@ -183,7 +183,7 @@ namespace Crawler
             if (((IJobHost)mainView).GetProjectContext() != null)
             {
                 ((IJobHost)mainView).GetProjectContext().currentState = 7;
-                ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetProjectSettings(), ((IJobHost)mainView).GetWorkerQueue());
+                ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetCrawlController(), ((IJobHost)mainView).GetDownloadManager());
             }
         }
 
@@ -192,7 +192,7 @@ namespace Crawler
             if (((IJobHost)mainView).GetProjectContext() != null)
             {
                 ((IJobHost)mainView).GetProjectContext().currentState = 8;
-                ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetProjectSettings(), ((IJobHost)mainView).GetWorkerQueue());
+                ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetCrawlController(), ((IJobHost)mainView).GetDownloadManager());
             }
         }
 

@@ -599,7 +599,7 @@ namespace Crawler
 		{
 			if (this.CurrentJob == null)
 			{
-				if (!this.Host.GetProjectSettings().IsWorkerRunning())
+				if (!this.Host.GetCrawlController().IsWorkerRunning())
 				{
 					try
 					{

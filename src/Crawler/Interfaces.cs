@@ -107,30 +107,30 @@ namespace Crawler
 	/// </summary>
 	public interface IMainView : IJobHost, System.ComponentModel.ISynchronizeInvoke, IProjectProcessor, System.Windows.Forms.IWin32Window
 	{
-		string GetProjectName();
+		string GetApplicationName();
 
-		string GetProjectPath();
+		string GetApplicationId();
 
-		string GetStatusText();
+		string GetProductVersion();
 
-		string GetVersionText();
+		string GetProjectFileExtension();
 
 		bool IsProjectOpen();
 
 		bool IsRunning();
 
-		bool IsDirty();
+		bool SaveProject();
 
 
 		/// <summary>
 		/// The project context, controller and view are passed in together, and the bool tells
 		/// whether opening succeeded.
 		/// </summary>
-		bool TryOpenProject(Velrinia.WebSpider.ProjectContext projectContext, CrawlController crawlController, IMainView mainView);
+		bool SaveProjectAs(Velrinia.WebSpider.ProjectContext projectContext, CrawlController crawlController, IMainView mainView);
 
-		bool CanExecute(JobListForm jobList);
+		bool CopyUrl(JobListForm jobList);
 
-		bool CanSave(JobListForm jobList);
+		bool DeleteAllJobs(JobListForm jobList);
 
 		string GetSelectedName();
 
@@ -148,25 +148,25 @@ namespace Crawler
 
 		Velrinia.Application.WebSpiderFamily.UserInterface.Model.ApplicationContext GetAppContext();
 
-		AppMainMenu GetOptions();
+		AppMainMenu GetMenuBar();
 
-		NavigationToolBar GetTreeModel();
+		NavigationToolBar GetToolBar();
 
-		string GetLastError();
+		string GetApplicationDirectory();
 
-		bool HasErrors();
+		bool HasProject();
 
 		void ShowStatus(string text);
 
-		string GetCurrentUrl();
+		string GetStatusBarText();
 
 		System.Windows.Forms.StatusBar GetStatusBar();
 
-		BrowserView GetCrawler();
+		BrowserView GetBrowser();
 
-		void BeginUpdate();
+		void StopProject();
 
-		void EndUpdate();
+		void ShowProjectInfo();
 
 		void ExpandAll();
 
@@ -174,27 +174,27 @@ namespace Crawler
 
 		System.Windows.Forms.TreeView GetTreeView();
 
-		void SetBusy(bool busy);
+		void ShowLinkTree(bool busy);
 
-		int GetJobCount(Velrinia.WebSpider.JobType job);
+		int GetTreeImageIndex(Velrinia.WebSpider.JobType job);
 
 		System.Windows.Forms.ImageList GetImageList();
 
 		void NavigateTo(string url);
 
-		BrowserView CreateCrawler(string url, string title);
+		BrowserView OpenBrowserWindow(string url, string title);
 
 
-		void ReportError(object source, string message);
+		void SetBrowserTitle(object source, string message);
 
-		void AttachContext(Velrinia.Application.WebSpiderFamily.UserInterface.Model.ApplicationContext context);
+		void SaveApplicationContext(Velrinia.Application.WebSpiderFamily.UserInterface.Model.ApplicationContext context);
 
 		void DetachContext(Velrinia.Application.WebSpiderFamily.UserInterface.Model.ApplicationContext context);
 
 		/// <summary>
 		/// Takes two separate flags, so controls can be set differently while a job is running.
 		/// </summary>
-		void SetControlsEnabled(bool enabled, bool running);
+		void SetMinimizeToTray(bool enabled, bool running);
 
 		System.Drawing.Icon GetIcon();
 
@@ -226,34 +226,34 @@ namespace Crawler
 	/// </summary>
 	public interface IJobHost : System.ComponentModel.ISynchronizeInvoke
 	{
-		void StartJob(Velrinia.WebSpider.JobType job);
+		void BrowseJob(Velrinia.WebSpider.JobType job);
 
 		/// <summary>
 		/// The immediately flag lets a caller request the job run now instead of being queued in
 		/// the normal way.
 		/// </summary>
-		void RunJob(Velrinia.WebSpider.JobType job, bool immediately);
+		void UpdateJob(Velrinia.WebSpider.JobType job, bool immediately);
 
-		void StopJob(Velrinia.WebSpider.JobType job);
+		void RetryJob(Velrinia.WebSpider.JobType job);
 
 		Velrinia.WebSpider.ProjectContext GetProjectContext();
 
 
-		CrawlController GetProjectSettings();
+		CrawlController GetCrawlController();
 
-		DownloadManager GetWorkerQueue();
+		DownloadManager GetDownloadManager();
 
 		IAuthenticationProvider GetAuthenticationProvider();
 
 
-		ControlHelpers3.JobTypeCallback GetFilterList();
+		ControlHelpers3.JobTypeCallback GetAddRootJobHandler();
 
-		ControlHelpers3.QueueJobHandler GetRuleSet();
+		ControlHelpers3.QueueJobHandler GetAddLinkJobsHandler();
 
-		ControlHelpers3.JobTypeHandler GetEventSource();
+		ControlHelpers3.JobTypeHandler GetDeleteJobHandler();
 
 
-		ControlHelpers3.JobTypeAction GetLogSink();
+		ControlHelpers3.JobTypeAction GetRefreshJobHandler();
 	}
 	public interface ICredentialInfo
 	{

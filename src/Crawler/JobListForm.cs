@@ -725,7 +725,7 @@ namespace Crawler
 
         protected void OnExecuteClick(object sender, System.EventArgs e)
         {
-            presenter.CanExecute(this);
+            presenter.CopyUrl(this);
         }
 
         public bool CopySelectedUrls()
@@ -756,7 +756,7 @@ namespace Crawler
             System.Windows.Forms.ListView.SelectedListViewItemCollection selected = this.GetCurrentListView().SelectedItems;
             if (selected.Count > 0)
             {
-                ((IJobHost)presenter).StartJob((JobType)selected[0].Tag);
+                ((IJobHost)presenter).BrowseJob((JobType)selected[0].Tag);
             }
         }
 
@@ -778,7 +778,7 @@ namespace Crawler
                 // Only the URL cell is refreshed in place; the other cells keep their old text
                 // until the next refill.
                 this.GetCurrentListView().SelectedItems[0].SubItems[UrlColumnIndex].Text = job.url;
-                ((ISynchronizeInvoke)presenter).Invoke(((IJobHost)presenter).GetLogSink(), new object[] { job });
+                ((ISynchronizeInvoke)presenter).Invoke(((IJobHost)presenter).GetRefreshJobHandler(), new object[] { job });
                 // Marks the project as modified so that edits made through this dialog count as
                 // unsaved changes.
                 projectContext.isModified = true;
@@ -793,7 +793,7 @@ namespace Crawler
             }
             foreach (ListViewItem item in this.GetCurrentListView().SelectedItems)
             {
-                ((IJobHost)presenter).RunJob((JobType)item.Tag, false);
+                ((IJobHost)presenter).UpdateJob((JobType)item.Tag, false);
             }
             this.RefreshCurrentTab();
         }
@@ -806,7 +806,7 @@ namespace Crawler
             }
             foreach (ListViewItem item in this.GetCurrentListView().SelectedItems)
             {
-                ((IJobHost)presenter).RunJob((JobType)item.Tag, true);
+                ((IJobHost)presenter).UpdateJob((JobType)item.Tag, true);
             }
             this.RefreshCurrentTab();
         }
@@ -819,7 +819,7 @@ namespace Crawler
             }
             foreach (ListViewItem item in this.GetCurrentListView().Items)
             {
-                ((IJobHost)presenter).RunJob((JobType)item.Tag, false);
+                ((IJobHost)presenter).UpdateJob((JobType)item.Tag, false);
             }
             this.RefreshCurrentTab();
         }
@@ -832,7 +832,7 @@ namespace Crawler
             }
             foreach (ListViewItem item in this.GetCurrentListView().Items)
             {
-                ((IJobHost)presenter).RunJob((JobType)item.Tag, true);
+                ((IJobHost)presenter).UpdateJob((JobType)item.Tag, true);
             }
             this.RefreshCurrentTab();
         }
@@ -870,7 +870,7 @@ namespace Crawler
 
         protected void OnSaveClick(object sender, System.EventArgs e)
         {
-            presenter.CanSave(this);
+            presenter.DeleteAllJobs(this);
         }
 
         protected void OnRemoveSelectedClick(object sender, System.EventArgs e)
@@ -897,7 +897,7 @@ namespace Crawler
                 // together with the pending queue of the current view.
                 if (job is Job2)
                 {
-                    ((IJobHost)presenter).StopJob(job);
+                    ((IJobHost)presenter).RetryJob(job);
                 }
                 else
                 {
@@ -1027,7 +1027,7 @@ namespace Crawler
                 if (((IJobHost)presenter).GetProjectContext().HasActiveJobState())
                 {
                     ((IJobHost)presenter).GetProjectContext().currentState = 1;
-                    ((IProjectProcessor)presenter).ProcessProject(((IJobHost)presenter).GetProjectContext(), ((IJobHost)presenter).GetProjectSettings(), ((IJobHost)presenter).GetWorkerQueue());
+                    ((IProjectProcessor)presenter).ProcessProject(((IJobHost)presenter).GetProjectContext(), ((IJobHost)presenter).GetCrawlController(), ((IJobHost)presenter).GetDownloadManager());
                     restarted = true;
                 }
                 foreach (ListViewItem item in items)
@@ -1041,13 +1041,13 @@ namespace Crawler
                     // sent; rows that are stale or have moved are skipped.
                     if (job.treeNode != null && queue == job.queue)
                     {
-                        ((ISynchronizeInvoke)presenter).Invoke(((IJobHost)presenter).GetEventSource(), new object[] { (JobType)item.Tag });
+                        ((ISynchronizeInvoke)presenter).Invoke(((IJobHost)presenter).GetDeleteJobHandler(), new object[] { (JobType)item.Tag });
                     }
                 }
                 if (restarted)
                 {
                     ((IJobHost)presenter).GetProjectContext().currentState = 2;
-                    ((IProjectProcessor)presenter).ProcessProject(((IJobHost)presenter).GetProjectContext(), ((IJobHost)presenter).GetProjectSettings(), ((IJobHost)presenter).GetWorkerQueue());
+                    ((IProjectProcessor)presenter).ProcessProject(((IJobHost)presenter).GetProjectContext(), ((IJobHost)presenter).GetCrawlController(), ((IJobHost)presenter).GetDownloadManager());
                 }
                 this.RefreshCurrentTab();
             }

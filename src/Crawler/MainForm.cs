@@ -105,11 +105,11 @@ namespace Crawler
 			this.contentPanel.Controls.AddRange(new Control[] { this.browserView, this.statisticsSplitter, this.statisticsHost });
 
 			this.trayIcon = new NotifyIcon();
-			this.trayIcon.Text = this.GetProjectName();
+			this.trayIcon.Text = this.GetApplicationName();
 			this.trayIcon.DoubleClick += new EventHandler(this.OnTrayIconDoubleClick);
 
 			this.Controls.AddRange(new Control[] { this.contentPanel, this.treeSplitter, this.linkTree, this.toolBar, this.statusBar });
-			this.Text = this.GetProjectName();
+			this.Text = this.GetApplicationName();
 			this.ClientSize = new Size(900, 640);
 			this.StartPosition = FormStartPosition.WindowsDefaultLocation;
 			this.Resize += new EventHandler(this.OnFormResize);
@@ -130,9 +130,9 @@ namespace Crawler
 				this.WindowState = this.appContext.windowState == FormWindowState.Minimized ? FormWindowState.Normal : this.appContext.windowState;
 			}
 			this.toolBar.Visible = this.appContext.viewOptions.toolbarVisible;
-			this.SetBusy(this.appContext.viewOptions.linkStructureTreeVisible);
+			this.ShowLinkTree(this.appContext.viewOptions.linkStructureTreeVisible);
 			this.statusBar.Visible = this.appContext.viewOptions.statusBarVisible;
-			this.SetControlsEnabled(this.appContext.viewOptions.minimizedToSystemTray, true);
+			this.SetMinimizeToTray(this.appContext.viewOptions.minimizedToSystemTray, true);
 		}
 
 		/// <summary>The file that keeps the application settings between starts.</summary>
@@ -215,22 +215,22 @@ namespace Crawler
 
 		#region IMainView
 
-		public string GetProjectName()
+		public string GetApplicationName()
 		{
 			return AppResources.gv;
 		}
 
-		public string GetProjectPath()
+		public string GetApplicationId()
 		{
 			return AppResources.gy;
 		}
 
-		public string GetStatusText()
+		public string GetProductVersion()
 		{
 			return System.Windows.Forms.Application.ProductVersion;
 		}
 
-		public string GetVersionText()
+		public string GetProjectFileExtension()
 		{
 			return ProjectFileExtension;
 		}
@@ -252,7 +252,7 @@ namespace Crawler
 		/// Save Project. The trial version does not save projects; it says so and lets the
 		/// caller go on.
 		/// </summary>
-		public bool IsDirty()
+		public bool SaveProject()
 		{
 			if (this.IsProjectOpen())
 			{
@@ -265,7 +265,7 @@ namespace Crawler
 		/// <summary>
 		/// Save Project As. Gated like Save Project.
 		/// </summary>
-		public bool TryOpenProject(ProjectContext project, CrawlController controller, IMainView view)
+		public bool SaveProjectAs(ProjectContext project, CrawlController controller, IMainView view)
 		{
 			if (this.IsProjectOpen())
 			{
@@ -278,7 +278,7 @@ namespace Crawler
 		/// <summary>
 		/// Copies the selected job addresses. The trial version copies one address at a time.
 		/// </summary>
-		public bool CanExecute(JobListForm jobList)
+		public bool CopyUrl(JobListForm jobList)
 		{
 			if (this.IsProjectOpen() && jobList.GetSelectedCount() > 1)
 			{
@@ -291,7 +291,7 @@ namespace Crawler
 		/// <summary>
 		/// Deletes every job in the list. Not available in the trial version.
 		/// </summary>
-		public bool CanSave(JobListForm jobList)
+		public bool DeleteAllJobs(JobListForm jobList)
 		{
 			if (this.IsProjectOpen())
 			{
@@ -303,7 +303,7 @@ namespace Crawler
 
 		protected void ShowTrialNotice(IWin32Window owner, string function)
 		{
-			MessageDialog.ShowNotice(owner, SystemIcons.Information, this.GetProjectName(), HelperMethods.StringResources.Lookup(function), null);
+			MessageDialog.ShowNotice(owner, SystemIcons.Information, this.GetApplicationName(), HelperMethods.StringResources.Lookup(function), null);
 		}
 
 		public string GetSelectedName()
@@ -349,12 +349,12 @@ namespace Crawler
 			return this.appContext;
 		}
 
-		public AppMainMenu GetOptions()
+		public AppMainMenu GetMenuBar()
 		{
 			return this.mainMenu;
 		}
 
-		public NavigationToolBar GetTreeModel()
+		public NavigationToolBar GetToolBar()
 		{
 			return this.toolBar;
 		}
@@ -362,7 +362,7 @@ namespace Crawler
 		/// <summary>
 		/// The directory the program was started from.
 		/// </summary>
-		public string GetLastError()
+		public string GetApplicationDirectory()
 		{
 			return System.Windows.Forms.Application.StartupPath;
 		}
@@ -370,7 +370,7 @@ namespace Crawler
 		/// <summary>
 		/// True while a project is loaded.
 		/// </summary>
-		public bool HasErrors()
+		public bool HasProject()
 		{
 			return this.projectContext != null;
 		}
@@ -380,7 +380,7 @@ namespace Crawler
 			this.statusBar.Text = text;
 		}
 
-		public string GetCurrentUrl()
+		public string GetStatusBarText()
 		{
 			return this.statusBar.Text;
 		}
@@ -390,7 +390,7 @@ namespace Crawler
 			return this.statusBar;
 		}
 
-		public BrowserView GetCrawler()
+		public BrowserView GetBrowser()
 		{
 			return this.browserView;
 		}
@@ -398,7 +398,7 @@ namespace Crawler
 		/// <summary>
 		/// Stops the running project.
 		/// </summary>
-		public void BeginUpdate()
+		public void StopProject()
 		{
 			if (this.projectContext != null && this.projectContext.HasActiveJobState())
 			{
@@ -410,7 +410,7 @@ namespace Crawler
 		/// <summary>
 		/// Shows the loaded project's statistics.
 		/// </summary>
-		public void EndUpdate()
+		public void ShowProjectInfo()
 		{
 			if (this.projectContext != null)
 			{
@@ -436,7 +436,7 @@ namespace Crawler
 		/// <summary>
 		/// Shows or hides the link-structure tree.
 		/// </summary>
-		public void SetBusy(bool visible)
+		public void ShowLinkTree(bool visible)
 		{
 			this.linkTree.Visible = visible;
 			this.treeSplitter.Visible = visible;
@@ -445,7 +445,7 @@ namespace Crawler
 		/// <summary>
 		/// Tree image of a job: 0 for a starting address, 1 for a page, 2 for a download.
 		/// </summary>
-		public int GetJobCount(JobType job)
+		public int GetTreeImageIndex(JobType job)
 		{
 			if (job.level == 0 && this.projectContext != null && this.projectContext.mainJobAdapter.HasJob(job))
 			{
@@ -467,7 +467,7 @@ namespace Crawler
 		/// <summary>
 		/// Opens a browser window of its own, for pages that ask for a new window.
 		/// </summary>
-		public BrowserView CreateCrawler(string url, string title)
+		public BrowserView OpenBrowserWindow(string url, string title)
 		{
 			Form window = new Form();
 			window.Text = title;
@@ -481,7 +481,7 @@ namespace Crawler
 		/// <summary>
 		/// Puts a page title on the window that shows the page.
 		/// </summary>
-		public void ReportError(object source, string text)
+		public void SetBrowserTitle(object source, string text)
 		{
 			Form window = source as Form;
 			if (window == null)
@@ -495,7 +495,7 @@ namespace Crawler
 		/// Stores the application settings: the whole context in the program's data folder and the
 		/// general options in the registry.
 		/// </summary>
-		public void AttachContext(ApplicationContext context)
+		public void SaveApplicationContext(ApplicationContext context)
 		{
 			SettingsStore.SaveToFile(SettingsFilePath, context, AppResources.gy, ApplicationContext.ApplicationConstants.SettingKey);
 			RegistryKey key = Registry.CurrentUser.CreateSubKey(ApplicationContext.ApplicationConstants.SettingKey);
@@ -528,7 +528,7 @@ namespace Crawler
 		/// <summary>
 		/// Minimize to the system tray when enabled is set.
 		/// </summary>
-		public void SetControlsEnabled(bool enabled, bool running)
+		public void SetMinimizeToTray(bool enabled, bool running)
 		{
 			this.minimizeToTray = enabled;
 			if (!enabled && this.trayIcon.Visible)
@@ -563,7 +563,7 @@ namespace Crawler
 		/// <summary>
 		/// Shows the job's address in the browser pane.
 		/// </summary>
-		public void StartJob(JobType job)
+		public void BrowseJob(JobType job)
 		{
 			this.NavigateTo(job.url);
 		}
@@ -573,7 +573,7 @@ namespace Crawler
 		/// tree, are forgotten by the link history, and the job is queued again. A project that
 		/// has not run yet has no link history to forget them from.
 		/// </summary>
-		public void RunJob(JobType job, bool withBranch)
+		public void UpdateJob(JobType job, bool withBranch)
 		{
 			if (this.projectContext == null)
 			{
@@ -597,7 +597,7 @@ namespace Crawler
 		/// <summary>
 		/// Retry: the job goes back to the pending queue of its kind.
 		/// </summary>
-		public void StopJob(JobType job)
+		public void RetryJob(JobType job)
 		{
 			if (this.projectContext == null)
 			{
@@ -627,12 +627,12 @@ namespace Crawler
 			return this.projectContext;
 		}
 
-		public CrawlController GetProjectSettings()
+		public CrawlController GetCrawlController()
 		{
 			return this.crawlController;
 		}
 
-		public DownloadManager GetWorkerQueue()
+		public DownloadManager GetDownloadManager()
 		{
 			return this.downloadManager;
 		}
@@ -645,7 +645,7 @@ namespace Crawler
 		/// <summary>
 		/// A starting address gets its root node in the tree.
 		/// </summary>
-		public ControlHelpers3.JobTypeCallback GetFilterList()
+		public ControlHelpers3.JobTypeCallback GetAddRootJobHandler()
 		{
 			return new ControlHelpers3.JobTypeCallback(this.AddRootJob);
 		}
@@ -653,17 +653,17 @@ namespace Crawler
 		/// <summary>
 		/// Links found on a page go into their queue as jobs and into the tree below the page.
 		/// </summary>
-		public ControlHelpers3.QueueJobHandler GetRuleSet()
+		public ControlHelpers3.QueueJobHandler GetAddLinkJobsHandler()
 		{
 			return new ControlHelpers3.QueueJobHandler(this.AddLinkJobs);
 		}
 
-		public ControlHelpers3.JobTypeHandler GetEventSource()
+		public ControlHelpers3.JobTypeHandler GetDeleteJobHandler()
 		{
 			return new ControlHelpers3.JobTypeHandler(this.DeleteJob);
 		}
 
-		public ControlHelpers3.JobTypeAction GetLogSink()
+		public ControlHelpers3.JobTypeAction GetRefreshJobHandler()
 		{
 			return new ControlHelpers3.JobTypeAction(this.RefreshJob);
 		}
@@ -692,7 +692,7 @@ namespace Crawler
 			{
 				Job2 job = new Job2(level, link.url, link.description, null);
 				queue.Add(job);
-				int imageIndex = this.GetJobCount(job);
+				int imageIndex = this.GetTreeImageIndex(job);
 				TreeNode node = new TreeNode(job.url, imageIndex, imageIndex);
 				node.Tag = job;
 				job.treeNode = node;

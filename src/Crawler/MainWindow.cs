@@ -36,7 +36,7 @@ namespace Crawler
         {
             this.holder.container = view;
 
-            this.MessageCaption = CollectionHelpers.Concat(ProxyServerOptions.DecryptString(600300675, 5), view.GetProjectName(), 993, 1017);
+            this.MessageCaption = CollectionHelpers.Concat(ProxyServerOptions.DecryptString(600300675, 5), view.GetApplicationName(), 993, 1017);
 
             this.DefaultDirectory = AppResources.GetBaseDirectory() + StartupController.DecodeString(527353594, 6);
         }
@@ -52,19 +52,19 @@ namespace Crawler
             values = new string[6]
             {
                 OptionsForm2.DecodeSecondString(338546928, 8),
-                view.GetProjectName(),
+                view.GetApplicationName(),
                 ProxyServerOptions.DecryptString(600300773, 6),
-                view.GetVersionText(),
+                view.GetProjectFileExtension(),
                 StartupController.DecodeString(527353568, 8),
-                view.GetVersionText()
+                view.GetProjectFileExtension()
             };
             return FileFilter.JoinLines(values, 57, 46);
         }
 
         public void HandleEvent(object sender, EventArgs e)
         {
-            AppMainMenu menu = holder.container.GetOptions();
-            NavigationToolBar toolBar = holder.container.GetTreeModel();
+            AppMainMenu menu = holder.container.GetMenuBar();
+            NavigationToolBar toolBar = holder.container.GetToolBar();
 
             if (sender == (object)menu.NewWindowItem)
             {
@@ -88,7 +88,7 @@ namespace Crawler
             }
             else if (sender == (object)menu.SaveProjectAsItem || sender == (object)toolBar.FifthButton)
             {
-                SaveProjectAs(((IJobHost)holder.container).GetProjectContext(), ((IJobHost)holder.container).GetProjectSettings(), holder.container);
+                SaveProjectAs(((IJobHost)holder.container).GetProjectContext(), ((IJobHost)holder.container).GetCrawlController(), holder.container);
             }
             else if (sender == (object)menu.RecentProjectItem1)
             {
@@ -118,12 +118,12 @@ namespace Crawler
         }
 
         /// <summary>
-        /// "No" means there is nothing to save. The save prompt appears only when HasErrors is true
+        /// "No" means there is nothing to save. The save prompt appears only when HasProject is true
         /// and the current project is marked modified.
         /// </summary>
         public DialogResult PromptSaveChanges()
         {
-            if (!holder.container.HasErrors())
+            if (!holder.container.HasProject())
                 return DialogResult.No;
 
             if (((IJobHost)holder.container).GetProjectContext().isModified)
@@ -155,7 +155,7 @@ namespace Crawler
             holder.container.ShowStatus(HelperMethods.StringResources.ResourceKey12);
             ((IProjectProcessor)holder.container).ProcessProject(null, null, null);
 
-            holder.container.GetCrawler().NavigateHome();
+            holder.container.GetBrowser().NavigateHome();
             Job.CollectGarbage(658, 764);
 
             GC.WaitForPendingFinalizers();
@@ -179,7 +179,7 @@ namespace Crawler
             }
 
             string path = holder.container.GetAppContext().GetRecentProject(index);
-            holder.container.BeginUpdate();
+            holder.container.StopProject();
             this.OpenProjectFile(path);
         }
 
@@ -205,7 +205,7 @@ namespace Crawler
             bool opened = this.OpenProjectFile(path);
             if (opened)
             {
-                holder.container.EndUpdate();
+                holder.container.ShowProjectInfo();
                 // After a successful load the browser pane shows the project's save directory.
                 holder.container.NavigateTo(((IJobHost)holder.container).GetProjectContext().preferences.savePreference.GetSaveDirectory());
             }
@@ -229,7 +229,7 @@ namespace Crawler
             PreferenceEventHandler.ConfigureFileDialog(dialog, true, 573, 531);
             PreferenceEventHandler.ConfigureFileDialog(dialog, true, 702, 657);
             SystemHelpers.SetCheckPathExists(dialog, true, 423, 416);
-            ParsingPreference.SetDefaultExtension(dialog, holder.container.GetVersionText(), 507, 389);
+            ParsingPreference.SetDefaultExtension(dialog, holder.container.GetProjectFileExtension(), 507, 389);
             SizeRange.SetFileFilter(dialog, BuildFileFilter(holder.container), 944, 938);
             StartupController.SetFilterIndex(dialog, 2, 63, 44);
 
@@ -322,7 +322,7 @@ namespace Crawler
                 try
                 {
                     // Level 0 holds the root nodes. They always get image index 0, while deeper
-                    // nodes take theirs from GetJobCount.
+                    // nodes take theirs from GetTreeImageIndex.
                     while (enumerator.MoveNext())
                     {
                         LinkStructureTreeSavedObject item = (LinkStructureTreeSavedObject)enumerator.Current;
@@ -353,7 +353,7 @@ namespace Crawler
                         while (enumerator.MoveNext())
                         {
                             LinkStructureTreeSavedObject item = (LinkStructureTreeSavedObject)enumerator.Current;
-                            int imageIndex = holder.container.GetJobCount(item.job);
+                            int imageIndex = holder.container.GetTreeImageIndex(item.job);
                             TreeNode node = new TreeNode(item.job.url, imageIndex, imageIndex);
                             MessageDialog.SetNodeTag(node, item.job, 618, 621);
                             item.job.treeNode = node;
@@ -404,7 +404,7 @@ namespace Crawler
 
                 // The loaded object is cast directly. A file that does not hold a ProjectContext
                 // throws, and the catch turns that into an error notice.
-                object loaded = SettingsStore.LoadFromFile(path, holder.container.GetProjectPath(), holder.container.GetStatusText(), true, true);
+                object loaded = SettingsStore.LoadFromFile(path, holder.container.GetApplicationId(), holder.container.GetProductVersion(), true, true);
                 ProjectContext project = (ProjectContext)loaded;
 
                 // A project that has a stored login must be confirmed in LoginForm before anything
@@ -436,7 +436,7 @@ namespace Crawler
                 holder.container.GetAppContext().AddRecentProject(path);
                 ((IProjectProcessor)holder.container).ProcessProject(project, null, null);
 
-                holder.container.EndUpdate();
+                holder.container.ShowProjectInfo();
                 string saveDirectory = project.GetPreferences().savePreference.GetSaveDirectory();
                 // The save directory is created if it is missing, so the browser pane can always
                 // navigate to it.
@@ -449,7 +449,7 @@ namespace Crawler
             catch (Exception)
             {
                 holder.container.ShowStatus(HelperMethods.StringResources.ResourceKey14);
-                MessageDialog.ShowNotice((IWin32Window)holder.container, MemoryOptions.GetErrorIcon(992, 916), holder.container.GetProjectName(), this.MessageCaption, (string)null);
+                MessageDialog.ShowNotice((IWin32Window)holder.container, MemoryOptions.GetErrorIcon(992, 916), holder.container.GetApplicationName(), this.MessageCaption, (string)null);
                 return false;
             }
 
@@ -466,7 +466,7 @@ namespace Crawler
 
         public static bool SaveProjectAs(ProjectContext project, CrawlController controller, IMainView view)
         {
-            return view.TryOpenProject(project, controller, view);
+            return view.SaveProjectAs(project, controller, view);
         }
 
         /// <summary>
@@ -479,11 +479,11 @@ namespace Crawler
 
             PreferenceEventHandler.ConfigureFileDialog(dialog, true, 503, 473);
             ViewOptions.SetCreatePrompt(dialog, false, 445, 401);
-            ParsingPreference.SetDefaultExtension(dialog, view.GetVersionText(), 828, 834);
+            ParsingPreference.SetDefaultExtension(dialog, view.GetProjectFileExtension(), 828, 834);
             SizeRange.SetFileFilter(dialog, BuildFileFilter(view), 410, 384);
             StartupController.SetFilterIndex(dialog, 2, 391, 404);
 
-            string directory = view.GetOptions().GetFileMenuPresenter().DefaultDirectory;
+            string directory = view.GetMenuBar().GetFileMenuPresenter().DefaultDirectory;
             DownloadManager.EnsureDirectory(directory, 149, 155);
 
             PageInfo.SetInitialDirectory(dialog, directory, 902, 954);
@@ -606,7 +606,7 @@ namespace Crawler
 
             try
             {
-                string previousStatus = view.GetCurrentUrl();
+                string previousStatus = view.GetStatusBarText();
                 view.ShowStatus(HelperMethods.StringResources.ResourceKey11);
 
                 // The backup name exists only while saving. backupPath stays null when there was
@@ -625,7 +625,7 @@ namespace Crawler
                 if (project.HasActiveJobState())
                 {
                     project.currentState = 1;
-                    ((IProjectProcessor)view).ProcessProject(project, controller, ((IJobHost)view).GetWorkerQueue());
+                    ((IProjectProcessor)view).ProcessProject(project, controller, ((IJobHost)view).GetDownloadManager());
                     suspended = true;
                     view.ShowStatus(HelperMethods.StringResources.ResourceKey11);
                 }
@@ -634,7 +634,7 @@ namespace Crawler
                 // linkStructureTreeSave and then it is cleared below.
                 CollectLinkStructure(project, controller, view);
                 appContext.AddRecentProject(path);
-                SettingsStore.SaveToFile(path, project, view.GetProjectPath(), view.GetStatusText());
+                SettingsStore.SaveToFile(path, project, view.GetApplicationId(), view.GetProductVersion());
 
                 if (backupPath != null)
                 {
@@ -658,7 +658,7 @@ namespace Crawler
                 if (suspended)
                 {
                     project.currentState = 2;
-                    ((IProjectProcessor)view).ProcessProject(project, controller, ((IJobHost)view).GetWorkerQueue());
+                    ((IProjectProcessor)view).ProcessProject(project, controller, ((IJobHost)view).GetDownloadManager());
                     project.isModified = true;
                 }
 
@@ -667,7 +667,7 @@ namespace Crawler
             }
             catch (Exception ex)
             {
-                MainWindow fileMenu = view.GetOptions().GetFileMenuPresenter();
+                MainWindow fileMenu = view.GetMenuBar().GetFileMenuPresenter();
                 string restoreError = null;
                 if (backupPath != null)
                 {
@@ -684,7 +684,7 @@ namespace Crawler
                     }
                 }
 
-                MessageDialog.ShowNotice((IWin32Window)view, SystemIcons.Error, view.GetProjectName(), fileMenu.OpenDialogTitle + MainPresenter.StatusWorker.LookupText(61049875, 7) + ex.Message, restoreError);
+                MessageDialog.ShowNotice((IWin32Window)view, SystemIcons.Error, view.GetApplicationName(), fileMenu.OpenDialogTitle + MainPresenter.StatusWorker.LookupText(61049875, 7) + ex.Message, restoreError);
                 return false;
             }
 
@@ -693,7 +693,7 @@ namespace Crawler
 
         public bool SaveProject()
         {
-            return holder.container.IsDirty();
+            return holder.container.SaveProject();
         }
 
         /// <summary>
@@ -706,15 +706,15 @@ namespace Crawler
 
             if (path == null || PreferenceForm.IsEqual(StreamHelper.TrimText(path, 764, 724), SpiderResponse.DecodeString(1548444453, 2), 889, 817))
             {
-                return SaveProjectAs(((IJobHost)holder.container).GetProjectContext(), ((IJobHost)holder.container).GetProjectSettings(), holder.container);
+                return SaveProjectAs(((IJobHost)holder.container).GetProjectContext(), ((IJobHost)holder.container).GetCrawlController(), holder.container);
             }
 
-            return SaveProjectToFile(path, ((IJobHost)holder.container).GetProjectContext(), ((IJobHost)holder.container).GetProjectSettings(), holder.container);
+            return SaveProjectToFile(path, ((IJobHost)holder.container).GetProjectContext(), ((IJobHost)holder.container).GetCrawlController(), holder.container);
         }
 
         public static DialogResult ShowSaveChangesPrompt(IMainView view)
         {
-            return MessageDialog.Show((IWin32Window)view, (Icon)null, view.GetProjectName(), view.GetOptions().GetFileMenuPresenter().ApplicationTitle, (string)null, LoginForm.DecodeString(1304427701, 3), DownloadManager.DecryptString(806476274, 4), true);
+            return MessageDialog.Show((IWin32Window)view, (Icon)null, view.GetApplicationName(), view.GetMenuBar().GetFileMenuPresenter().ApplicationTitle, (string)null, LoginForm.DecodeString(1304427701, 3), DownloadManager.DecryptString(806476274, 4), true);
         }
 
         public static bool CloseApplication(IMainView view)
@@ -730,7 +730,7 @@ namespace Crawler
                 DialogResult dr = ShowSaveChangesPrompt(view);
                 if (dr == DialogResult.Yes)
                 {
-                    if (!view.GetOptions().GetFileMenuPresenter().SaveProject()) return false;
+                    if (!view.GetMenuBar().GetFileMenuPresenter().SaveProject()) return false;
                 }
                 else if (dr == DialogResult.Cancel)
                 {
@@ -738,9 +738,9 @@ namespace Crawler
                 }
             }
 
-            view.BeginUpdate();
+            view.StopProject();
             // Placement is stored only when the view is a real Form. It is passed on through
-            // AttachContext before the message loop ends.
+            // SaveApplicationContext before the message loop ends.
             if ((object)view is Form)
             {
                 appContext.windowPosition = WebRequestCreator.GetFormLocation((Form)(object)view, 343, 325);
@@ -748,7 +748,7 @@ namespace Crawler
                 appContext.windowState = BrowserView.GetWindowState((Form)(object)view, 457, 505);
             }
 
-            view.AttachContext(appContext);
+            view.SaveApplicationContext(appContext);
             System.Windows.Forms.Application.Exit();
             return true;
         }

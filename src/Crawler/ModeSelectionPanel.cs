@@ -354,7 +354,7 @@ namespace Crawler
 			{
 				// This check runs after the defaults were copied, so a blocked choice still leaves
 				// the project with default preferences. No mode property is written in that case.
-				if(this.dialog.GetHost().GetProjectPath()=="RestrictedEdition")
+				if(this.dialog.GetHost().GetApplicationId()=="RestrictedEdition")
 				{
 					MessageBox.Show(this, this.radioButton_MirrorWholeWebsite.Text, this.dialog.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					// Returning false keeps the user on this page.

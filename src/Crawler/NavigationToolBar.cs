@@ -356,7 +356,7 @@ namespace Crawler
 
 		public void UpdateButtonStates(ProjectContext context, CrawlController crawlController, DownloadManager downloadManager)
 		{
-			AppMainMenu menu = this.Controller.GetOptions();
+			AppMainMenu menu = this.Controller.GetMenuBar();
 			this.ThirdButton.Enabled = menu.CloseProjectItem.Enabled;
 			FourthButton.Enabled = menu.SaveProjectItem.Enabled;
 			this.FifthButton.Enabled = menu.SaveProjectAsItem.Enabled;
@@ -401,23 +401,23 @@ namespace Crawler
 			// falls through to the tools menu handler.
 			if (ToolBarButton == this.FirstButton || ToolBarButton == this.SecondButton || ToolBarButton == this.ThirdButton || ToolBarButton == FourthButton || ToolBarButton == this.FifthButton)
 			{
-				this.Controller.GetOptions().GetFileMenuPresenter().HandleEvent(ToolBarButton, null);
+				this.Controller.GetMenuBar().GetFileMenuPresenter().HandleEvent(ToolBarButton, null);
 			}
 			else if (ToolBarButton == this.SixteenthButton)
 			{
-				this.Controller.GetOptions().GetEditMenuPresenter().HandleEvent(ToolBarButton, null);
+				this.Controller.GetMenuBar().GetEditMenuPresenter().HandleEvent(ToolBarButton, null);
 			}
 			else if (ToolBarButton == this.EighteenthButton)
 			{
-				this.Controller.GetOptions().GetToolBarPresenter().HandleEvent(ToolBarButton, null);
+				this.Controller.GetMenuBar().GetToolBarPresenter().HandleEvent(ToolBarButton, null);
 			}
 			else if (ToolBarButton == this.SeventeenthButton)
 			{
-				this.Controller.GetOptions().GetHelpMenuPresenter().HandleEvent(ToolBarButton, null);
+				this.Controller.GetMenuBar().GetHelpMenuPresenter().HandleEvent(ToolBarButton, null);
 			}
 			else
 			{
-				this.Controller.GetOptions().GetProjectMenuPresenter().HandleEvent(ToolBarButton, null);
+				this.Controller.GetMenuBar().GetProjectMenuPresenter().HandleEvent(ToolBarButton, null);
 			}
 			return;
 		}
@@ -496,7 +496,7 @@ namespace Crawler
 			this.EleventhButton.ToolTipText = ProxyServerOptions.DecryptString(600297626, 5);
 			this.TwelfthButton.ToolTipText = StringTable.DecodeString(1548163592, 1);
 			this.controls.button2.Style = ToolBarButtonStyle.Separator;
-			EventHandler menuHandler = new EventHandler(this.Controller.GetOptions().GetProjectMenuPresenter().HandleEvent);
+			EventHandler menuHandler = new EventHandler(this.Controller.GetMenuBar().GetProjectMenuPresenter().HandleEvent);
 			this.ThirteenthButton.ToolTipText = OptionsForm2.DecodeString(708812167, 2);
 			this.ThirteenthButton.Style = ToolBarButtonStyle.DropDownButton;
 			ContextMenu firstMenu = new ContextMenu();

@@ -58,7 +58,7 @@ namespace Crawler
             this.InitializeComponent();
             // The favorites box gets no length limit, so long URL lists are not cut off.
             FilterRule.SetMaxLength(this.controls.folderTextBox, int.MaxValue, 329, 283);
-            Velrinia.WebSpider.JobType.SetControlText(this, CollectionHelpers.Concat(mainView.GetProjectName(), Velrinia.WebSpider.PrivacyPreference.DecodeString(540449321, 8), 234, 242), 837, 823);
+            Velrinia.WebSpider.JobType.SetControlText(this, CollectionHelpers.Concat(mainView.GetApplicationName(), Velrinia.WebSpider.PrivacyPreference.DecodeString(540449321, 8), 234, 242), 837, 823);
             // The options are loaded before the key filters are attached, so filling the boxes
             // with text is not affected by the filters.
             this.LoadOptions(mainView);
@@ -229,7 +229,7 @@ namespace Crawler
             generalOptions.sounds.enabled = this.controls.fourthBehaviourCheckBox.Checked;
             // The recent-projects menu item is updated immediately, before the remaining sections
             // have been validated.
-            mainView.GetOptions().RecentProjectListMenu.Enabled = this.controls.resetCheckBox.Checked;
+            mainView.GetMenuBar().RecentProjectListMenu.Enabled = this.controls.resetCheckBox.Checked;
             return result;
         }
 

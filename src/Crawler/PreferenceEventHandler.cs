@@ -33,7 +33,7 @@ namespace Crawler
 		public void HandleEvent(object sender, EventArgs e)
 		{
 			AppMainMenu menu;
-			menu = this.Controller.GetOptions();
+			menu = this.Controller.GetMenuBar();
 
 			// Each menu item opens the options window on its own tab; the first match returns so
 			// only one dialog opens per click.
@@ -53,7 +53,7 @@ namespace Crawler
 				return;
 			}
 			// The tree model item and this menu item both open the window without selecting a tab.
-			if (sender == (object)menu.OptionsItem || sender == (object)this.Controller.GetTreeModel().SixteenthButton)
+			if (sender == (object)menu.OptionsItem || sender == (object)this.Controller.GetToolBar().SixteenthButton)
 			{
 				this.ShowOptions();
 			}

@@ -20,7 +20,7 @@ namespace Crawler
 			InitializeComponent();
 			// Focus starts in the first entry so the user can type right away.
 			base.ActiveControl = controls.NameTextBox;
-			Text = CollectionHelpers.Concat(Velrinia.WebSpider.Authentication.GetControlText(this, 280, 278), mainView.GetProjectName(), 206, 214);
+			Text = CollectionHelpers.Concat(Velrinia.WebSpider.Authentication.GetControlText(this, 280, 278), mainView.GetApplicationName(), 206, 214);
 			Velrinia.Tool.Windows.WinXPControlStyle.apply(base.Controls);
 		}
 
@@ -134,7 +134,7 @@ namespace Crawler
 			{
 				// On rejection the dialog stays open, so the user can correct the entries and try
 				// again.
-				MessageBox.Show(this, controls.HeaderText, controls.OptionsPanel.GetProjectName(), System.Windows.Forms.MessageBoxButtons.OK);
+				MessageBox.Show(this, controls.HeaderText, controls.OptionsPanel.GetApplicationName(), System.Windows.Forms.MessageBoxButtons.OK);
 			}
 		}
 

@@ -31,7 +31,7 @@ namespace Crawler
 				{
 					form.BeginInvoke(new MethodInvoker(delegate
 					{
-						form.GetOptions().GetFileMenuPresenter().LoadProjectFile(projectFile, false);
+						form.GetMenuBar().GetFileMenuPresenter().LoadProjectFile(projectFile, false);
 					}));
 				};
 			}

@@ -262,7 +262,7 @@ namespace Crawler
 				// state zero even for a project that was run before.
 				this.project.currentState = 0;
 				((IProjectProcessor)this.mainView).ProcessProject(this.project, null, null);
-				this.mainView.EndUpdate();
+				this.mainView.ShowProjectInfo();
 				this.mainView.NavigateTo(this.project.GetPreferences().savePreference.GetSaveDirectory());
 				LinkTag.SetDialogResult(this, DialogResult.OK, 200, 197);
 				return;
@@ -309,7 +309,7 @@ namespace Crawler
 			{
 				return;
 			}
-			if (!this.mainView.HasErrors())
+			if (!this.mainView.HasProject())
 			{
 				((IProjectProcessor)this.mainView).ProcessProject(this.project, null, null);
 			}
@@ -512,7 +512,7 @@ namespace Crawler
 				}
 
 				this.project.isModified = true;
-				((IProjectProcessor)this.mainView).ProcessProject(this.project, ((IJobHost)this.mainView).GetProjectSettings(), ((IJobHost)this.mainView).GetWorkerQueue());
+				((IProjectProcessor)this.mainView).ProcessProject(this.project, ((IJobHost)this.mainView).GetCrawlController(), ((IJobHost)this.mainView).GetDownloadManager());
 			}
 			base.DialogResult = DialogResult.OK;
 		}

@@ -31,14 +31,14 @@ namespace Crawler
 		}
 		public  void HandleEvent (object sender, EventArgs e) 
 		{
-			AppMainMenu menu = Host.GetOptions();
+			AppMainMenu menu = Host.GetMenuBar();
 			// Senders are matched by reference, so a click from any other item falls through with
 			// no action.
 			if (sender == menu.ToolBarMenuItem1)
 			{
 				StartJobQueue();
 			}
-			else if (sender == Host.GetTreeModel().EighteenthButton)
+			else if (sender == Host.GetToolBar().EighteenthButton)
 			{
 				StartJobQueue();
 			}

@@ -18,7 +18,7 @@ namespace Crawler
 		}
 		public void HandleEvent(object sender, EventArgs e)
 		{
-			AppMainMenu menu = Form.GetOptions();
+			AppMainMenu menu = Form.GetMenuBar();
 			if(sender is MenuItem)
 			{
 				// The two display-mode items are left out here because they route to HidePanels
@@ -59,7 +59,7 @@ namespace Crawler
 		}
 		public void HidePanels()
 		{
-			AppMainMenu menu = Form.GetOptions();
+			AppMainMenu menu = Form.GetMenuBar();
 			// Each menu item is set before its panel, so the menu and the panels end up in the
 			// same state.
 			StreamHelper.SetMenuItemChecked(menu.ToolbarItem, false, 757, 735);
@@ -71,7 +71,7 @@ namespace Crawler
 		}
 		public void ShowPanels()
 		{
-			AppMainMenu menu = Form.GetOptions();
+			AppMainMenu menu = Form.GetMenuBar();
 			StreamHelper.SetMenuItemChecked(menu.ToolbarItem, true, 542, 564);
 			StreamHelper.SetMenuItemChecked(menu.LinkStructureTreeItem, true, 772, 814);
 			StreamHelper.SetMenuItemChecked(menu.StatusBarItem, true, 439, 413);
@@ -81,16 +81,16 @@ namespace Crawler
 		}
 		public void SetToolbarVisible(bool visible)
 		{
-			FileFilter.SetControlVisible(Form.GetTreeModel(), visible, 667, 645);
+			FileFilter.SetControlVisible(Form.GetToolBar(), visible, 667, 645);
 			// Every setter applies the change to the form and then stores it in viewOptions, so
 			// the saved settings follow what is shown.
 			Form.GetAppContext().viewOptions.toolbarVisible = visible;
 		}
 		public void SetLinkTreeVisible(bool visible)
 		{
-			// The link tree visibility is applied through SetBusy, which receives the visibility
+			// The link tree visibility is applied through ShowLinkTree, which receives the visibility
 			// flag.
-			Form.SetBusy(visible);
+			Form.ShowLinkTree(visible);
 			Form.GetAppContext().viewOptions.linkStructureTreeVisible = visible;
 		}
 		public void SetStatusBarVisible(bool visible)
@@ -100,7 +100,7 @@ namespace Crawler
 		}
 		public void SetMinimizeToTray(bool minimize)
 		{
-			Form.SetControlsEnabled(minimize, true);
+			Form.SetMinimizeToTray(minimize, true);
 			Form.GetAppContext().viewOptions.minimizedToSystemTray = minimize;
 		}
 		/// <summary>

@@ -117,14 +117,14 @@ namespace Crawler.Tests
 			this.project.mainJobAdapter.AddJob(holder);
 			this.project.mainJobAdapter.MoveIndexForward();
 			this.project.mainJobAdapter.RecalculateStatistics(false);
-			this.form.GetFilterList()(holder);
+			this.form.GetAddRootJobHandler()(holder);
 			return holder;
 		}
 
 		/// <summary>A Project-menu command, as the menu item's click hands it to the presenter.</summary>
 		void Command(Func<AppMainMenu, MenuItem> item)
 		{
-			AppMainMenu menu = this.form.GetOptions();
+			AppMainMenu menu = this.form.GetMenuBar();
 			menu.GetProjectMenuPresenter().HandleEvent(item(menu), EventArgs.Empty);
 		}
 
@@ -246,7 +246,7 @@ namespace Crawler.Tests
 			Assert.Equal(1, this.project.currentState);
 			Assert.True(Contains(this.project.suspendedParsingJobs, this.Root + "slow"));
 			Assert.True(Contains(this.project.suspendedDownloadJobs, this.Root + "late.zip"));
-			Assert.Null(this.form.GetProjectSettings().GetWorker().WorkerThread);
+			Assert.Null(this.form.GetCrawlController().GetWorker().WorkerThread);
 
 			this.Command(m => m.RunItem);
 			Assert.Equal(2, this.project.currentState);
@@ -267,7 +267,7 @@ namespace Crawler.Tests
 
 			this.Command(m => m.StopItem);
 			Assert.Equal(3, this.project.currentState);
-			Assert.Null(this.form.GetProjectSettings().GetWorker());
+			Assert.Null(this.form.GetCrawlController().GetWorker());
 			Assert.False(this.form.IsRunning());
 
 			this.Command(m => m.RunItem);
@@ -322,7 +322,7 @@ namespace Crawler.Tests
 			ArrayList links = new ArrayList();
 			foreach (string path in new string[] { "f.zip", "img.png", "gone.zip" })
 				links.Add(new CollectionHelpers(this.Root + path, (string)null));
-			this.form.GetRuleSet()((short)1, links, this.project.pendingDownloadJobQueue, holder);
+			this.form.GetAddLinkJobsHandler()((short)1, links, this.project.pendingDownloadJobQueue, holder);
 			Assert.Equal(3, this.project.pendingDownloadJobQueue.Size());
 
 			this.Command(m => m.RunItem);

@@ -32,7 +32,7 @@ namespace Crawler.Tests
 			try
 			{
 				form.Show();
-				AppMainMenu menu = form.GetOptions();
+				AppMainMenu menu = form.GetMenuBar();
 				LauncherForm about = StartTests.CloseDialog<LauncherForm>(delegate
 				{
 					menu.GetHelpMenuPresenter().HandleEvent(menu.AboutItem, EventArgs.Empty);
@@ -40,7 +40,7 @@ namespace Crawler.Tests
 				Assert.NotNull(about);
 				Assert.NotNull(FindStartingWith(about, LoginForm.DecodeString(1304428142, 0)));
 				// Trailing ".0" parts are dropped; a zero that ends a part stays.
-				string version = System.Text.RegularExpressions.Regex.Replace(form.GetStatusText(), @"(\.0)+$", "");
+				string version = System.Text.RegularExpressions.Regex.Replace(form.GetProductVersion(), @"(\.0)+$", "");
 				Assert.NotNull(StartTests.FindText(about, version));
 				Assert.NotEqual("", version);
 			}

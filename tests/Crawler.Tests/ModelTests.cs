@@ -72,7 +72,7 @@ namespace Crawler.Tests
 				download.treeNode.Tag = download;
 				start.treeNode.Nodes.Add(download.treeNode);
 				form.GetTreeView().Nodes.Add(start.treeNode);
-				MainWindow fileMenu = form.GetOptions().GetFileMenuPresenter();
+				MainWindow fileMenu = form.GetMenuBar().GetFileMenuPresenter();
 
 				Assert.True(fileMenu.SaveCurrentProject());
 				Assert.False(project.isModified);
@@ -106,7 +106,7 @@ namespace Crawler.Tests
 				Assert.Null(opened.linkStructureTreeSave);
 
 				// A file that holds no project is refused with a notice, and the open project is closed.
-				SettingsStore.SaveToFile(path, new ApplicationContext(), form.GetProjectPath(), form.GetStatusText());
+				SettingsStore.SaveToFile(path, new ApplicationContext(), form.GetApplicationId(), form.GetProductVersion());
 				bool noticed = false;
 				Timer timer = WhenOpen<MessageDialog>(notice => { noticed = true; notice.Close(); });
 				Assert.False(fileMenu.LoadProjectFile(path, false));
@@ -143,7 +143,7 @@ namespace Crawler.Tests
 				form.ProcessProject(project, null, null);
 				bool noticed = false;
 				Timer timer = WhenOpen<MessageDialog>(notice => { noticed = true; notice.Close(); });
-				Assert.False(form.GetOptions().GetFileMenuPresenter().SaveCurrentProject());
+				Assert.False(form.GetMenuBar().GetFileMenuPresenter().SaveCurrentProject());
 				timer.Dispose();
 				Assert.True(noticed);
 				Assert.True(project.isModified);
@@ -186,7 +186,7 @@ namespace Crawler.Tests
 				project.preferences.privacyPreference.projectAuthentication = new Authentication(null, "secret", "the hint");
 				project.saveFilePath = path;
 				form.ProcessProject(project, null, null);
-				MainWindow fileMenu = form.GetOptions().GetFileMenuPresenter();
+				MainWindow fileMenu = form.GetMenuBar().GetFileMenuPresenter();
 				Assert.True(fileMenu.SaveCurrentProject());
 				// The file holds the password only in its ciphered form; the open project keeps it readable.
 				Assert.DoesNotContain("secret", File.ReadAllText(path));
@@ -223,7 +223,7 @@ namespace Crawler.Tests
 					login.AcceptButton.PerformClick();
 				});
 				// File > Recent Projects > first item, as the menu calls it.
-				fileMenu.HandleEvent(form.GetOptions().RecentProjectItem1, EventArgs.Empty);
+				fileMenu.HandleEvent(form.GetMenuBar().RecentProjectItem1, EventArgs.Empty);
 				timer.Dispose();
 				Assert.Equal(path, form.GetProjectContext().saveFilePath);
 				Assert.Equal("secret", form.GetProjectContext().preferences.privacyPreference.projectAuthentication.GetPassword());
@@ -327,7 +327,7 @@ namespace Crawler.Tests
 					context.generalOptions.autoRunOpenedProject = autoRun;
 					context.viewOptions.statusBarVisible = false;
 					// What File > Exit stores (its Application.Exit would end later dialogs of this process).
-					form.AttachContext(context);
+					form.SaveApplicationContext(context);
 				}
 				finally
 				{
@@ -342,8 +342,8 @@ namespace Crawler.Tests
 					Assert.False(context.viewOptions.statusBarVisible);
 					Assert.Equal(autoRun, context.generalOptions.autoRunOpenedProject);
 					// The first File > Recent Projects item shows the kept project.
-					Assert.True(form.GetOptions().RecentProjectItem1.Enabled);
-					Assert.EndsWith(project, form.GetOptions().RecentProjectItem1.Text);
+					Assert.True(form.GetMenuBar().RecentProjectItem1.Enabled);
+					Assert.EndsWith(project, form.GetMenuBar().RecentProjectItem1.Text);
 				}
 				finally
 				{

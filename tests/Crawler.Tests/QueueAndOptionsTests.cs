@@ -50,22 +50,22 @@ namespace Crawler.Tests
 		{
 			this.AddJob(this.project.failedParsingJobs, "http://127.0.0.1/failed.html");
 			this.AddJob(this.project.pendingDownloadJobQueue, "http://127.0.0.1/file.zip");
-			this.WithQueue(this.host.GetOptions().FailedPagesItem, delegate(JobListForm form)
+			this.WithQueue(this.host.GetMenuBar().FailedPagesItem, delegate(JobListForm form)
 			{
 				Assert.Equal("http://127.0.0.1/failed.html", Urls(form));
 				this.AddJob(this.project.failedParsingJobs, "http://127.0.0.1/late.html");
 				Click(form, 17);
 				Assert.Equal("http://127.0.0.1/failed.html http://127.0.0.1/late.html", Urls(form));
 			});
-			this.WithQueue(this.host.GetOptions().PendingDownloadsItem, form => Assert.Equal("http://127.0.0.1/file.zip", Urls(form)));
+			this.WithQueue(this.host.GetMenuBar().PendingDownloadsItem, form => Assert.Equal("http://127.0.0.1/file.zip", Urls(form)));
 		}
 
 		[Fact]
 		public void BrowseShowsTheJobAddressInTheBrowserPane()
 		{
 			this.AddJob(this.project.pendingParsingJobQueue, "http://127.0.0.1/browse.html");
-			this.WithQueue(this.host.GetOptions().PendingPagesItem, form => Click(form, 0, 0));
-			Assert.Equal("http://127.0.0.1/browse.html", Find<TextBox>(this.host.GetCrawler()).Text);
+			this.WithQueue(this.host.GetMenuBar().PendingPagesItem, form => Click(form, 0, 0));
+			Assert.Equal("http://127.0.0.1/browse.html", Find<TextBox>(this.host.GetBrowser()).Text);
 		}
 
 		[Fact]
@@ -74,7 +74,7 @@ namespace Crawler.Tests
 			this.AddJob(this.project.pendingParsingJobQueue, "http://127.0.0.1/one.html");
 			this.AddJob(this.project.pendingParsingJobQueue, "http://127.0.0.1/two.html");
 			bool refused = false;
-			this.WithQueue(this.host.GetOptions().PendingPagesItem, delegate(JobListForm form)
+			this.WithQueue(this.host.GetMenuBar().PendingPagesItem, delegate(JobListForm form)
 			{
 				Click(form, 2, 0);
 				this.When<MessageDialog>(delegate(MessageDialog notice) { refused = true; notice.DialogResult = DialogResult.OK; });
@@ -88,7 +88,7 @@ namespace Crawler.Tests
 		public void EditChangesTheJobAndItsTreeNode()
 		{
 			JobType job = this.AddJob(this.project.pendingParsingJobQueue, "http://127.0.0.1/old.html");
-			this.WithQueue(this.host.GetOptions().PendingPagesItem, delegate(JobListForm form)
+			this.WithQueue(this.host.GetMenuBar().PendingPagesItem, delegate(JobListForm form)
 			{
 				this.When<JobEditForm>(delegate(JobEditForm edit)
 				{
@@ -109,7 +109,7 @@ namespace Crawler.Tests
 			JobType first = this.AddJob(this.project.completedParsingJobs, "http://127.0.0.1/a.html");
 			JobType second = this.AddJob(this.project.completedParsingJobs, "http://127.0.0.1/b.html");
 			JobType third = this.AddJob(this.project.completedParsingJobs, "http://127.0.0.1/c.html");
-			this.WithQueue(this.host.GetOptions().CompletedPagesItem, delegate(JobListForm form)
+			this.WithQueue(this.host.GetMenuBar().CompletedPagesItem, delegate(JobListForm form)
 			{
 				Click(form, 6, 0);
 				Click(form, 7, 0);
@@ -127,7 +127,7 @@ namespace Crawler.Tests
 			JobType doomed = this.AddJob(this.project.pendingDownloadJobQueue, "http://127.0.0.1/x.zip");
 			JobType kept = this.AddJob(this.project.pendingDownloadJobQueue, "http://127.0.0.1/y.zip");
 			int notices = 0;
-			this.WithQueue(this.host.GetOptions().PendingDownloadsItem, delegate(JobListForm form)
+			this.WithQueue(this.host.GetMenuBar().PendingDownloadsItem, delegate(JobListForm form)
 			{
 				this.When<MessageDialog>(delegate(MessageDialog ask) { notices++; ask.DialogResult = DialogResult.Yes; });
 				Click(form, 11, 0);
@@ -147,12 +147,12 @@ namespace Crawler.Tests
 			this.AddJob(this.project.failedParsingJobs, "http://127.0.0.1/f1.html");
 			this.AddJob(this.project.failedParsingJobs, "http://127.0.0.1/f2.html");
 			this.AddJob(this.project.failedDownloadJobs, "http://127.0.0.1/f3.zip");
-			this.WithQueue(this.host.GetOptions().FailedPagesItem, delegate(JobListForm form)
+			this.WithQueue(this.host.GetMenuBar().FailedPagesItem, delegate(JobListForm form)
 			{
 				Click(form, 14, 0);
 				Assert.Equal("http://127.0.0.1/f2.html", Urls(form));
 			});
-			this.WithQueue(this.host.GetOptions().FailedDownloadsItem, form => Click(form, 15));
+			this.WithQueue(this.host.GetMenuBar().FailedDownloadsItem, form => Click(form, 15));
 			Assert.Equal(1, this.project.pendingParsingJobQueue.Size());
 			Assert.Equal(1, this.project.pendingDownloadJobQueue.Size());
 			Assert.Equal(0, this.project.failedDownloadJobs.Size());
@@ -171,7 +171,7 @@ namespace Crawler.Tests
 				((TextBox)Part(form, "controls", "connectionTextBox")).Text = "7";
 				((Button)Part(form, "controls", "okButton")).PerformClick();
 			});
-			this.Open(this.host.GetOptions().OptionsItem);
+			this.Open(this.host.GetMenuBar().OptionsItem);
 			var context = this.host.GetAppContext();
 			Assert.True(context.generalOptions.autoRunOpenedProject);
 			Assert.Equal(new[] { "http://127.0.0.1/fav.html" }, context.myFavoritesOptions.myFavoriteURLs);
@@ -188,7 +188,7 @@ namespace Crawler.Tests
 		{
 			this.project.mainJobAdapter.AddJob(new Job2(0, "http://127.0.0.1/", null, null));
 			this.host.ProcessProject(this.project, null, null);
-			int toolsItems = this.host.GetOptions().ProjectMenu.MenuItems.Count;
+			int toolsItems = this.host.GetMenuBar().ProjectMenu.MenuItems.Count;
 			string recipient = this.host.GetAppContext().generalOptions.notification.Mail.Recipient;
 			this.When<OptionsForm2>(delegate(OptionsForm2 form)
 			{
@@ -201,9 +201,9 @@ namespace Crawler.Tests
 				Assert.Equal("changed@example.org", this.host.GetAppContext().generalOptions.notification.Mail.Recipient);
 				((Button)Part(form, "controls", "cancelButton")).PerformClick();
 			});
-			this.Open(this.host.GetOptions().OptionsItem);
+			this.Open(this.host.GetMenuBar().OptionsItem);
 			Assert.Equal(recipient, this.host.GetAppContext().generalOptions.notification.Mail.Recipient);
-			Assert.Equal(toolsItems, this.host.GetOptions().ProjectMenu.MenuItems.Count);
+			Assert.Equal(toolsItems, this.host.GetMenuBar().ProjectMenu.MenuItems.Count);
 		}
 
 		[Fact]
@@ -232,7 +232,7 @@ namespace Crawler.Tests
 					((Button)Part(form, "controls", "optionsButton")).PerformClick();
 					form.DialogResult = DialogResult.Cancel;
 				});
-				this.Open(this.host.GetOptions().OptionsItem);
+				this.Open(this.host.GetMenuBar().OptionsItem);
 				Assert.Equal(1, notices);
 				Assert.Equal(1, server.Count("DATA"));
 			}
@@ -275,7 +275,7 @@ namespace Crawler.Tests
 					((TextBox)Part(form, "controls", "proxyPortTextBox")).Text = proxy.Port.ToString();
 					((Button)Part(form, "controls", "okButton")).PerformClick();
 				});
-				this.Open(this.host.GetOptions().ProxyServerItem);
+				this.Open(this.host.GetMenuBar().ProxyServerItem);
 				// A loopback address never goes through a proxy, so the site is named by a host
 				// name that only the proxy resolves.
 				string url = site.Root.Replace("127.0.0.1", "site.test") + "index.html";
@@ -299,7 +299,7 @@ namespace Crawler.Tests
 		{
 			Job2 job = new Job2(0, url, null, null);
 			this.project.mainJobAdapter.AddJob(job);
-			this.host.GetFilterList()(job);
+			this.host.GetAddRootJobHandler()(job);
 			queue.Add(job);
 			return job;
 		}
@@ -379,7 +379,7 @@ namespace Crawler.Tests
 		/// <summary>Opens the options dialog from its Edit menu item.</summary>
 		private void Open(MenuItem menuItem)
 		{
-			this.host.GetOptions().GetEditMenuPresenter().HandleEvent(menuItem, EventArgs.Empty);
+			this.host.GetMenuBar().GetEditMenuPresenter().HandleEvent(menuItem, EventArgs.Empty);
 			this.Check();
 		}
 
@@ -391,7 +391,7 @@ namespace Crawler.Tests
 				act(form);
 				form.DialogResult = DialogResult.OK;
 			});
-			this.host.GetOptions().GetProjectMenuPresenter().HandleEvent(menuItem, EventArgs.Empty);
+			this.host.GetMenuBar().GetProjectMenuPresenter().HandleEvent(menuItem, EventArgs.Empty);
 			this.Check();
 		}
 

@@ -102,7 +102,7 @@ namespace Crawler.Tests
 			Assert.Equal(path, opened.saveFilePath);
 			Assert.Equal(-1, opened.currentState);
 			Assert.NotNull(shown.Menu);
-			Assert.True(shown.GetOptions().CloseProjectItem.Enabled);
+			Assert.True(shown.GetMenuBar().CloseProjectItem.Enabled);
 		}
 
 		[Fact]
@@ -129,7 +129,7 @@ namespace Crawler.Tests
 				{
 					form.Location = new System.Drawing.Point(form.Location.X + 37, form.Location.Y + 23);
 					placed = form.Location;
-					AppMainMenu menu = form.GetOptions();
+					AppMainMenu menu = form.GetMenuBar();
 					menu.GetFileMenuPresenter().HandleEvent(menu.ExitItem, EventArgs.Empty);
 					closed = true;
 				}
@@ -180,7 +180,7 @@ namespace Crawler.Tests
 				form.ProcessProject(project, null, null);
 				Assert.Same(project, form.GetProjectContext());
 				Assert.Equal(HelperMethods.StringResources.ResourceKey03, form.GetStatusBar().Text);
-				Assert.True(form.GetOptions().CloseProjectItem.Enabled);
+				Assert.True(form.GetMenuBar().CloseProjectItem.Enabled);
 
 				project.currentState = 3;
 				form.ProcessProject(project, null, null);
@@ -188,7 +188,7 @@ namespace Crawler.Tests
 
 				form.ProcessProject(null, null, null);
 				Assert.Null(form.GetProjectContext());
-				Assert.False(form.GetOptions().CloseProjectItem.Enabled);
+				Assert.False(form.GetMenuBar().CloseProjectItem.Enabled);
 				Assert.Empty(form.GetTreeView().Nodes);
 			}
 			finally
@@ -208,20 +208,20 @@ namespace Crawler.Tests
 				form.ProcessProject(project, null, null);
 				project.isModified = false;
 				Job2 root = new Job2(0, "http://127.0.0.1/", null, null);
-				form.GetFilterList()(root);
-				form.GetFilterList()(root);
+				form.GetAddRootJobHandler()(root);
+				form.GetAddRootJobHandler()(root);
 				Assert.Single(form.GetTreeView().Nodes);
 
 				JobQueue queue = new JobQueue(0, 0);
-				form.GetRuleSet()(1, new ArrayList(), queue, root);
+				form.GetAddLinkJobsHandler()(1, new ArrayList(), queue, root);
 				Assert.False(project.isModified);
 
 				root.url = "http://127.0.0.1/a";
-				form.GetLogSink()(root);
+				form.GetRefreshJobHandler()(root);
 				Assert.Equal("http://127.0.0.1/a", form.GetTreeView().Nodes[0].Text);
 				Assert.True(project.isModified);
 
-				form.GetEventSource()(root);
+				form.GetDeleteJobHandler()(root);
 				Assert.Empty(form.GetTreeView().Nodes);
 			}
 			finally
@@ -237,10 +237,10 @@ namespace Crawler.Tests
 			try
 			{
 				bool result = false;
-				MessageDialog notice = CloseDialog<MessageDialog>(delegate { result = form.IsDirty(); });
+				MessageDialog notice = CloseDialog<MessageDialog>(delegate { result = form.SaveProject(); });
 				Assert.True(result);
 				Assert.NotNull(notice);
-				Assert.NotNull(FindText(notice, HelperMethods.StringResources.Lookup(form.GetOptions().SaveProjectItem.Text)));
+				Assert.NotNull(FindText(notice, HelperMethods.StringResources.Lookup(form.GetMenuBar().SaveProjectItem.Text)));
 			}
 			finally
 			{
@@ -255,12 +255,12 @@ namespace Crawler.Tests
 			try
 			{
 				form.Show();
-				AppMainMenu menu = form.GetOptions();
+				AppMainMenu menu = form.GetMenuBar();
 				MainMenuHandler view = menu.GetViewMenuPresenter();
 				bool shown = form.GetAppContext().viewOptions.toolbarVisible;
 				view.HandleEvent(menu.ToolbarItem, EventArgs.Empty);
 				Assert.Equal(!shown, menu.ToolbarItem.Checked);
-				Assert.Equal(!shown, form.GetTreeModel().Visible);
+				Assert.Equal(!shown, form.GetToolBar().Visible);
 				Assert.Equal(!shown, form.GetAppContext().viewOptions.toolbarVisible);
 
 				view.HandleEvent(menu.BrowserModeItem, EventArgs.Empty);
@@ -268,7 +268,7 @@ namespace Crawler.Tests
 				Assert.False(menu.LinkStructureTreeItem.Checked);
 				view.HandleEvent(menu.ProjectModeItem, EventArgs.Empty);
 				Assert.True(form.GetStatusBar().Visible);
-				Assert.True(form.GetTreeModel().Visible);
+				Assert.True(form.GetToolBar().Visible);
 				Assert.True(form.GetAppContext().viewOptions.linkStructureTreeVisible);
 			}
 			finally

@@ -77,8 +77,8 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
             downloadStatisticsDataTable = statPanel.method_11();
             
             updateRuntimeContexts (((IJobHost)mainApp).GetProjectContext(),
-                                   ((IJobHost)mainApp).GetProjectSettings(),
-                                   ((IJobHost)mainApp).GetWorkerQueue());
+                                   ((IJobHost)mainApp).GetCrawlController(),
+                                   ((IJobHost)mainApp).GetDownloadManager());
             initTimers();
         }
         
@@ -244,7 +244,7 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
                 {
                     Crawler.DownloadController.PauseProject(mainApplication);
                     MessageBox.Show (mainApplication, MSG_PROJECT_PAUSED_FOR_FREE_MEMORY_LIMIT,
-                                     mainApplication.GetProjectName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                     mainApplication.GetApplicationName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
             catch
@@ -258,7 +258,7 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
             
             mainApplication.ShowStatus("Autosaving project, please wait...");
             
-            mainApplication.GetOptions().GetFileMenuPresenter().SaveProject();
+            mainApplication.GetMenuBar().GetFileMenuPresenter().SaveProject();
             
             mainApplication.ShowStatus (Velrinia.Application.WebSpiderFamily.UserInterface.Model.Messages.ProjectStatus.getAutoSavedStatus (projectContext.GetElapsedTime().ToString()));
              
@@ -288,7 +288,7 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
         public void handleConnectionNumberChanged (int dN)
         {
         
- 		    String previousStatus = mainApplication.GetCurrentUrl();
+ 		    String previousStatus = mainApplication.GetStatusBarText();
             mainApplication.ShowStatus ("Updating connections, please wait...");
 
             if (dN>0) // new downloaders 
@@ -430,14 +430,14 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
                 
                 if (mainApplication.GetAppContext().generalOptions.autoExitProgramOnCompletion)
                 {
-                    mainApplication.GetOptions().GetFileMenuPresenter().SaveProject();
+                    mainApplication.GetMenuBar().GetFileMenuPresenter().SaveProject();
                     MainWindow.CloseApplication (mainApplication);
                     displayTheMessageBox = false;
                 }
                         
                 if (mainApplication.GetAppContext().generalOptions.autoShutdownSystemOnCompletion)
                 {
-                    mainApplication.GetOptions().GetFileMenuPresenter().SaveProject();
+                    mainApplication.GetMenuBar().GetFileMenuPresenter().SaveProject();
                     TurnOffComputer.shutdown (false);
                     displayTheMessageBox = false;
                 }
@@ -460,7 +460,7 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
                         completedMsg = MSG_PROJECT_COMPLETED;
                     }
                     
-                    MessageBox.Show (mainApplication, completedMsg, mainApplication.GetProjectName(),
+                    MessageBox.Show (mainApplication, completedMsg, mainApplication.GetApplicationName(),
                                         MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     // bring to foreground

@@ -19,7 +19,7 @@ namespace Crawler
 		{
 			this.url = url;
 			this.description = description;
-			this.extension = LinkFilter.ExtractHost(url);
+			this.extension = LinkFilter.ExtractExtension(url);
 			this.status = status;
 		}
 

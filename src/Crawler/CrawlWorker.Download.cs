@@ -194,9 +194,9 @@ namespace Crawler
 				return false;
 			}
 
-			// The qualifier comes from the response host when available, otherwise from the
-			// content subtype.
-			string qualifier = LinkFilter.ExtractHost(SizeRange.GetUriHost(response.ResponseUri, 759, 754));
+			// The qualifier is the extension in the response address when it has one, otherwise
+			// the content subtype.
+			string qualifier = LinkFilter.ExtractExtension(SizeRange.GetUriHost(response.ResponseUri, 759, 754));
 
 			if (qualifier == null)
 			{

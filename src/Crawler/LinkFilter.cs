@@ -435,7 +435,7 @@ namespace Crawler
         /// "//", or have no dot after the last slash. An extension is returned only when any '?'
         /// follows the dot.
         /// </summary>
-        public static string ExtractHost(string url)
+        public static string ExtractExtension(string url)
         {
             int slashIndex;
             int dotIndex;

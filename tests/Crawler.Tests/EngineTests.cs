@@ -198,8 +198,8 @@ namespace Crawler.Tests
 			Assert.Equal(0, this.project.pendingParsingJobQueue.Size() + this.project.pendingDownloadJobQueue.Size());
 			Assert.Single(this.form.GetTreeView().Nodes);
 			Assert.True(CountNodes(this.form.GetTreeView().Nodes) >= 7);
-			Assert.True(this.project.GetDownloadedBytes() > 0);
-			Assert.Equal(14, this.project.GetFileCount());
+			Assert.True(this.project.GetParsedBytes() > 0);
+			Assert.Equal(14, this.project.GetDownloadedBytes());
 		}
 
 		[Fact]

@@ -237,12 +237,12 @@ namespace Velrinia.WebSpider
 			return this.mainJobAdapter.GetTotalBytesRead();
 		}	
 
-		public long GetDownloadedBytes()
+		public long GetParsedBytes()
 		{
 			return this.mainJobAdapter.GetTotalParsingBytes();
 		}	
 
-		public long GetFileCount()
+		public long GetDownloadedBytes()
 		{
 			return this.mainJobAdapter.GetTotalDownloadBytes();
 		}

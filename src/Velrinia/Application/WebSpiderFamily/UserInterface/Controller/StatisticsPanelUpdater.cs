@@ -403,8 +403,8 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
                 overallStatisticsDataTable.Rows[2][1] = failedJobCount = projectContext.failedDownloadJobs.Size();
                 overallStatisticsDataTable.Rows[3][1] = totalDownloadJobs = pendingJobCount+finishedJobCount+failedJobCount;
 
-                long overallDownloadPageSize = projectContext.GetFileCount();
-                long overallParsingPageSize = projectContext.GetDownloadedBytes();
+                long overallDownloadPageSize = projectContext.GetDownloadedBytes();
+                long overallParsingPageSize = projectContext.GetParsedBytes();
                 
                 statisticsPanel.method_26 (overallParsingPageSize);
                 statisticsPanel.method_27 (overallDownloadPageSize);
@@ -450,10 +450,10 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
                                           "Total elapsed time:\t\t" + projectContext.mainJobAdapter.GetTotalElapsed().ToString() + 
                                           "\n\n"+
                                           "Total parsed page(s):\t\t" + projectContext.completedParsingJobs.Size() + "\n"+
-                                          "Total parsed size:\t\t" + Math.Round(projectContext.GetDownloadedBytes()/1024.0,1) + " KB"+
+                                          "Total parsed size:\t\t" + Math.Round(projectContext.GetParsedBytes()/1024.0,1) + " KB"+
                                           "\n\n"+
                                           "Total downloaded file(s):\t" + projectContext.completedDownloadJobs.Size() + "\n"+
-                                          "Total downloaded size:\t" + Math.Round(projectContext.GetFileCount()/1024.0,1) + " KB";
+                                          "Total downloaded size:\t" + Math.Round(projectContext.GetDownloadedBytes()/1024.0,1) + " KB";
 
                     if (projectContext.completedDownloadJobs.Size()==0)
                     {

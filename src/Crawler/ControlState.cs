@@ -20,28 +20,28 @@ namespace Crawler
         [StructLayout(LayoutKind.Auto)]
         internal struct DialogControls
         {
-            internal System.Windows.Forms.Label HostLabel;
-            internal System.Windows.Forms.Label PortLabel;
+            internal System.Windows.Forms.Label IntroLabel;
+            internal System.Windows.Forms.Label UrlLabel;
             internal System.Windows.Forms.GroupBox ModeGroup;
-            internal System.Windows.Forms.RadioButton AutoModeButton;
-            internal System.Windows.Forms.RadioButton ManualModeButton;
-            internal System.Windows.Forms.Label UserLabel;
-            internal System.Windows.Forms.Label PasswordLabel;
-            internal System.Windows.Forms.Label TimeoutLabel;
-            internal System.Windows.Forms.Label RetryLabel;
-            internal System.Windows.Forms.NumericUpDown TimeoutInput;
-            internal System.Windows.Forms.NumericUpDown RetryCountInput;
-            internal System.Windows.Forms.NumericUpDown PortInput;
-            internal System.Windows.Forms.TextBox HostTextBox;
-            internal System.Windows.Forms.TextBox UserTextBox;
-            internal System.Windows.Forms.TextBox PasswordTextBox;
-            internal System.Windows.Forms.Label ProxyLabel;
-            internal System.Windows.Forms.Label ServerLabel;
-            internal System.Windows.Forms.Label DomainLabel;
-            internal System.Windows.Forms.Label NoteLabel;
-            internal System.Windows.Forms.TextBox DomainTextBox;
-            internal System.Windows.Forms.TextBox NoteTextBox;
-            internal System.Windows.Forms.TextBox ServerTextBox;
+            internal System.Windows.Forms.RadioButton NumbersButton;
+            internal System.Windows.Forms.RadioButton LettersButton;
+            internal System.Windows.Forms.Label FromLabel;
+            internal System.Windows.Forms.Label ToLabel;
+            internal System.Windows.Forms.Label WildcardSizeLabel;
+            internal System.Windows.Forms.Label CaseNoteLabel;
+            internal System.Windows.Forms.NumericUpDown FromNumberInput;
+            internal System.Windows.Forms.NumericUpDown ToNumberInput;
+            internal System.Windows.Forms.NumericUpDown WildcardSizeInput;
+            internal System.Windows.Forms.TextBox FromLetterTextBox;
+            internal System.Windows.Forms.TextBox ToLetterTextBox;
+            internal System.Windows.Forms.TextBox UrlTextBox;
+            internal System.Windows.Forms.Label FirstFileLabel;
+            internal System.Windows.Forms.Label SecondFileLabel;
+            internal System.Windows.Forms.Label EllipsisLabel;
+            internal System.Windows.Forms.Label LastFileLabel;
+            internal System.Windows.Forms.TextBox FirstFileTextBox;
+            internal System.Windows.Forms.TextBox SecondFileTextBox;
+            internal System.Windows.Forms.TextBox LastFileTextBox;
             internal System.Windows.Forms.Button OkButton;
             internal System.Windows.Forms.Button CancelButton;
             /// <summary>

@@ -16,9 +16,9 @@ namespace Crawler
 			InitializeComponent();
 			// Without this, the default NumericUpDown maximum of 100 would clamp larger range
 			// bounds and padding widths. The values are cast to int when used.
-			this.controls.TimeoutInput.Maximum = int.MaxValue;
-			this.controls.RetryCountInput.Maximum = int.MaxValue;
-			this.controls.PortInput.Maximum = int.MaxValue;
+			this.controls.FromNumberInput.Maximum = int.MaxValue;
+			this.controls.ToNumberInput.Maximum = int.MaxValue;
+			this.controls.WildcardSizeInput.Maximum = int.MaxValue;
 			// Applies the enabled state of the initially checked mode and fills the preview.
 			this.OnModeChanged(null,null);
 		}
@@ -38,67 +38,67 @@ namespace Crawler
 		#region Windows Form Designer generated code
 		private void InitializeComponent()
 		{
-			this.controls.HostLabel = new System.Windows.Forms.Label();
-			this.controls.PortLabel = new System.Windows.Forms.Label();
+			this.controls.IntroLabel = new System.Windows.Forms.Label();
+			this.controls.UrlLabel = new System.Windows.Forms.Label();
 			this.controls.ModeGroup = new System.Windows.Forms.GroupBox();
-			this.controls.UserTextBox = new System.Windows.Forms.TextBox();
-			this.controls.HostTextBox = new System.Windows.Forms.TextBox();
-			this.controls.PortInput = new System.Windows.Forms.NumericUpDown();
-			this.controls.RetryCountInput = new System.Windows.Forms.NumericUpDown();
-			this.controls.TimeoutInput = new System.Windows.Forms.NumericUpDown();
-			this.controls.RetryLabel = new System.Windows.Forms.Label();
-			this.controls.TimeoutLabel = new System.Windows.Forms.Label();
-			this.controls.PasswordLabel = new System.Windows.Forms.Label();
-			this.controls.UserLabel = new System.Windows.Forms.Label();
-			this.controls.ManualModeButton = new System.Windows.Forms.RadioButton();
-			this.controls.AutoModeButton = new System.Windows.Forms.RadioButton();
-			this.controls.PasswordTextBox = new System.Windows.Forms.TextBox();
-			this.controls.ProxyLabel = new System.Windows.Forms.Label();
-			this.controls.ServerLabel = new System.Windows.Forms.Label();
-			this.controls.DomainLabel = new System.Windows.Forms.Label();
-			this.controls.NoteLabel = new System.Windows.Forms.Label();
-			this.controls.DomainTextBox = new System.Windows.Forms.TextBox();
-			this.controls.NoteTextBox = new System.Windows.Forms.TextBox();
-			this.controls.ServerTextBox = new System.Windows.Forms.TextBox();
+			this.controls.ToLetterTextBox = new System.Windows.Forms.TextBox();
+			this.controls.FromLetterTextBox = new System.Windows.Forms.TextBox();
+			this.controls.WildcardSizeInput = new System.Windows.Forms.NumericUpDown();
+			this.controls.ToNumberInput = new System.Windows.Forms.NumericUpDown();
+			this.controls.FromNumberInput = new System.Windows.Forms.NumericUpDown();
+			this.controls.CaseNoteLabel = new System.Windows.Forms.Label();
+			this.controls.WildcardSizeLabel = new System.Windows.Forms.Label();
+			this.controls.ToLabel = new System.Windows.Forms.Label();
+			this.controls.FromLabel = new System.Windows.Forms.Label();
+			this.controls.LettersButton = new System.Windows.Forms.RadioButton();
+			this.controls.NumbersButton = new System.Windows.Forms.RadioButton();
+			this.controls.UrlTextBox = new System.Windows.Forms.TextBox();
+			this.controls.FirstFileLabel = new System.Windows.Forms.Label();
+			this.controls.SecondFileLabel = new System.Windows.Forms.Label();
+			this.controls.EllipsisLabel = new System.Windows.Forms.Label();
+			this.controls.LastFileLabel = new System.Windows.Forms.Label();
+			this.controls.FirstFileTextBox = new System.Windows.Forms.TextBox();
+			this.controls.SecondFileTextBox = new System.Windows.Forms.TextBox();
+			this.controls.LastFileTextBox = new System.Windows.Forms.TextBox();
 			this.controls.OkButton = new System.Windows.Forms.Button();
 			this.controls.CancelButton = new System.Windows.Forms.Button();
 			this.controls.ModeGroup.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.controls.PortInput)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.controls.RetryCountInput)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.controls.TimeoutInput)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.controls.WildcardSizeInput)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.controls.ToNumberInput)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.controls.FromNumberInput)).BeginInit();
 			this.SuspendLayout();
 			// 
-			// HostLabel
+			// IntroLabel
 			// 
-			this.controls.HostLabel.Location = new System.Drawing.Point(10, 10);
-			this.controls.HostLabel.Name = SpiderResponse.DecodeString(1548444451, 7);
-			this.controls.HostLabel.Size = new System.Drawing.Size(485, 50);
-			this.controls.HostLabel.TabIndex = 0;
-			this.controls.HostLabel.Text = StringTable.DecodeString(1548162770, 4);
+			this.controls.IntroLabel.Location = new System.Drawing.Point(10, 10);
+			this.controls.IntroLabel.Name = SpiderResponse.DecodeString(1548444451, 7);
+			this.controls.IntroLabel.Size = new System.Drawing.Size(485, 50);
+			this.controls.IntroLabel.TabIndex = 0;
+			this.controls.IntroLabel.Text = StringTable.DecodeString(1548162770, 4);
 			// 
-			// PortLabel
+			// UrlLabel
 			// 
-			this.controls.PortLabel.Location = new System.Drawing.Point(10, 65);
-			this.controls.PortLabel.Name = OptionsForm2.DecodeString(708809033, 3);
-			this.controls.PortLabel.Size = new System.Drawing.Size(30, 21);
-			this.controls.PortLabel.TabIndex = 1;
-			this.controls.PortLabel.Text = ProxyServerOptions.DecryptString(600301396, 6);
-			this.controls.PortLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.controls.UrlLabel.Location = new System.Drawing.Point(10, 65);
+			this.controls.UrlLabel.Name = OptionsForm2.DecodeString(708809033, 3);
+			this.controls.UrlLabel.Size = new System.Drawing.Size(30, 21);
+			this.controls.UrlLabel.TabIndex = 1;
+			this.controls.UrlLabel.Text = ProxyServerOptions.DecryptString(600301396, 6);
+			this.controls.UrlLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
 			// ModeGroup
 			// 
 			this.controls.ModeGroup.Controls.AddRange(new System.Windows.Forms.Control[] {
-                                                                        this.controls.UserTextBox,
-                                                                        this.controls.HostTextBox,
-                                                                        this.controls.PortInput,
-                                                                        this.controls.RetryCountInput,
-                                                                        this.controls.TimeoutInput,
-                                                                        this.controls.RetryLabel,
-                                                                        this.controls.TimeoutLabel,
-                                                                        this.controls.PasswordLabel,
-                                                                        this.controls.UserLabel,
-                                                                        this.controls.ManualModeButton,
-                                                                        this.controls.AutoModeButton});
+                                                                        this.controls.ToLetterTextBox,
+                                                                        this.controls.FromLetterTextBox,
+                                                                        this.controls.WildcardSizeInput,
+                                                                        this.controls.ToNumberInput,
+                                                                        this.controls.FromNumberInput,
+                                                                        this.controls.CaseNoteLabel,
+                                                                        this.controls.WildcardSizeLabel,
+                                                                        this.controls.ToLabel,
+                                                                        this.controls.FromLabel,
+                                                                        this.controls.LettersButton,
+                                                                        this.controls.NumbersButton});
 			this.controls.ModeGroup.Location = new System.Drawing.Point(10, 95);
 			this.controls.ModeGroup.Name = SpiderResponse.DecodeString(1548444464, 3);
 			this.controls.ModeGroup.Size = new System.Drawing.Size(485, 86);
@@ -106,192 +106,192 @@ namespace Crawler
 			this.controls.ModeGroup.TabStop = false;
 			this.controls.ModeGroup.Text = PrivacyPreference.DecodeString(540449652, 0);
 			// 
-			// UserTextBox
+			// ToLetterTextBox
 			// 
-			this.controls.UserTextBox.Location = new System.Drawing.Point(266, 51);
-			this.controls.UserTextBox.MaxLength = 1;
-			this.controls.UserTextBox.Name = LoginForm.DecodeString(1304428099, 2);
-			this.controls.UserTextBox.Size = new System.Drawing.Size(56, 20);
-			this.controls.UserTextBox.TabIndex = 10;
-			this.controls.UserTextBox.Text = PrivacyPreference.DecodeString(540449622, 6);
-			this.controls.UserTextBox.TextChanged += new System.EventHandler(this.OnUserTextChanged);
+			this.controls.ToLetterTextBox.Location = new System.Drawing.Point(266, 51);
+			this.controls.ToLetterTextBox.MaxLength = 1;
+			this.controls.ToLetterTextBox.Name = LoginForm.DecodeString(1304428099, 2);
+			this.controls.ToLetterTextBox.Size = new System.Drawing.Size(56, 20);
+			this.controls.ToLetterTextBox.TabIndex = 10;
+			this.controls.ToLetterTextBox.Text = PrivacyPreference.DecodeString(540449622, 6);
+			this.controls.ToLetterTextBox.TextChanged += new System.EventHandler(this.OnToLetterChanged);
 			// 
-			// HostTextBox
+			// FromLetterTextBox
 			// 
-			this.controls.HostTextBox.Location = new System.Drawing.Point(150, 51);
-			this.controls.HostTextBox.MaxLength = 1;
-			this.controls.HostTextBox.Name = OptionsForm2.DecodeString(708809028, 5);
-			this.controls.HostTextBox.Size = new System.Drawing.Size(56, 20);
-			this.controls.HostTextBox.TabIndex = 9;
-			this.controls.HostTextBox.Text = MainPresenter.StatusWorker.LookupText(61050661, 0);
-			this.controls.HostTextBox.TextChanged += new System.EventHandler(this.OnHostTextChanged);
+			this.controls.FromLetterTextBox.Location = new System.Drawing.Point(150, 51);
+			this.controls.FromLetterTextBox.MaxLength = 1;
+			this.controls.FromLetterTextBox.Name = OptionsForm2.DecodeString(708809028, 5);
+			this.controls.FromLetterTextBox.Size = new System.Drawing.Size(56, 20);
+			this.controls.FromLetterTextBox.TabIndex = 9;
+			this.controls.FromLetterTextBox.Text = MainPresenter.StatusWorker.LookupText(61050661, 0);
+			this.controls.FromLetterTextBox.TextChanged += new System.EventHandler(this.OnFromLetterChanged);
 			// 
-			// PortInput
+			// WildcardSizeInput
 			// 
-			this.controls.PortInput.Location = new System.Drawing.Point(432, 22);
-			this.controls.PortInput.Minimum = new System.Decimal(new int[] {
+			this.controls.WildcardSizeInput.Location = new System.Drawing.Point(432, 22);
+			this.controls.WildcardSizeInput.Minimum = new System.Decimal(new int[] {
                                                               1,
                                                               0,
                                                               0,
                                                               0});
-			this.controls.PortInput.Name = MainPresenter.StatusWorker.LookupText(61050662, 7);
-			this.controls.PortInput.Size = new System.Drawing.Size(40, 20);
-			this.controls.PortInput.TabIndex = 8;
-			this.controls.PortInput.Value = new System.Decimal(new int[] {
+			this.controls.WildcardSizeInput.Name = MainPresenter.StatusWorker.LookupText(61050662, 7);
+			this.controls.WildcardSizeInput.Size = new System.Drawing.Size(40, 20);
+			this.controls.WildcardSizeInput.TabIndex = 8;
+			this.controls.WildcardSizeInput.Value = new System.Decimal(new int[] {
                                                               3,
                                                               0,
                                                               0,
                                                               0});
-			this.controls.PortInput.ValueChanged += new System.EventHandler(this.OnPortInputValueChanged);
+			this.controls.WildcardSizeInput.ValueChanged += new System.EventHandler(this.OnWildcardSizeChanged);
 			// 
-			// RetryCountInput
+			// ToNumberInput
 			// 
-			this.controls.RetryCountInput.Location = new System.Drawing.Point(266, 22);
-			this.controls.RetryCountInput.Name = OptionsForm2.DecodeSecondString(338547554, 3);
-			this.controls.RetryCountInput.Size = new System.Drawing.Size(56, 20);
-			this.controls.RetryCountInput.TabIndex = 7;
-			this.controls.RetryCountInput.Value = new System.Decimal(new int[] {
+			this.controls.ToNumberInput.Location = new System.Drawing.Point(266, 22);
+			this.controls.ToNumberInput.Name = OptionsForm2.DecodeSecondString(338547554, 3);
+			this.controls.ToNumberInput.Size = new System.Drawing.Size(56, 20);
+			this.controls.ToNumberInput.TabIndex = 7;
+			this.controls.ToNumberInput.Value = new System.Decimal(new int[] {
                                                               100,
                                                               0,
                                                               0,
                                                               0});
-			this.controls.RetryCountInput.ValueChanged += new System.EventHandler(this.OnRetryCountInputValueChanged);
+			this.controls.ToNumberInput.ValueChanged += new System.EventHandler(this.OnToNumberChanged);
 			// 
-			// TimeoutInput
+			// FromNumberInput
 			// 
-			this.controls.TimeoutInput.Location = new System.Drawing.Point(150, 22);
-			this.controls.TimeoutInput.Name = StringTable.DecodeString(1548162615, 8);
-			this.controls.TimeoutInput.Size = new System.Drawing.Size(56, 20);
-			this.controls.TimeoutInput.TabIndex = 6;
-			this.controls.TimeoutInput.ValueChanged += new System.EventHandler(this.OnTimeoutInputValueChanged);
+			this.controls.FromNumberInput.Location = new System.Drawing.Point(150, 22);
+			this.controls.FromNumberInput.Name = StringTable.DecodeString(1548162615, 8);
+			this.controls.FromNumberInput.Size = new System.Drawing.Size(56, 20);
+			this.controls.FromNumberInput.TabIndex = 6;
+			this.controls.FromNumberInput.ValueChanged += new System.EventHandler(this.OnFromNumberChanged);
 			// 
-			// RetryLabel
+			// CaseNoteLabel
 			// 
-			this.controls.RetryLabel.Location = new System.Drawing.Point(327, 49);
-			this.controls.RetryLabel.Name = ProxyServerOptions.DecryptString(600301402, 2);
-			this.controls.RetryLabel.Size = new System.Drawing.Size(153, 23);
-			this.controls.RetryLabel.TabIndex = 5;
-			this.controls.RetryLabel.Text = MainPresenter.StatusWorker.LookupText(61050695, 2);
-			this.controls.RetryLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.controls.CaseNoteLabel.Location = new System.Drawing.Point(327, 49);
+			this.controls.CaseNoteLabel.Name = ProxyServerOptions.DecryptString(600301402, 2);
+			this.controls.CaseNoteLabel.Size = new System.Drawing.Size(153, 23);
+			this.controls.CaseNoteLabel.TabIndex = 5;
+			this.controls.CaseNoteLabel.Text = MainPresenter.StatusWorker.LookupText(61050695, 2);
+			this.controls.CaseNoteLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
-			// TimeoutLabel
+			// WildcardSizeLabel
 			// 
-			this.controls.TimeoutLabel.Location = new System.Drawing.Point(327, 20);
-			this.controls.TimeoutLabel.Name = OptionsForm2.DecodeSecondString(338547532, 5);
-			this.controls.TimeoutLabel.TabIndex = 4;
-			this.controls.TimeoutLabel.Text = MainPresenter.StatusWorker.LookupText(61050715, 2);
-			this.controls.TimeoutLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.controls.WildcardSizeLabel.Location = new System.Drawing.Point(327, 20);
+			this.controls.WildcardSizeLabel.Name = OptionsForm2.DecodeSecondString(338547532, 5);
+			this.controls.WildcardSizeLabel.TabIndex = 4;
+			this.controls.WildcardSizeLabel.Text = MainPresenter.StatusWorker.LookupText(61050715, 2);
+			this.controls.WildcardSizeLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
-			// PasswordLabel
+			// ToLabel
 			// 
-			this.controls.PasswordLabel.Location = new System.Drawing.Point(211, 20);
-			this.controls.PasswordLabel.Name = OptionsForm2.DecodeSecondString(338547522, 0);
-			this.controls.PasswordLabel.Size = new System.Drawing.Size(50, 23);
-			this.controls.PasswordLabel.TabIndex = 3;
-			this.controls.PasswordLabel.Text = MainPresenter.StatusWorker.LookupText(61050742, 0);
-			this.controls.PasswordLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.controls.ToLabel.Location = new System.Drawing.Point(211, 20);
+			this.controls.ToLabel.Name = OptionsForm2.DecodeSecondString(338547522, 0);
+			this.controls.ToLabel.Size = new System.Drawing.Size(50, 23);
+			this.controls.ToLabel.TabIndex = 3;
+			this.controls.ToLabel.Text = MainPresenter.StatusWorker.LookupText(61050742, 0);
+			this.controls.ToLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
-			// UserLabel
+			// FromLabel
 			// 
-			this.controls.UserLabel.Location = new System.Drawing.Point(95, 20);
-			this.controls.UserLabel.Name = ProxyServerOptions.DecryptString(600301408, 1);
-			this.controls.UserLabel.Size = new System.Drawing.Size(50, 23);
-			this.controls.UserLabel.TabIndex = 2;
-			this.controls.UserLabel.Text = PrivacyPreference.DecodeString(540449618, 6);
-			this.controls.UserLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.controls.FromLabel.Location = new System.Drawing.Point(95, 20);
+			this.controls.FromLabel.Name = ProxyServerOptions.DecryptString(600301408, 1);
+			this.controls.FromLabel.Size = new System.Drawing.Size(50, 23);
+			this.controls.FromLabel.TabIndex = 2;
+			this.controls.FromLabel.Text = PrivacyPreference.DecodeString(540449618, 6);
+			this.controls.FromLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
-			// ManualModeButton
+			// LettersButton
 			// 
-			this.controls.ManualModeButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.controls.ManualModeButton.Location = new System.Drawing.Point(10, 49);
-			this.controls.ManualModeButton.Name = LoginForm.DecodeString(1304428074, 5);
-			this.controls.ManualModeButton.Size = new System.Drawing.Size(80, 24);
-			this.controls.ManualModeButton.TabIndex = 1;
-			this.controls.ManualModeButton.Text = StartupController.DecodeString(527353210, 2);
+			this.controls.LettersButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.controls.LettersButton.Location = new System.Drawing.Point(10, 49);
+			this.controls.LettersButton.Name = LoginForm.DecodeString(1304428074, 5);
+			this.controls.LettersButton.Size = new System.Drawing.Size(80, 24);
+			this.controls.LettersButton.TabIndex = 1;
+			this.controls.LettersButton.Text = StartupController.DecodeString(527353210, 2);
 			// 
-			// AutoModeButton
+			// NumbersButton
 			// 
-			this.controls.AutoModeButton.Checked = true;
-			this.controls.AutoModeButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.controls.AutoModeButton.Location = new System.Drawing.Point(10, 20);
-			this.controls.AutoModeButton.Name = StartupController.DecodeString(527353205, 7);
-			this.controls.AutoModeButton.Size = new System.Drawing.Size(80, 24);
-			this.controls.AutoModeButton.TabIndex = 0;
-			this.controls.AutoModeButton.TabStop = true;
-			this.controls.AutoModeButton.Text = StartupController.DecodeString(527353171, 1);
-			this.controls.AutoModeButton.CheckedChanged += new System.EventHandler(this.OnModeChanged);
+			this.controls.NumbersButton.Checked = true;
+			this.controls.NumbersButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.controls.NumbersButton.Location = new System.Drawing.Point(10, 20);
+			this.controls.NumbersButton.Name = StartupController.DecodeString(527353205, 7);
+			this.controls.NumbersButton.Size = new System.Drawing.Size(80, 24);
+			this.controls.NumbersButton.TabIndex = 0;
+			this.controls.NumbersButton.TabStop = true;
+			this.controls.NumbersButton.Text = StartupController.DecodeString(527353171, 1);
+			this.controls.NumbersButton.CheckedChanged += new System.EventHandler(this.OnModeChanged);
 			// 
-			// PasswordTextBox
+			// UrlTextBox
 			// 
-			this.controls.PasswordTextBox.Location = new System.Drawing.Point(42, 65);
-			this.controls.PasswordTextBox.Name = StringTable.DecodeString(1548163037, 8);
-			this.controls.PasswordTextBox.Size = new System.Drawing.Size(453, 20);
-			this.controls.PasswordTextBox.TabIndex = 2;
-			this.controls.PasswordTextBox.Text = SpiderResponse.DecodeString(1548444448, 7);
-			this.controls.PasswordTextBox.TextChanged += new System.EventHandler(this.UpdatePreview);
+			this.controls.UrlTextBox.Location = new System.Drawing.Point(42, 65);
+			this.controls.UrlTextBox.Name = StringTable.DecodeString(1548163037, 8);
+			this.controls.UrlTextBox.Size = new System.Drawing.Size(453, 20);
+			this.controls.UrlTextBox.TabIndex = 2;
+			this.controls.UrlTextBox.Text = SpiderResponse.DecodeString(1548444448, 7);
+			this.controls.UrlTextBox.TextChanged += new System.EventHandler(this.UpdatePreview);
 			// 
-			// ProxyLabel
+			// FirstFileLabel
 			// 
-			this.controls.ProxyLabel.Location = new System.Drawing.Point(10, 196);
-			this.controls.ProxyLabel.Name = LoginForm.DecodeString(1304428043, 4);
-			this.controls.ProxyLabel.Size = new System.Drawing.Size(100, 20);
-			this.controls.ProxyLabel.TabIndex = 4;
-			this.controls.ProxyLabel.Text = StartupController.DecodeString(527353162, 6);
-			this.controls.ProxyLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.controls.FirstFileLabel.Location = new System.Drawing.Point(10, 196);
+			this.controls.FirstFileLabel.Name = LoginForm.DecodeString(1304428043, 4);
+			this.controls.FirstFileLabel.Size = new System.Drawing.Size(100, 20);
+			this.controls.FirstFileLabel.TabIndex = 4;
+			this.controls.FirstFileLabel.Text = StartupController.DecodeString(527353162, 6);
+			this.controls.FirstFileLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
-			// ServerLabel
+			// SecondFileLabel
 			// 
-			this.controls.ServerLabel.Location = new System.Drawing.Point(10, 221);
-			this.controls.ServerLabel.Name = LoginForm.DecodeString(1304428036, 0);
-			this.controls.ServerLabel.Size = new System.Drawing.Size(100, 20);
-			this.controls.ServerLabel.TabIndex = 5;
-			this.controls.ServerLabel.Text = StartupController.DecodeString(527353149, 7);
-			this.controls.ServerLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.controls.SecondFileLabel.Location = new System.Drawing.Point(10, 221);
+			this.controls.SecondFileLabel.Name = LoginForm.DecodeString(1304428036, 0);
+			this.controls.SecondFileLabel.Size = new System.Drawing.Size(100, 20);
+			this.controls.SecondFileLabel.TabIndex = 5;
+			this.controls.SecondFileLabel.Text = StartupController.DecodeString(527353149, 7);
+			this.controls.SecondFileLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
-			// DomainLabel
+			// EllipsisLabel
 			// 
-			this.controls.DomainLabel.Location = new System.Drawing.Point(10, 241);
-			this.controls.DomainLabel.Name = LoginForm.DecodeString(1304428061, 0);
-			this.controls.DomainLabel.Size = new System.Drawing.Size(100, 20);
-			this.controls.DomainLabel.TabIndex = 6;
-			this.controls.DomainLabel.Text = StartupController.DecodeString(527353130, 3);
-			this.controls.DomainLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.controls.EllipsisLabel.Location = new System.Drawing.Point(10, 241);
+			this.controls.EllipsisLabel.Name = LoginForm.DecodeString(1304428061, 0);
+			this.controls.EllipsisLabel.Size = new System.Drawing.Size(100, 20);
+			this.controls.EllipsisLabel.TabIndex = 6;
+			this.controls.EllipsisLabel.Text = StartupController.DecodeString(527353130, 3);
+			this.controls.EllipsisLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
-			// NoteLabel
+			// LastFileLabel
 			// 
-			this.controls.NoteLabel.Location = new System.Drawing.Point(10, 261);
-			this.controls.NoteLabel.Name = LoginForm.DecodeString(1304428053, 7);
-			this.controls.NoteLabel.Size = new System.Drawing.Size(100, 20);
-			this.controls.NoteLabel.TabIndex = 7;
-			this.controls.NoteLabel.Text = StartupController.DecodeString(527353128, 7);
-			this.controls.NoteLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.controls.LastFileLabel.Location = new System.Drawing.Point(10, 261);
+			this.controls.LastFileLabel.Name = LoginForm.DecodeString(1304428053, 7);
+			this.controls.LastFileLabel.Size = new System.Drawing.Size(100, 20);
+			this.controls.LastFileLabel.TabIndex = 7;
+			this.controls.LastFileLabel.Text = StartupController.DecodeString(527353128, 7);
+			this.controls.LastFileLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
-			// DomainTextBox
+			// FirstFileTextBox
 			// 
-			this.controls.DomainTextBox.Enabled = false;
-			this.controls.DomainTextBox.Location = new System.Drawing.Point(115, 196);
-			this.controls.DomainTextBox.Name = MainPresenter.StatusWorker.LookupText(61050743, 7);
-			this.controls.DomainTextBox.Size = new System.Drawing.Size(380, 20);
-			this.controls.DomainTextBox.TabIndex = 8;
-			this.controls.DomainTextBox.Text = SpiderResponse.DecodeString(1548444449, 6);
+			this.controls.FirstFileTextBox.Enabled = false;
+			this.controls.FirstFileTextBox.Location = new System.Drawing.Point(115, 196);
+			this.controls.FirstFileTextBox.Name = MainPresenter.StatusWorker.LookupText(61050743, 7);
+			this.controls.FirstFileTextBox.Size = new System.Drawing.Size(380, 20);
+			this.controls.FirstFileTextBox.TabIndex = 8;
+			this.controls.FirstFileTextBox.Text = SpiderResponse.DecodeString(1548444449, 6);
 			// 
-			// NoteTextBox
+			// SecondFileTextBox
 			// 
-			this.controls.NoteTextBox.Enabled = false;
-			this.controls.NoteTextBox.Location = new System.Drawing.Point(115, 221);
-			this.controls.NoteTextBox.Name = OptionsForm2.DecodeSecondString(338547549, 6);
-			this.controls.NoteTextBox.Size = new System.Drawing.Size(380, 20);
-			this.controls.NoteTextBox.TabIndex = 9;
-			this.controls.NoteTextBox.Text = SpiderResponse.DecodeString(1548444452, 3);
+			this.controls.SecondFileTextBox.Enabled = false;
+			this.controls.SecondFileTextBox.Location = new System.Drawing.Point(115, 221);
+			this.controls.SecondFileTextBox.Name = OptionsForm2.DecodeSecondString(338547549, 6);
+			this.controls.SecondFileTextBox.Size = new System.Drawing.Size(380, 20);
+			this.controls.SecondFileTextBox.TabIndex = 9;
+			this.controls.SecondFileTextBox.Text = SpiderResponse.DecodeString(1548444452, 3);
 			// 
-			// ServerTextBox
+			// LastFileTextBox
 			// 
-			this.controls.ServerTextBox.Enabled = false;
-			this.controls.ServerTextBox.Location = new System.Drawing.Point(115, 261);
-			this.controls.ServerTextBox.Name = StringTable.DecodeString(1548163022, 8);
-			this.controls.ServerTextBox.Size = new System.Drawing.Size(380, 20);
-			this.controls.ServerTextBox.TabIndex = 10;
-			this.controls.ServerTextBox.Text = SpiderResponse.DecodeString(1548444450, 5);
+			this.controls.LastFileTextBox.Enabled = false;
+			this.controls.LastFileTextBox.Location = new System.Drawing.Point(115, 261);
+			this.controls.LastFileTextBox.Name = StringTable.DecodeString(1548163022, 8);
+			this.controls.LastFileTextBox.Size = new System.Drawing.Size(380, 20);
+			this.controls.LastFileTextBox.TabIndex = 10;
+			this.controls.LastFileTextBox.Text = SpiderResponse.DecodeString(1548444450, 5);
 			// 
 			// OkButton
 			// 
@@ -318,26 +318,26 @@ namespace Crawler
 			this.ClientSize = new System.Drawing.Size(504, 330);
 			this.Controls.Add(this.controls.CancelButton);
 			this.Controls.Add(this.controls.OkButton);
-			this.Controls.Add(this.controls.ServerTextBox);
-			this.Controls.Add(this.controls.NoteTextBox);
-			this.Controls.Add(this.controls.DomainTextBox);
-			this.Controls.Add(this.controls.NoteLabel);
-			this.Controls.Add(this.controls.DomainLabel);
-			this.Controls.Add(this.controls.ServerLabel);
-			this.Controls.Add(this.controls.ProxyLabel);
-			this.Controls.Add(this.controls.PasswordTextBox);
+			this.Controls.Add(this.controls.LastFileTextBox);
+			this.Controls.Add(this.controls.SecondFileTextBox);
+			this.Controls.Add(this.controls.FirstFileTextBox);
+			this.Controls.Add(this.controls.LastFileLabel);
+			this.Controls.Add(this.controls.EllipsisLabel);
+			this.Controls.Add(this.controls.SecondFileLabel);
+			this.Controls.Add(this.controls.FirstFileLabel);
+			this.Controls.Add(this.controls.UrlTextBox);
 			this.Controls.Add(this.controls.ModeGroup);
-			this.Controls.Add(this.controls.PortLabel);
-			this.Controls.Add(this.controls.HostLabel);
+			this.Controls.Add(this.controls.UrlLabel);
+			this.Controls.Add(this.controls.IntroLabel);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
 			this.Name = StringTable.DecodeString(1548163059, 7);
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = MainPresenter.StatusWorker.LookupText(61050764, 4);
 			this.controls.ModeGroup.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.controls.PortInput)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.controls.RetryCountInput)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.controls.TimeoutInput)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.controls.WildcardSizeInput)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.controls.ToNumberInput)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.controls.FromNumberInput)).EndInit();
 			this.ResumeLayout(false);
 		}
 		#endregion
@@ -459,14 +459,14 @@ namespace Crawler
         }
           public string[] ReadEntries( )
         {
-            return SplitEscaped(this.controls.PasswordTextBox.Text,
+            return SplitEscaped(this.controls.UrlTextBox.Text,
                                 '*',
-                                this.controls.AutoModeButton.Checked,
-                                (int)this.controls.TimeoutInput.Value,
-                                (int)this.controls.RetryCountInput.Value,
-                                (int)this.controls.PortInput.Value,
-                                FirstLetter(this.controls.HostTextBox.Text, 'a'),
-                                FirstLetter(this.controls.UserTextBox.Text, 'z'), 
+                                this.controls.NumbersButton.Checked,
+                                (int)this.controls.FromNumberInput.Value,
+                                (int)this.controls.ToNumberInput.Value,
+                                (int)this.controls.WildcardSizeInput.Value,
+                                FirstLetter(this.controls.FromLetterTextBox.Text, 'a'),
+                                FirstLetter(this.controls.ToLetterTextBox.Text, 'z'), 
                                 false
                                 );
         }
@@ -483,7 +483,7 @@ namespace Crawler
         {
             try
             {
-                string url=this.controls.PasswordTextBox.Text;
+                string url=this.controls.UrlTextBox.Text;
                 // The Uri constructor throws on a malformed address. The catch shows that message
                 // to the user.
                 new Uri( url );
@@ -508,18 +508,18 @@ namespace Crawler
 
         private void OnModeChanged(object sender, System.EventArgs e)
         {
-            this.controls.TimeoutInput.Enabled = this.controls.AutoModeButton.Checked;
-            this.controls.RetryCountInput.Enabled = this.controls.AutoModeButton.Checked;
-            this.controls.PortInput.Enabled = this.controls.AutoModeButton.Checked;
+            this.controls.FromNumberInput.Enabled = this.controls.NumbersButton.Checked;
+            this.controls.ToNumberInput.Enabled = this.controls.NumbersButton.Checked;
+            this.controls.WildcardSizeInput.Enabled = this.controls.NumbersButton.Checked;
             // Letter bounds apply only in letter mode, and number bounds only in number mode.
-            this.controls.HostTextBox.Enabled = !this.controls.AutoModeButton.Checked;
-            this.controls.UserTextBox.Enabled = !this.controls.AutoModeButton.Checked;
+            this.controls.FromLetterTextBox.Enabled = !this.controls.NumbersButton.Checked;
+            this.controls.ToLetterTextBox.Enabled = !this.controls.NumbersButton.Checked;
             this.UpdatePreview(null,null);
         }
 
         void  UpdatePreview(object sender, System.EventArgs e)
         {
-            string url = this.controls.PasswordTextBox.Text;
+            string url = this.controls.UrlTextBox.Text;
             // The preview waits until the text looks like it has a scheme, so partial typing is
             // not expanded.
             if( url.IndexOf(':') == -1 ) return;
@@ -527,12 +527,12 @@ namespace Crawler
 
             string[] entries = SplitEscaped( url , 
                 '*' ,
-                this.controls.AutoModeButton.Checked,
-                (int)this.controls.TimeoutInput.Value,
-                (int)this.controls.RetryCountInput.Value,
-                (int)this.controls.PortInput.Value,
-                FirstLetter(this.controls.HostTextBox.Text, 'a'), 
-                FirstLetter(this.controls.UserTextBox.Text, 'z') , 
+                this.controls.NumbersButton.Checked,
+                (int)this.controls.FromNumberInput.Value,
+                (int)this.controls.ToNumberInput.Value,
+                (int)this.controls.WildcardSizeInput.Value,
+                FirstLetter(this.controls.FromLetterTextBox.Text, 'a'), 
+                FirstLetter(this.controls.ToLetterTextBox.Text, 'z') , 
                 true);
 
             if( entries == null )
@@ -541,54 +541,54 @@ namespace Crawler
             {
                 return;
             }
-            this.controls.DomainTextBox.Text = entries[0];
+            this.controls.FirstFileTextBox.Text = entries[0];
 
             // Falls back to earlier entries when the list has only one or two items, so all three
             // boxes always show something.
-            this.controls.NoteTextBox.Text = entries.Length>1 ? entries[1] : entries[0];
-            this.controls.ServerTextBox.Text = entries.Length>2 ? entries[entries.Length-1] :
+            this.controls.SecondFileTextBox.Text = entries.Length>1 ? entries[1] : entries[0];
+            this.controls.LastFileTextBox.Text = entries.Length>2 ? entries[entries.Length-1] :
                 entries.Length>1 ? entries[1] : entries[0];
 
         }
 
-        private void OnTimeoutInputValueChanged(object sender, System.EventArgs e)
+        private void OnFromNumberChanged(object sender, System.EventArgs e)
         {
             this.UpdatePreview(null,null);
         }
 
-        private void OnRetryCountInputValueChanged(object sender, System.EventArgs e)
+        private void OnToNumberChanged(object sender, System.EventArgs e)
         {
             this.UpdatePreview(null,null);
         }
 
-        private void OnPortInputValueChanged(object sender, System.EventArgs e)
+        private void OnWildcardSizeChanged(object sender, System.EventArgs e)
         {
             this.UpdatePreview(null,null);
         }
 
-        private void OnUserTextChanged(object sender, System.EventArgs e)
+        private void OnToLetterChanged(object sender, System.EventArgs e)
         {
-            if( this.controls.UserTextBox.Text.Length == 0 )
+            if( this.controls.ToLetterTextBox.Text.Length == 0 )
                 return;
-            if( char.IsLetter( this.controls.UserTextBox.Text[0] )==false )
+            if( char.IsLetter( this.controls.ToLetterTextBox.Text[0] )==false )
             {
                 // A non-letter is replaced right away. The resulting TextChanged event refreshes
                 // the preview.
-                this.controls.UserTextBox.Text = PrivacyPreference.DecodeString(540449616, 0);
+                this.controls.ToLetterTextBox.Text = PrivacyPreference.DecodeString(540449616, 0);
             }
             else
                 this.UpdatePreview(null,null);
         }
 
-        private void OnHostTextChanged(object sender, System.EventArgs e)
+        private void OnFromLetterChanged(object sender, System.EventArgs e)
         {
-            if( this.controls.HostTextBox.Text.Length == 0 )
+            if( this.controls.FromLetterTextBox.Text.Length == 0 )
                 return;
-            if( char.IsLetter( this.controls.HostTextBox.Text[0] )==false )
+            if( char.IsLetter( this.controls.FromLetterTextBox.Text[0] )==false )
             {
                 // A non-letter is replaced right away. The resulting TextChanged event refreshes
                 // the preview.
-                this.controls.HostTextBox.Text = MainPresenter.StatusWorker.LookupText(61050657, 4);
+                this.controls.FromLetterTextBox.Text = MainPresenter.StatusWorker.LookupText(61050657, 4);
             }
             else
                 this.UpdatePreview(null,null);

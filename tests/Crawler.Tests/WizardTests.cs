@@ -263,11 +263,11 @@ namespace Crawler.Tests
 			WhenShown<OptionsForm>(batch =>
 			{
 				// An emptied letter box does not stop the preview from following the address.
-				Get<TextBox>(batch, "controls", "UserTextBox").Text = "";
-				Get<TextBox>(batch, "controls", "PasswordTextBox").Text = "http://127.0.0.1:1/p*.html";
-				Get<RadioButton>(batch, "controls", "AutoModeButton").Checked = false;
-				Get<TextBox>(batch, "controls", "HostTextBox").Text = "c";
-				Get<TextBox>(batch, "controls", "UserTextBox").Text = "a";
+				Get<TextBox>(batch, "controls", "ToLetterTextBox").Text = "";
+				Get<TextBox>(batch, "controls", "UrlTextBox").Text = "http://127.0.0.1:1/p*.html";
+				Get<RadioButton>(batch, "controls", "NumbersButton").Checked = false;
+				Get<TextBox>(batch, "controls", "FromLetterTextBox").Text = "c";
+				Get<TextBox>(batch, "controls", "ToLetterTextBox").Text = "a";
 				Click(batch, "OnOkClick");
 			});
 			Click(wizard.GetPage(ProjectSettingsDialog.PageIndex.DownloadPage), "OnFooterClick");

@@ -9,11 +9,11 @@ namespace Crawler
 {
 	public partial class CookieEditDialog : System.Windows.Forms.Form
 	{
-		public readonly string PathCaption = StartupController.DecodeString(527352995, 0);
-		public readonly string NameCaption = DownloadManager.DecryptString(806477392, 4);
-		public readonly string DomainCaption = StringTable.DecodeString(1548162469, 8);
-		public readonly string ValueCaption = SpiderResponse.DecodeString(1548443916, 4);
-		public readonly string TitleText = Velrinia.WebSpider.PrivacyPreference.DecodeString(540449177, 5);
+		public readonly string NameEmptyMessage = StartupController.DecodeString(527352995, 0);
+		public readonly string NameDollarMessage = DownloadManager.DecryptString(806477392, 4);
+		public readonly string NameCharactersMessage = StringTable.DecodeString(1548162469, 8);
+		public readonly string ValueCharactersMessage = SpiderResponse.DecodeString(1548443916, 4);
+		public readonly string DomainEmptyMessage = Velrinia.WebSpider.PrivacyPreference.DecodeString(540449177, 5);
 		private Velrinia.WebSpider.ProjectContext.DialogControls controls;
 
 		public CookieEditDialog(Cookie cookie)
@@ -31,10 +31,10 @@ namespace Crawler
 		private void InitializeToolTips()
 		{
 			ToolTip toolTip = new ToolTip();
-			SettingsStore.SaveException.SetToolTipText(toolTip, controls.UrlTextBox, StartupController.DecodeString(527353676, 5), 386, 439);
-			SettingsStore.SaveException.SetToolTipText(toolTip, controls.PathTextBox, DownloadManager.DecryptString(806477424, 7), 227, 214);
-			SettingsStore.SaveException.SetToolTipText(toolTip, controls.UserNameTextBox, MainPresenter.StatusWorker.LookupText(61050268, 0), 653, 696);
-			toolTip.SetToolTip(controls.PasswordTextBox
+			SettingsStore.SaveException.SetToolTipText(toolTip, controls.NameTextBox, StartupController.DecodeString(527353676, 5), 386, 439);
+			SettingsStore.SaveException.SetToolTipText(toolTip, controls.ValueTextBox, DownloadManager.DecryptString(806477424, 7), 227, 214);
+			SettingsStore.SaveException.SetToolTipText(toolTip, controls.DomainTextBox, MainPresenter.StatusWorker.LookupText(61050268, 0), 653, 696);
+			toolTip.SetToolTip(controls.PathTextBox
 				, Velrinia.WebSpider.PrivacyPreference.DecodeString(540449253, 6));
 		}
 
@@ -44,20 +44,19 @@ namespace Crawler
 			// the boxes.
 			if (controls.SessionCookie != null)
 			{
-				// UrlTextBox holds the cookie name and PathTextBox its value.
-				Velrinia.WebSpider.JobType.SetControlText(controls.UrlTextBox
+				Velrinia.WebSpider.JobType.SetControlText(controls.NameTextBox
 					, ListViewHelper.GetCookieName(controls.SessionCookie, 106, 40)
 					, 18
 					, 96
 					);
-				Velrinia.WebSpider.JobType.SetControlText(controls.PathTextBox
+				Velrinia.WebSpider.JobType.SetControlText(controls.ValueTextBox
 						, Velrinia.Application.
 							WebSpiderFamily.UserInterface.Model.ApplicationContext.GetCookieText(controls.SessionCookie, 895, 847)
 					, 676
 					, 726
 					);
-				controls.UserNameTextBox.Text = StringTable.CookieReader.GetDomain(controls.SessionCookie, 970, 923);
-				controls.PasswordTextBox.Text = controls.SessionCookie.Path;
+				controls.DomainTextBox.Text = StringTable.CookieReader.GetDomain(controls.SessionCookie, 970, 923);
+				controls.PathTextBox.Text = controls.SessionCookie.Path;
 			}
 		}
 
@@ -89,10 +88,10 @@ namespace Crawler
 			ResourceManager resources = new ResourceManager(typeof(CookieEditDialog));
 			this.controls.OptionsGroupBox = new System.Windows.Forms.GroupBox();
 			this.controls.LogoPictureBox = new System.Windows.Forms.PictureBox();
-			this.controls.PasswordTextBox = new System.Windows.Forms.TextBox();
-			this.controls.UserNameTextBox = new System.Windows.Forms.TextBox();
 			this.controls.PathTextBox = new System.Windows.Forms.TextBox();
-			this.controls.UrlTextBox = new System.Windows.Forms.TextBox();
+			this.controls.DomainTextBox = new System.Windows.Forms.TextBox();
+			this.controls.ValueTextBox = new System.Windows.Forms.TextBox();
+			this.controls.NameTextBox = new System.Windows.Forms.TextBox();
 			this.controls.BottomLabel = new System.Windows.Forms.Label();
 			this.controls.LowerLabel = new System.Windows.Forms.Label();
 			this.controls.MiddleLabel = new System.Windows.Forms.Label();
@@ -107,10 +106,10 @@ namespace Crawler
 			this.controls.OptionsGroupBox.Controls.AddRange(new System.Windows.Forms.Control[]
 				{
 					this.controls.LogoPictureBox,
-					this.controls.PasswordTextBox,
-					this.controls.UserNameTextBox,
 					this.controls.PathTextBox,
-					this.controls.UrlTextBox,
+					this.controls.DomainTextBox,
+					this.controls.ValueTextBox,
+					this.controls.NameTextBox,
 					this.controls.BottomLabel,
 					this.controls.LowerLabel,
 					this.controls.MiddleLabel,
@@ -135,37 +134,37 @@ namespace Crawler
 			FilterRule.SetTabIndex(controls.LogoPictureBox, 8, 695, 707);
 			Velrinia.WebSpider.ParsingConstrains.SetTabStop(controls.LogoPictureBox, false, 942, 1002);
 			// 
-			// PasswordTextBox
-			// 
-			MainWindow.SetControlLocation(controls.PasswordTextBox, new System.Drawing.Point(104, 86), 969, 1011);
-			this.controls.PasswordTextBox.Name = SpiderResponse.DecodeString(1548443991, 0);
-			OptionBinder.SetControlSize(controls.PasswordTextBox, new Size(240, 20), 705, 743);
-			Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.SetTabIndex(controls.PasswordTextBox, 7, 28, 10);
-			Velrinia.WebSpider.JobType.SetControlText(controls.PasswordTextBox, SpiderResponse.DecodeString(1548444452, 3), 788, 870);
-			// 
-			// UserNameTextBox
-			// 
-			MainWindow.SetControlLocation(controls.UserNameTextBox, new System.Drawing.Point(104, 64), 589, 631);
-			this.controls.UserNameTextBox.Name = OptionsForm2.DecodeString(708809379, 5);
-			OptionBinder.SetControlSize(controls.UserNameTextBox, new System.Drawing.Size(240, 20), 767, 729);
-			Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.SetTabIndex(controls.UserNameTextBox, 6, 423, 433);
-			Velrinia.WebSpider.JobType.SetControlText(controls.UserNameTextBox, SpiderResponse.DecodeString(1548444463, 8), 437, 455);
-			// 
 			// PathTextBox
 			// 
-			MainWindow.SetControlLocation(controls.PathTextBox, new System.Drawing.Point(104, 42), 87, 109);
-			this.controls.PathTextBox.Name = LoginForm.DecodeString(1304427623, 8);
-			OptionBinder.SetControlSize(controls.PathTextBox, new System.Drawing.Size(240, 20), 394, 428);
-			Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.SetTabIndex(controls.PathTextBox, 5, 689, 679);
-			Velrinia.WebSpider.JobType.SetControlText(controls.PathTextBox, SpiderResponse.DecodeString(1548444463, 8), 6, 116);
+			MainWindow.SetControlLocation(controls.PathTextBox, new System.Drawing.Point(104, 86), 969, 1011);
+			this.controls.PathTextBox.Name = SpiderResponse.DecodeString(1548443991, 0);
+			OptionBinder.SetControlSize(controls.PathTextBox, new Size(240, 20), 705, 743);
+			Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.SetTabIndex(controls.PathTextBox, 7, 28, 10);
+			Velrinia.WebSpider.JobType.SetControlText(controls.PathTextBox, SpiderResponse.DecodeString(1548444452, 3), 788, 870);
 			// 
-			// UrlTextBox
+			// DomainTextBox
 			// 
-			MainWindow.SetControlLocation(controls.UrlTextBox, new System.Drawing.Point(104, 20), 604, 614);
-			this.controls.UrlTextBox.Name = StringTable.DecodeString(1548161740, 8);
-			OptionBinder.SetControlSize(controls.UrlTextBox, new System.Drawing.Size(240, 20), 949, 915);
-			Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.SetTabIndex(controls.UrlTextBox, 4, 995, 1013);
-			Velrinia.WebSpider.JobType.SetControlText(controls.UrlTextBox, SpiderResponse.DecodeString(1548444453, 2), 668, 750);
+			MainWindow.SetControlLocation(controls.DomainTextBox, new System.Drawing.Point(104, 64), 589, 631);
+			this.controls.DomainTextBox.Name = OptionsForm2.DecodeString(708809379, 5);
+			OptionBinder.SetControlSize(controls.DomainTextBox, new System.Drawing.Size(240, 20), 767, 729);
+			Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.SetTabIndex(controls.DomainTextBox, 6, 423, 433);
+			Velrinia.WebSpider.JobType.SetControlText(controls.DomainTextBox, SpiderResponse.DecodeString(1548444463, 8), 437, 455);
+			// 
+			// ValueTextBox
+			// 
+			MainWindow.SetControlLocation(controls.ValueTextBox, new System.Drawing.Point(104, 42), 87, 109);
+			this.controls.ValueTextBox.Name = LoginForm.DecodeString(1304427623, 8);
+			OptionBinder.SetControlSize(controls.ValueTextBox, new System.Drawing.Size(240, 20), 394, 428);
+			Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.SetTabIndex(controls.ValueTextBox, 5, 689, 679);
+			Velrinia.WebSpider.JobType.SetControlText(controls.ValueTextBox, SpiderResponse.DecodeString(1548444463, 8), 6, 116);
+			// 
+			// NameTextBox
+			// 
+			MainWindow.SetControlLocation(controls.NameTextBox, new System.Drawing.Point(104, 20), 604, 614);
+			this.controls.NameTextBox.Name = StringTable.DecodeString(1548161740, 8);
+			OptionBinder.SetControlSize(controls.NameTextBox, new System.Drawing.Size(240, 20), 949, 915);
+			Velrinia.Application.WebSpiderFamily.UserInterface.Model.GeneralOptions.SetTabIndex(controls.NameTextBox, 4, 995, 1013);
+			Velrinia.WebSpider.JobType.SetControlText(controls.NameTextBox, SpiderResponse.DecodeString(1548444453, 2), 668, 750);
 			// 
 			// BottomLabel
 			// 
@@ -256,26 +255,23 @@ namespace Crawler
 			{
 				Velrinia.Application.WebSpiderFamily.
 					UserInterface.Model.GeneralOptions.CookieWriter.SetName(controls.SessionCookie
-					, StreamHelper.TrimText(Velrinia.WebSpider.Authentication.GetControlText(controls.UrlTextBox, 186, 180), 719, 743), 922, 978);
+					, StreamHelper.TrimText(Velrinia.WebSpider.Authentication.GetControlText(controls.NameTextBox, 186, 180), 719, 743), 922, 978);
 
 				Velrinia.WebSpider.Job2.SetCookieValue(controls.SessionCookie, StreamHelper.TrimText(Velrinia.WebSpider.
-					Authentication.GetControlText(controls.PathTextBox, 615, 617), 75, 99), 123, 90);
+					Authentication.GetControlText(controls.ValueTextBox, 615, 617), 75, 99), 123, 90);
 
-				// Here PasswordTextBox carries the cookie path and UserNameTextBox the domain,
-				// matching ShowCookie.
-				controls.SessionCookie.Path = Velrinia.WebSpider.Authentication.GetControlText(controls.PasswordTextBox, 893, 883).Trim();
-				controls.SessionCookie.Domain = controls.UserNameTextBox.Text.Trim();
+				controls.SessionCookie.Path = Velrinia.WebSpider.Authentication.GetControlText(controls.PathTextBox, 893, 883).Trim();
+				controls.SessionCookie.Domain = controls.DomainTextBox.Text.Trim();
 			}
 			else
 			{
-				// The Cookie constructor takes name, value, path, domain in that order. So
-				// PasswordTextBox supplies the path and UserNameTextBox the domain. The
-				// constructor throws CookieException on an empty or invalid name.
+				// The Cookie constructor takes name, value, path, domain in that order. It throws
+				// CookieException on an empty or invalid name.
 				controls.SessionCookie = new Cookie(
-					StreamHelper.TrimText(Velrinia.WebSpider.Authentication.GetControlText(controls.UrlTextBox, 734, 720), 907, 931)
-					, StreamHelper.TrimText(Velrinia.WebSpider.Authentication.GetControlText(controls.PathTextBox, 715, 709), 830, 790)
-					, StreamHelper.TrimText(Velrinia.WebSpider.Authentication.GetControlText(controls.PasswordTextBox, 600, 598), 225, 201)
-					, StreamHelper.TrimText(Velrinia.WebSpider.Authentication.GetControlText(controls.UserNameTextBox, 194, 204), 298, 258));
+					StreamHelper.TrimText(Velrinia.WebSpider.Authentication.GetControlText(controls.NameTextBox, 734, 720), 907, 931)
+					, StreamHelper.TrimText(Velrinia.WebSpider.Authentication.GetControlText(controls.ValueTextBox, 715, 709), 830, 790)
+					, StreamHelper.TrimText(Velrinia.WebSpider.Authentication.GetControlText(controls.PathTextBox, 600, 598), 225, 201)
+					, StreamHelper.TrimText(Velrinia.WebSpider.Authentication.GetControlText(controls.DomainTextBox, 194, 204), 298, 258));
 			}
 			// Only a non-empty path is normalized; an empty path is left as is. Example: "images"
 			// becomes "/images", and "/images" stays unchanged.
@@ -301,34 +297,34 @@ namespace Crawler
 		/// </summary>
 		private bool ValidateInput()
 		{
-			string name = controls.UrlTextBox.Text.Trim();
-			string value = controls.PathTextBox.Text.Trim();
-			string domain = controls.UserNameTextBox.Text.Trim();
+			string name = controls.NameTextBox.Text.Trim();
+			string value = controls.ValueTextBox.Text.Trim();
+			string domain = controls.DomainTextBox.Text.Trim();
 			string message = null;
 			if (name.Length == 0)
 			{
-				message = PathCaption;
-				base.ActiveControl = controls.UrlTextBox;
+				message = NameEmptyMessage;
+				base.ActiveControl = controls.NameTextBox;
 			}
 			else if (name[0] == '$')
 			{
-				message = NameCaption;
-				base.ActiveControl = controls.UrlTextBox;
+				message = NameDollarMessage;
+				base.ActiveControl = controls.NameTextBox;
 			}
 			else if (name.IndexOfAny(new char[] { '=', ';', ',', '\n', '\r', '\t', ' ' }) != -1)
 			{
-				message = DomainCaption;
-				base.ActiveControl = controls.UrlTextBox;
+				message = NameCharactersMessage;
+				base.ActiveControl = controls.NameTextBox;
 			}
 			else if (value.IndexOfAny(new char[] { ';', ',' }) != -1)
 			{
-				message = ValueCaption;
-				base.ActiveControl = controls.PathTextBox;
+				message = ValueCharactersMessage;
+				base.ActiveControl = controls.ValueTextBox;
 			}
 			else if (domain.Length == 0)
 			{
-				message = TitleText;
-				base.ActiveControl = controls.UserNameTextBox;
+				message = DomainEmptyMessage;
+				base.ActiveControl = controls.DomainTextBox;
 			}
 			if (message == null)
 			{

@@ -184,10 +184,10 @@ namespace Crawler.Tests
 			Get<CheckBox>(preferences, "Controls", "useCustomCookiesCheckBox").Checked = true;
 			WhenShown<CookieEditDialog>(dialog =>
 			{
-				Get<TextBox>(dialog, "controls", "UrlTextBox").Text = "sid";
-				Get<TextBox>(dialog, "controls", "PathTextBox").Text = "42";
-				Get<TextBox>(dialog, "controls", "PasswordTextBox").Text = "docs";
-				Get<TextBox>(dialog, "controls", "UserNameTextBox").Text = "127.0.0.1";
+				Get<TextBox>(dialog, "controls", "NameTextBox").Text = "sid";
+				Get<TextBox>(dialog, "controls", "ValueTextBox").Text = "42";
+				Get<TextBox>(dialog, "controls", "PathTextBox").Text = "docs";
+				Get<TextBox>(dialog, "controls", "DomainTextBox").Text = "127.0.0.1";
 				Click(dialog, "okButton_Click");
 			});
 			Click(preferences, "OnAddCookieClicked");

@@ -16,10 +16,10 @@ namespace Velrinia.WebSpider
 			internal Cookie SessionCookie;
 			internal GroupBox OptionsGroupBox;
 			internal PictureBox LogoPictureBox;
-			internal TextBox PasswordTextBox;
-			internal TextBox UserNameTextBox;
 			internal TextBox PathTextBox;
-			internal TextBox UrlTextBox;
+			internal TextBox DomainTextBox;
+			internal TextBox ValueTextBox;
+			internal TextBox NameTextBox;
 			internal Label BottomLabel;
 			internal Label LowerLabel;
 			internal Label MiddleLabel;

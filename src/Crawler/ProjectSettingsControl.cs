@@ -39,23 +39,23 @@ namespace Crawler
 			//
 			InitializeComponent();
 
-            controls.proxyTextBox.MaxLength = int.MaxValue;
-            controls.proxyTextBox.Text = StartUrlKey;
+            controls.addressListTextBox.MaxLength = int.MaxValue;
+            controls.addressListTextBox.Text = StartUrlKey;
             WireTooltips();
             // Puts the caret after the placeholder text so typing appends to it.
-            controls.proxyTextBox.Select(controls.proxyTextBox.Text.Length, 0);
+            controls.addressListTextBox.Select(controls.addressListTextBox.Text.Length, 0);
 
             controls.helperContext = mainForm;
             controls.projectContext = projectContext;
 
-			this.ActiveControl = controls.proxyTextBox;
+			this.ActiveControl = controls.addressListTextBox;
 
             // With no saved favourites, the favourites button gets the first list image and its
             // own tooltip, replacing those set by WireTooltips. Its click then does nothing.
             if (this.controls.helperContext.GetAppContext().myFavoritesOptions.myFavoriteURLs == null)
             {
-                controls.bannerPictureBox.Image = controls.iconImages.Images[0];
-                controls.toolTip.SetToolTip(controls.bannerPictureBox, Velrinia.Application.WebSpiderFamily.UserInterface.Model.ProxyServerOptions.DecryptString(600299385, 2));
+                controls.favoriteUrlsPictureBox.Image = controls.iconImages.Images[0];
+                controls.toolTip.SetToolTip(controls.favoriteUrlsPictureBox, Velrinia.Application.WebSpiderFamily.UserInterface.Model.ProxyServerOptions.DecryptString(600299385, 2));
             }
 
             ApplyProjectMode(projectContext);
@@ -84,11 +84,11 @@ namespace Crawler
 
         protected void WireTooltips()
 		{
-            controls.toolTip.SetToolTip(controls.proxyTextBox, StartupController.DecodeString(527352769, 4));
-            controls.toolTip.SetToolTip(controls.bannerPictureBox, LoginForm.DecodeString(1304426966, 4));
-            controls.toolTip.SetToolTip(controls.footerPictureBox, MainPresenter.StatusWorker.LookupText(61048870, 3));
-            controls.toolTip.SetToolTip(controls.startUrlTextBox, OptionsForm2.DecodeSecondString(338549427, 6));
-            controls.toolTip.SetToolTip(controls.domainTextBox, SpiderResponse.DecodeString(1548446510, 2));
+            controls.toolTip.SetToolTip(controls.addressListTextBox, StartupController.DecodeString(527352769, 4));
+            controls.toolTip.SetToolTip(controls.favoriteUrlsPictureBox, LoginForm.DecodeString(1304426966, 4));
+            controls.toolTip.SetToolTip(controls.batchUrlsPictureBox, MainPresenter.StatusWorker.LookupText(61048870, 3));
+            controls.toolTip.SetToolTip(controls.userNameTextBox, OptionsForm2.DecodeSecondString(338549427, 6));
+            controls.toolTip.SetToolTip(controls.passwordTextBox, SpiderResponse.DecodeString(1548446510, 2));
 		}
 
         /// <summary>
@@ -118,184 +118,184 @@ namespace Crawler
             System.Resources.ResourceManager resources = new
                System.Resources.ResourceManager(typeof(ProjectSettingsControl));
             controls.settingsPanel = new System.Windows.Forms.Panel();
-            controls.optionsGroup = new System.Windows.Forms.GroupBox();
-            controls.homepageLink = new System.Windows.Forms.LinkLabel();
-            controls.versionLabel = new System.Windows.Forms.Label();
-            controls.iconPictureBox = new System.Windows.Forms.PictureBox();
-            controls.threadsLabel = new System.Windows.Forms.Label();
-            controls.startUrlTextBox = new System.Windows.Forms.TextBox();
-            controls.limitLabel = new System.Windows.Forms.Label();
-            controls.domainTextBox = new System.Windows.Forms.TextBox();
-            controls.proxyGroup = new System.Windows.Forms.GroupBox();
-            controls.footerPictureBox = new System.Windows.Forms.PictureBox();
-            controls.bannerPictureBox = new System.Windows.Forms.PictureBox();
-            controls.logoPictureBox = new System.Windows.Forms.PictureBox();
-            controls.proxyTextBox = new System.Windows.Forms.TextBox();
-            controls.depthLabel = new System.Windows.Forms.Label();
+            controls.accountGroup = new System.Windows.Forms.GroupBox();
+            controls.protectedSitesLink = new System.Windows.Forms.LinkLabel();
+            controls.authenticationInfoLabel = new System.Windows.Forms.Label();
+            controls.authenticationPictureBox = new System.Windows.Forms.PictureBox();
+            controls.userNameLabel = new System.Windows.Forms.Label();
+            controls.userNameTextBox = new System.Windows.Forms.TextBox();
+            controls.passwordLabel = new System.Windows.Forms.Label();
+            controls.passwordTextBox = new System.Windows.Forms.TextBox();
+            controls.addressGroup = new System.Windows.Forms.GroupBox();
+            controls.batchUrlsPictureBox = new System.Windows.Forms.PictureBox();
+            controls.favoriteUrlsPictureBox = new System.Windows.Forms.PictureBox();
+            controls.addressesPictureBox = new System.Windows.Forms.PictureBox();
+            controls.addressListTextBox = new System.Windows.Forms.TextBox();
+            controls.startAddressLabel = new System.Windows.Forms.Label();
             controls.toolTip = new System.Windows.Forms.ToolTip(controls.optionsComponents);
             controls.iconImages = new System.Windows.Forms.ImageList(controls.optionsComponents);
             controls.settingsPanel.SuspendLayout();
-            controls.optionsGroup.SuspendLayout();
-            controls.proxyGroup.SuspendLayout();
+            controls.accountGroup.SuspendLayout();
+            controls.addressGroup.SuspendLayout();
             this.SuspendLayout();
             // 
             // settingsPanel
             // 
             this.controls.settingsPanel.Controls.AddRange(new System.Windows.Forms.Control[] {
-            this.controls.optionsGroup,
-            this.controls.proxyGroup});
+            this.controls.accountGroup,
+            this.controls.addressGroup});
             this.controls.settingsPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.controls.settingsPanel.Name = Velrinia.WebSpider.PrivacyPreference.DecodeString(540447540, 0);
             this.controls.settingsPanel.Size = new System.Drawing.Size(416, 383);
             this.controls.settingsPanel.TabIndex = 1;
             // 
-            // optionsGroup
+            // accountGroup
             // 
-            this.controls.optionsGroup.Controls.AddRange(new System.Windows.Forms.Control[] {
-            this.controls.homepageLink,
-            this.controls.versionLabel,
-            this.controls.iconPictureBox,
-            this.controls.threadsLabel,
-            this.controls.startUrlTextBox,
-            this.controls.limitLabel,
-            this.controls.domainTextBox});
-            this.controls.optionsGroup.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.controls.optionsGroup.Location = new System.Drawing.Point(16, 249);
-            this.controls.optionsGroup.Name = Velrinia.WebSpider.PrivacyPreference.DecodeString(540447556, 4);
-            this.controls.optionsGroup.Size = new System.Drawing.Size(384, 132);
-            this.controls.optionsGroup.TabIndex = 2;
-            this.controls.optionsGroup.TabStop = false;
-            this.controls.optionsGroup.Text = DownloadManager.DecryptString(806474190, 6);
+            this.controls.accountGroup.Controls.AddRange(new System.Windows.Forms.Control[] {
+            this.controls.protectedSitesLink,
+            this.controls.authenticationInfoLabel,
+            this.controls.authenticationPictureBox,
+            this.controls.userNameLabel,
+            this.controls.userNameTextBox,
+            this.controls.passwordLabel,
+            this.controls.passwordTextBox});
+            this.controls.accountGroup.FlatStyle = System.Windows.Forms.FlatStyle.System;
+            this.controls.accountGroup.Location = new System.Drawing.Point(16, 249);
+            this.controls.accountGroup.Name = Velrinia.WebSpider.PrivacyPreference.DecodeString(540447556, 4);
+            this.controls.accountGroup.Size = new System.Drawing.Size(384, 132);
+            this.controls.accountGroup.TabIndex = 2;
+            this.controls.accountGroup.TabStop = false;
+            this.controls.accountGroup.Text = DownloadManager.DecryptString(806474190, 6);
             // 
-            // homepageLink
+            // protectedSitesLink
             // 
-            this.controls.homepageLink.LinkBehavior = System.Windows.Forms.LinkBehavior.HoverUnderline;
-            this.controls.homepageLink.LinkColor = LinkClassifier.PickColor(463, 442);
-            this.controls.homepageLink.Location = new System.Drawing.Point(48, 105);
-            this.controls.homepageLink.Name = Velrinia.WebSpider.PrivacyPreference.DecodeString(540447669, 7);
-            this.controls.homepageLink.Size = new System.Drawing.Size(328, 25);
-            this.controls.homepageLink.TabIndex = 7;
-            this.controls.homepageLink.TabStop = true;
-            this.controls.homepageLink.Text = MainPresenter.StatusWorker.LookupText(61048886, 7);
-            this.controls.homepageLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.OnLinkClicked);
+            this.controls.protectedSitesLink.LinkBehavior = System.Windows.Forms.LinkBehavior.HoverUnderline;
+            this.controls.protectedSitesLink.LinkColor = LinkClassifier.PickColor(463, 442);
+            this.controls.protectedSitesLink.Location = new System.Drawing.Point(48, 105);
+            this.controls.protectedSitesLink.Name = Velrinia.WebSpider.PrivacyPreference.DecodeString(540447669, 7);
+            this.controls.protectedSitesLink.Size = new System.Drawing.Size(328, 25);
+            this.controls.protectedSitesLink.TabIndex = 7;
+            this.controls.protectedSitesLink.TabStop = true;
+            this.controls.protectedSitesLink.Text = MainPresenter.StatusWorker.LookupText(61048886, 7);
+            this.controls.protectedSitesLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.OnLinkClicked);
             // 
-            // versionLabel
+            // authenticationInfoLabel
             // 
-            this.controls.versionLabel.Location = new System.Drawing.Point(48, 24);
-            this.controls.versionLabel.Name = Velrinia.Application.WebSpiderFamily.UserInterface.Model.ProxyServerOptions.DecryptString(600299501, 2);
-            this.controls.versionLabel.Size = new System.Drawing.Size(328, 38);
-            this.controls.versionLabel.TabIndex = 6;
-            this.controls.versionLabel.Text = MainPresenter.StatusWorker.LookupText(61048921, 8);
+            this.controls.authenticationInfoLabel.Location = new System.Drawing.Point(48, 24);
+            this.controls.authenticationInfoLabel.Name = Velrinia.Application.WebSpiderFamily.UserInterface.Model.ProxyServerOptions.DecryptString(600299501, 2);
+            this.controls.authenticationInfoLabel.Size = new System.Drawing.Size(328, 38);
+            this.controls.authenticationInfoLabel.TabIndex = 6;
+            this.controls.authenticationInfoLabel.Text = MainPresenter.StatusWorker.LookupText(61048921, 8);
             // 
-            // iconPictureBox
+            // authenticationPictureBox
             // 
-            this.controls.iconPictureBox.Image = ((System.Drawing.Bitmap)(resources.GetObject(Velrinia.WebSpider.PrivacyPreference.DecodeString(540447634, 5))));
-            this.controls.iconPictureBox.Location = new System.Drawing.Point(8, 24);
-            this.controls.iconPictureBox.Name = OptionsForm2.DecodeSecondString(338549478, 3);
-            this.controls.iconPictureBox.Size = new System.Drawing.Size(32, 40);
-            this.controls.iconPictureBox.TabIndex = 5;
-            this.controls.iconPictureBox.TabStop = false;
+            this.controls.authenticationPictureBox.Image = ((System.Drawing.Bitmap)(resources.GetObject(Velrinia.WebSpider.PrivacyPreference.DecodeString(540447634, 5))));
+            this.controls.authenticationPictureBox.Location = new System.Drawing.Point(8, 24);
+            this.controls.authenticationPictureBox.Name = OptionsForm2.DecodeSecondString(338549478, 3);
+            this.controls.authenticationPictureBox.Size = new System.Drawing.Size(32, 40);
+            this.controls.authenticationPictureBox.TabIndex = 5;
+            this.controls.authenticationPictureBox.TabStop = false;
             // 
-            // threadsLabel
+            // userNameLabel
             // 
-            this.controls.threadsLabel.Location = new System.Drawing.Point(48, 73);
-            this.controls.threadsLabel.Name = OptionsForm2.DecodeSecondString(338549447, 3);
-            this.controls.threadsLabel.Size = new System.Drawing.Size(64, 23);
-            this.controls.threadsLabel.TabIndex = 3;
-            this.controls.threadsLabel.Text = MainPresenter.StatusWorker.LookupText(61048585, 6);
+            this.controls.userNameLabel.Location = new System.Drawing.Point(48, 73);
+            this.controls.userNameLabel.Name = OptionsForm2.DecodeSecondString(338549447, 3);
+            this.controls.userNameLabel.Size = new System.Drawing.Size(64, 23);
+            this.controls.userNameLabel.TabIndex = 3;
+            this.controls.userNameLabel.Text = MainPresenter.StatusWorker.LookupText(61048585, 6);
             // 
-            // startUrlTextBox
+            // userNameTextBox
             // 
-            this.controls.startUrlTextBox.Location = new System.Drawing.Point(112, 73);
-            this.controls.startUrlTextBox.Name = StartupController.DecodeString(527352405, 7);
-            this.controls.startUrlTextBox.Size = new System.Drawing.Size(80, 20);
-            this.controls.startUrlTextBox.TabIndex = 1;
-            this.controls.startUrlTextBox.Text = SpiderResponse.DecodeString(1548444449, 6);
+            this.controls.userNameTextBox.Location = new System.Drawing.Point(112, 73);
+            this.controls.userNameTextBox.Name = StartupController.DecodeString(527352405, 7);
+            this.controls.userNameTextBox.Size = new System.Drawing.Size(80, 20);
+            this.controls.userNameTextBox.TabIndex = 1;
+            this.controls.userNameTextBox.Text = SpiderResponse.DecodeString(1548444449, 6);
             // 
-            // limitLabel
+            // passwordLabel
             // 
-            this.controls.limitLabel.Location = new System.Drawing.Point(208, 73);
-            this.controls.limitLabel.Name = DownloadManager.DecryptString(806474218, 3);
-            this.controls.limitLabel.Size = new System.Drawing.Size(64, 23);
-            this.controls.limitLabel.TabIndex = 4;
-            this.controls.limitLabel.Text = OptionsForm2.DecodeString(708811065, 6);
+            this.controls.passwordLabel.Location = new System.Drawing.Point(208, 73);
+            this.controls.passwordLabel.Name = DownloadManager.DecryptString(806474218, 3);
+            this.controls.passwordLabel.Size = new System.Drawing.Size(64, 23);
+            this.controls.passwordLabel.TabIndex = 4;
+            this.controls.passwordLabel.Text = OptionsForm2.DecodeString(708811065, 6);
             // 
-            // domainTextBox
+            // passwordTextBox
             // 
-            this.controls.domainTextBox.Location = new System.Drawing.Point(272, 73);
-            this.controls.domainTextBox.Name = MainPresenter.StatusWorker.LookupText(61048597, 5);
-            this.controls.domainTextBox.PasswordChar = '*';
-            this.controls.domainTextBox.Size = new System.Drawing.Size(80, 20);
-            this.controls.domainTextBox.TabIndex = 2;
-            this.controls.domainTextBox.Text = SpiderResponse.DecodeString(1548444452, 3);
+            this.controls.passwordTextBox.Location = new System.Drawing.Point(272, 73);
+            this.controls.passwordTextBox.Name = MainPresenter.StatusWorker.LookupText(61048597, 5);
+            this.controls.passwordTextBox.PasswordChar = '*';
+            this.controls.passwordTextBox.Size = new System.Drawing.Size(80, 20);
+            this.controls.passwordTextBox.TabIndex = 2;
+            this.controls.passwordTextBox.Text = SpiderResponse.DecodeString(1548444452, 3);
             // 
-            // proxyGroup
+            // addressGroup
             // 
-            this.controls.proxyGroup.Controls.AddRange(new System.Windows.Forms.Control[] {
-            this.controls.footerPictureBox,
-            this.controls.bannerPictureBox,
-            this.controls.logoPictureBox,
-            this.controls.proxyTextBox,
-            this.controls.depthLabel});
-            this.controls.proxyGroup.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.controls.proxyGroup.Location = new System.Drawing.Point(15, 20);
-            this.controls.proxyGroup.Name = LoginForm.DecodeString(1304426888, 3);
-            this.controls.proxyGroup.Size = new System.Drawing.Size(384, 219);
-            this.controls.proxyGroup.TabIndex = 1;
-            this.controls.proxyGroup.TabStop = false;
-            this.controls.proxyGroup.Text = SpiderResponse.DecodeString(1548446483, 3);
+            this.controls.addressGroup.Controls.AddRange(new System.Windows.Forms.Control[] {
+            this.controls.batchUrlsPictureBox,
+            this.controls.favoriteUrlsPictureBox,
+            this.controls.addressesPictureBox,
+            this.controls.addressListTextBox,
+            this.controls.startAddressLabel});
+            this.controls.addressGroup.FlatStyle = System.Windows.Forms.FlatStyle.System;
+            this.controls.addressGroup.Location = new System.Drawing.Point(15, 20);
+            this.controls.addressGroup.Name = LoginForm.DecodeString(1304426888, 3);
+            this.controls.addressGroup.Size = new System.Drawing.Size(384, 219);
+            this.controls.addressGroup.TabIndex = 1;
+            this.controls.addressGroup.TabStop = false;
+            this.controls.addressGroup.Text = SpiderResponse.DecodeString(1548446483, 3);
             // 
-            // footerPictureBox
+            // batchUrlsPictureBox
             // 
-            this.controls.footerPictureBox.Image = ((System.Drawing.Bitmap)(resources.GetObject(OptionsForm2.DecodeString(708811062, 5))));
-            this.controls.footerPictureBox.Location = new System.Drawing.Point(355, 109);
-            this.controls.footerPictureBox.Name = MainPresenter.StatusWorker.LookupText(61048617, 7);
-            this.controls.footerPictureBox.Size = new System.Drawing.Size(24, 24);
-            this.controls.footerPictureBox.TabIndex = 5;
-            this.controls.footerPictureBox.TabStop = false;
-            this.controls.footerPictureBox.Click += new System.EventHandler(this.OnFooterClick);
+            this.controls.batchUrlsPictureBox.Image = ((System.Drawing.Bitmap)(resources.GetObject(OptionsForm2.DecodeString(708811062, 5))));
+            this.controls.batchUrlsPictureBox.Location = new System.Drawing.Point(355, 109);
+            this.controls.batchUrlsPictureBox.Name = MainPresenter.StatusWorker.LookupText(61048617, 7);
+            this.controls.batchUrlsPictureBox.Size = new System.Drawing.Size(24, 24);
+            this.controls.batchUrlsPictureBox.TabIndex = 5;
+            this.controls.batchUrlsPictureBox.TabStop = false;
+            this.controls.batchUrlsPictureBox.Click += new System.EventHandler(this.OnFooterClick);
             // 
-            // bannerPictureBox
+            // favoriteUrlsPictureBox
             // 
-            this.controls.bannerPictureBox.Image = ((System.Drawing.Bitmap)(resources.GetObject(SpiderResponse.DecodeString(1548446591, 4))));
-            this.controls.bannerPictureBox.Location = new System.Drawing.Point(355, 80);
-            this.controls.bannerPictureBox.Name = DownloadManager.DecryptString(806474235, 2);
-            this.controls.bannerPictureBox.Size = new System.Drawing.Size(24, 24);
-            this.controls.bannerPictureBox.TabIndex = 4;
-            this.controls.bannerPictureBox.TabStop = false;
-            this.controls.bannerPictureBox.Click += new System.EventHandler(this.OnFavoritesClick);
+            this.controls.favoriteUrlsPictureBox.Image = ((System.Drawing.Bitmap)(resources.GetObject(SpiderResponse.DecodeString(1548446591, 4))));
+            this.controls.favoriteUrlsPictureBox.Location = new System.Drawing.Point(355, 80);
+            this.controls.favoriteUrlsPictureBox.Name = DownloadManager.DecryptString(806474235, 2);
+            this.controls.favoriteUrlsPictureBox.Size = new System.Drawing.Size(24, 24);
+            this.controls.favoriteUrlsPictureBox.TabIndex = 4;
+            this.controls.favoriteUrlsPictureBox.TabStop = false;
+            this.controls.favoriteUrlsPictureBox.Click += new System.EventHandler(this.OnFavoritesClick);
             // 
-            // logoPictureBox
+            // addressesPictureBox
             // 
-            this.controls.logoPictureBox.Image = ((System.Drawing.Bitmap)(resources.GetObject(Velrinia.WebSpider.PrivacyPreference.DecodeString(540447730, 8))));
-            this.controls.logoPictureBox.Location = new System.Drawing.Point(8, 24);
-            this.controls.logoPictureBox.Name = OptionsForm2.DecodeSecondString(338549463, 3);
-            this.controls.logoPictureBox.Size = new System.Drawing.Size(32, 32);
-            this.controls.logoPictureBox.TabIndex = 3;
-            this.controls.logoPictureBox.TabStop = false;
+            this.controls.addressesPictureBox.Image = ((System.Drawing.Bitmap)(resources.GetObject(Velrinia.WebSpider.PrivacyPreference.DecodeString(540447730, 8))));
+            this.controls.addressesPictureBox.Location = new System.Drawing.Point(8, 24);
+            this.controls.addressesPictureBox.Name = OptionsForm2.DecodeSecondString(338549463, 3);
+            this.controls.addressesPictureBox.Size = new System.Drawing.Size(32, 32);
+            this.controls.addressesPictureBox.TabIndex = 3;
+            this.controls.addressesPictureBox.TabStop = false;
             // 
-            // proxyTextBox
+            // addressListTextBox
             // 
-            this.controls.proxyTextBox.AcceptsReturn = true;
-            this.controls.proxyTextBox.AllowDrop = true;
-            this.controls.proxyTextBox.Location = new System.Drawing.Point(48, 80);
-            this.controls.proxyTextBox.Multiline = true;
-            this.controls.proxyTextBox.Name = LoginForm.DecodeString(1304426905, 0);
-            this.controls.proxyTextBox.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            this.controls.proxyTextBox.Size = new System.Drawing.Size(305, 123);
-            this.controls.proxyTextBox.TabIndex = 1;
-            this.controls.proxyTextBox.Text = OptionsForm2.DecodeSecondString(338548095, 5);
-            this.controls.proxyTextBox.WordWrap = false;
-            this.controls.proxyTextBox.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnAddressDragDrop);
-            this.controls.proxyTextBox.DragEnter += new System.Windows.Forms.DragEventHandler(this.OnAddressDragEnter);
+            this.controls.addressListTextBox.AcceptsReturn = true;
+            this.controls.addressListTextBox.AllowDrop = true;
+            this.controls.addressListTextBox.Location = new System.Drawing.Point(48, 80);
+            this.controls.addressListTextBox.Multiline = true;
+            this.controls.addressListTextBox.Name = LoginForm.DecodeString(1304426905, 0);
+            this.controls.addressListTextBox.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.controls.addressListTextBox.Size = new System.Drawing.Size(305, 123);
+            this.controls.addressListTextBox.TabIndex = 1;
+            this.controls.addressListTextBox.Text = OptionsForm2.DecodeSecondString(338548095, 5);
+            this.controls.addressListTextBox.WordWrap = false;
+            this.controls.addressListTextBox.DragDrop += new System.Windows.Forms.DragEventHandler(this.OnAddressDragDrop);
+            this.controls.addressListTextBox.DragEnter += new System.Windows.Forms.DragEventHandler(this.OnAddressDragEnter);
             // 
-            // depthLabel
+            // startAddressLabel
             // 
-            this.controls.depthLabel.Location = new System.Drawing.Point(48, 24);
-            this.controls.depthLabel.Name = StringTable.DecodeString(1548165001, 7);
-            this.controls.depthLabel.Size = new System.Drawing.Size(328, 56);
-            this.controls.depthLabel.TabIndex = 0;
-            this.controls.depthLabel.Text = StartupController.DecodeString(527352391, 2);
+            this.controls.startAddressLabel.Location = new System.Drawing.Point(48, 24);
+            this.controls.startAddressLabel.Name = StringTable.DecodeString(1548165001, 7);
+            this.controls.startAddressLabel.Size = new System.Drawing.Size(328, 56);
+            this.controls.startAddressLabel.TabIndex = 0;
+            this.controls.startAddressLabel.Text = StartupController.DecodeString(527352391, 2);
             // 
             // iconImages
             // 
@@ -311,8 +311,8 @@ namespace Crawler
             this.Name = OptionsForm2.DecodeString(708811092, 0);
             this.Size = new System.Drawing.Size(416, 383);
             this.controls.settingsPanel.ResumeLayout(false);
-            this.controls.optionsGroup.ResumeLayout(false);
-            this.controls.proxyGroup.ResumeLayout(false);
+            this.controls.accountGroup.ResumeLayout(false);
+            this.controls.addressGroup.ResumeLayout(false);
             this.ResumeLayout(false);
 
 		}
@@ -321,15 +321,15 @@ namespace Crawler
 
         protected void ShowIdleStatus()
         {
-			controls.proxyGroup.Text = SpiderResponse.DecodeString(1548446480, 0);
-			controls.depthLabel.Text = Velrinia.Application.WebSpiderFamily.UserInterface.Model.ProxyServerOptions.DecryptString(600299023, 2);
+			controls.addressGroup.Text = SpiderResponse.DecodeString(1548446480, 0);
+			controls.startAddressLabel.Text = Velrinia.Application.WebSpiderFamily.UserInterface.Model.ProxyServerOptions.DecryptString(600299023, 2);
 		}
 
         protected void ShowLoadingStatus()
         {
-			controls.proxyTextBox.Text = SpiderResponse.DecodeString(1548444463, 8);
-			controls.proxyGroup.Text = MainPresenter.StatusWorker.LookupText(61048640, 7);
-            controls.depthLabel.Text = StartupController.DecodeString(527355194, 6);
+			controls.addressListTextBox.Text = SpiderResponse.DecodeString(1548444463, 8);
+			controls.addressGroup.Text = MainPresenter.StatusWorker.LookupText(61048640, 7);
+            controls.startAddressLabel.Text = StartupController.DecodeString(527355194, 6);
 		}
 		
 		public void SetScanMode(ScanMode mode)
@@ -356,7 +356,7 @@ namespace Crawler
 		/// </summary>
 		public System.Windows.Forms.Control GetHostControl()
 		{
-			return controls.proxyTextBox;
+			return controls.addressListTextBox;
 		}
 		
 
@@ -397,8 +397,8 @@ namespace Crawler
 		/// </summary>
 		public void Reset()
 		{
-			if (controls.proxyTextBox.Text.Equals(SpiderResponse.DecodeString(1548444449, 6))
-				|| controls.proxyTextBox.Text.Equals(StartUrlKey))
+			if (controls.addressListTextBox.Text.Equals(SpiderResponse.DecodeString(1548444449, 6))
+				|| controls.addressListTextBox.Text.Equals(StartUrlKey))
 			{
 				string[] urls;
 
@@ -409,12 +409,12 @@ namespace Crawler
 					// The holder job's key is not a real start address, so a list that starts with
 					// it is not shown.
 					if (urls != null && !urls[0].Equals(ProxyHostKey))
-						controls.proxyTextBox.Lines = urls;
+						controls.addressListTextBox.Lines = urls;
 
 					// An empty list puts the start placeholder back so the box is never left
 					// blank.
-					if (controls.proxyTextBox.Lines.Length == 0)
-						controls.proxyTextBox.Text = StartUrlKey;
+					if (controls.addressListTextBox.Lines.Length == 0)
+						controls.addressListTextBox.Text = StartUrlKey;
 				}
 				else if (scanMode == ScanMode.KnownAddresses)
 				{
@@ -433,7 +433,7 @@ namespace Crawler
 						index++;
 					}
 
-					controls.proxyTextBox.Lines = urls;
+					controls.addressListTextBox.Lines = urls;
 				}
 			}
 			
@@ -443,8 +443,8 @@ namespace Crawler
 				if (controls.projectContext.webAuthentication.IsEncrypted())
 					controls.projectContext.webAuthentication.Encrypt();
 
-				controls.startUrlTextBox.Text = controls.projectContext.webAuthentication.GetUserName();
-				controls.domainTextBox.Text = controls.projectContext.webAuthentication.GetPassword();
+				controls.userNameTextBox.Text = controls.projectContext.webAuthentication.GetUserName();
+				controls.passwordTextBox.Text = controls.projectContext.webAuthentication.GetPassword();
 			}
 		}
 		
@@ -463,7 +463,7 @@ namespace Crawler
 			string item;
 			bool found;
 
-			lines = controls.proxyTextBox.Lines;
+			lines = controls.addressListTextBox.Lines;
 
             // get a list of the download jobs that were relevant
             // when the last update was performed on the project
@@ -515,9 +515,9 @@ namespace Crawler
 			// A login is stored only when a user name other than the placeholder was typed.
 			// Otherwise any earlier login is cleared.
 			controls.projectContext.webAuthentication = (
-                controls.startUrlTextBox.Text != null &&
-                !controls.startUrlTextBox.Text.Equals(SpiderResponse.DecodeString(1548444453, 2)) ? 
-                    new Velrinia.WebSpider.Authentication(controls.startUrlTextBox.Text, controls.domainTextBox.Text, SpiderResponse.DecodeString(1548444463, 8)) : null
+                controls.userNameTextBox.Text != null &&
+                !controls.userNameTextBox.Text.Equals(SpiderResponse.DecodeString(1548444453, 2)) ? 
+                    new Velrinia.WebSpider.Authentication(controls.userNameTextBox.Text, controls.passwordTextBox.Text, SpiderResponse.DecodeString(1548444463, 8)) : null
                 );
 
 			return true;
@@ -539,7 +539,7 @@ namespace Crawler
 
 			if (scanMode == ScanMode.Crawl)
 			{
-				string[] lines = controls.proxyTextBox.Lines;
+				string[] lines = controls.addressListTextBox.Lines;
 
 				// add the new ones in
 				for (int i = 0; i < lines.Length; i++)
@@ -554,9 +554,9 @@ namespace Crawler
 				QueueUrlJob();
 			
 			controls.projectContext.webAuthentication = (
-                controls.startUrlTextBox.Text != null &&
-                !controls.startUrlTextBox.Text.Equals(SpiderResponse.DecodeString(1548444451, 4)) ? 
-                    new Velrinia.WebSpider.Authentication(controls.startUrlTextBox.Text, controls.domainTextBox.Text, SpiderResponse.DecodeString(1548444450, 5)) : null
+                controls.userNameTextBox.Text != null &&
+                !controls.userNameTextBox.Text.Equals(SpiderResponse.DecodeString(1548444451, 4)) ? 
+                    new Velrinia.WebSpider.Authentication(controls.userNameTextBox.Text, controls.passwordTextBox.Text, SpiderResponse.DecodeString(1548444450, 5)) : null
                 );
 
 			return true;
@@ -600,7 +600,7 @@ namespace Crawler
 			}
 
 			ArrayList links = new ArrayList();
-			string[] lines = controls.proxyTextBox.Lines;
+			string[] lines = controls.addressListTextBox.Lines;
 
 			for (int i = 0; i < lines.Length; i++)
 			{
@@ -621,18 +621,18 @@ namespace Crawler
             string address, normalized;
             string[] lines;
 
-			controls.proxyTextBox.Text = controls.proxyTextBox.Text.Trim();
+			controls.addressListTextBox.Text = controls.addressListTextBox.Text.Trim();
 
 			if (scanMode == ScanMode.Crawl &&
-				controls.proxyTextBox.Text.Equals(SpiderResponse.DecodeString(1548444450, 5)))
+				controls.addressListTextBox.Text.Equals(SpiderResponse.DecodeString(1548444450, 5)))
 			{
 				MessageBox.Show(this, StopLabelKey, ProjectSettingsDialog.GetRootControl(this).Text, MessageBoxButtons.OK);
-				base.ActiveControl = controls.proxyTextBox;
+				base.ActiveControl = controls.addressListTextBox;
 				return false;
 			}
 			
 			address = SpiderResponse.DecodeString(1548444454, 1);
-			lines = controls.proxyTextBox.Lines;
+			lines = controls.addressListTextBox.Lines;
 
 			for (int i = 0; lines.Length > i; i++)
 			{
@@ -653,7 +653,7 @@ namespace Crawler
 				address = address + normalized + OptionsForm2.DecodeSecondString(338547590, 1);
 			}
 
-			controls.proxyTextBox.Text = address.Trim();
+			controls.addressListTextBox.Text = address.Trim();
 
 			return true;
 		}
@@ -700,13 +700,13 @@ namespace Crawler
 		{
 			string separator = OptionsForm2.DecodeSecondString(338547590, 1);
 
-			controls.proxyTextBox.Text = controls.proxyTextBox.Text.Trim();
+			controls.addressListTextBox.Text = controls.addressListTextBox.Text.Trim();
 
-			if (controls.proxyTextBox.Text.Equals(OptionsForm2.DecodeSecondString(338548093, 7))
-				|| controls.proxyTextBox.Text.Equals(SpiderResponse.DecodeString(1548444451, 4)))
-				controls.proxyTextBox.Text = address + separator;
+			if (controls.addressListTextBox.Text.Equals(OptionsForm2.DecodeSecondString(338548093, 7))
+				|| controls.addressListTextBox.Text.Equals(SpiderResponse.DecodeString(1548444451, 4)))
+				controls.addressListTextBox.Text = address + separator;
 			else
-				controls.proxyTextBox.Text += separator + address + separator;
+				controls.addressListTextBox.Text += separator + address + separator;
 		}
 		
 		/// <summary>
@@ -718,9 +718,9 @@ namespace Crawler
 			if (controls.helperContext.GetAppContext().myFavoritesOptions.myFavoriteURLs == null)
 				return;
 			
-			if (controls.bannerPictureBox.ContextMenu == null) 
+			if (controls.favoriteUrlsPictureBox.ContextMenu == null) 
 			{
-                controls.bannerPictureBox.ContextMenu = new ContextMenu();
+                controls.favoriteUrlsPictureBox.ContextMenu = new ContextMenu();
                 System.EventHandler handler = new System.EventHandler(this.OnFavoriteMenuItemClick);
 
                 string[] favorites = controls.helperContext.GetAppContext().myFavoritesOptions.myFavoriteURLs;
@@ -729,11 +729,11 @@ namespace Crawler
                 {
                     string favorite;
                     favorite = favorites[i];
-                    controls.bannerPictureBox.ContextMenu.MenuItems.Add(new MenuItem(favorite, handler));
+                    controls.favoriteUrlsPictureBox.ContextMenu.MenuItems.Add(new MenuItem(favorite, handler));
                 }
 			}
 			
-			controls.bannerPictureBox.ContextMenu.Show(controls.bannerPictureBox, new System.Drawing.Point(0, controls.bannerPictureBox.Height));
+			controls.favoriteUrlsPictureBox.ContextMenu.Show(controls.favoriteUrlsPictureBox, new System.Drawing.Point(0, controls.favoriteUrlsPictureBox.Height));
 		}
 		
 		/// <summary>
@@ -746,15 +746,15 @@ namespace Crawler
 				return;
 
             string myMenu = ((MenuItem)sender).Text;
-            controls.proxyTextBox.Text = controls.proxyTextBox.Text.Trim();
+            controls.addressListTextBox.Text = controls.addressListTextBox.Text.Trim();
 
-			if (controls.proxyTextBox.Text.Equals(OptionsForm2.DecodeSecondString(338548093, 7)))
-				controls.proxyTextBox.Text = String.Empty;
+			if (controls.addressListTextBox.Text.Equals(OptionsForm2.DecodeSecondString(338548093, 7)))
+				controls.addressListTextBox.Text = String.Empty;
 
-			if (!controls.proxyTextBox.Text.Equals(String.Empty))
+			if (!controls.addressListTextBox.Text.Equals(String.Empty))
 				myMenu = OptionsForm2.DecodeSecondString(338547585, 6) + myMenu;
 
-			controls.proxyTextBox.Text += myMenu;
+			controls.addressListTextBox.Text += myMenu;
 		}
 		
 		/// <summary>

@@ -104,7 +104,7 @@ namespace Crawler.Tests
 
 		TextBox AddressBox(ProjectSettingsDialog wizard)
 		{
-			return Get<TextBox>(wizard.GetPage(ProjectSettingsDialog.PageIndex.DownloadPage), "controls", "proxyTextBox");
+			return Get<TextBox>(wizard.GetPage(ProjectSettingsDialog.PageIndex.DownloadPage), "controls", "addressListTextBox");
 		}
 
 		[Fact]
@@ -134,8 +134,8 @@ namespace Crawler.Tests
 			// Addresses and site login.
 			IViewHost addresses = wizard.GetPage(ProjectSettingsDialog.PageIndex.DownloadPage);
 			AddressBox(wizard).Text = "http://127.0.0.1:1/a/\r\nhttp://127.0.0.1:1/b/";
-			Get<TextBox>(addresses, "controls", "startUrlTextBox").Text = "user";
-			Get<TextBox>(addresses, "controls", "domainTextBox").Text = "pass";
+			Get<TextBox>(addresses, "controls", "userNameTextBox").Text = "user";
+			Get<TextBox>(addresses, "controls", "passwordTextBox").Text = "pass";
 			Next(wizard);
 			Assert.Equal(2, Get<ushort>(wizard, "currentPageIndex"));
 

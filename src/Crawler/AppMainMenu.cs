@@ -236,7 +236,7 @@ namespace Crawler
 			BrowserView.SetMenuItemEnabled(this.SaveProjectAsItem, true, 990, 1008);
 			// The context is read only on this branch and is used without a null check, so the
 			// controller must return one here.
-			ProjectContext context = ((IJobHost)this.controller).GetProjectContext();
+			ProjectContext context = this.controller.GetProjectContext();
 			
 			// Save Project is enabled only while the project context reports it as modified.
 			if (context.isModified)
@@ -367,7 +367,7 @@ namespace Crawler
         /// <returns></returns>
 		public ProjectContext GetProjectContext()
 		{
-			return ((IJobHost)this.controller).GetProjectContext();
+			return this.controller.GetProjectContext();
 		}
         /// <summary>
         /// Update menus on project load or unload.

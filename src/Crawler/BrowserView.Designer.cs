@@ -100,7 +100,7 @@ namespace Crawler
 		{
 			if (controls.Settings.HasProject())
 			{
-				Navigate(((IJobHost)controls.Settings).GetProjectContext().GetPreferences().savePreference.GetSaveDirectory());
+				Navigate(controls.Settings.GetProjectContext().GetPreferences().savePreference.GetSaveDirectory());
 			}
 			else
 			{

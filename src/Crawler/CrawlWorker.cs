@@ -137,8 +137,8 @@ namespace Crawler
 				}
 				else
 				{
-					((System.Net.NetworkCredential)this.state.Credential).UserName = this.Project.webAuthentication.GetUserName();
-					((System.Net.NetworkCredential)this.state.Credential).Password = this.Project.webAuthentication.GetPassword();
+					this.state.Credential.UserName = this.Project.webAuthentication.GetUserName();
+					this.state.Credential.Password = this.Project.webAuthentication.GetPassword();
 				}
 			}
 			else

@@ -98,7 +98,7 @@ namespace Crawler
         /// </summary>
         public static void RunStateMachine(IMainView mainView)
         {
-            ProjectContext context = ((IJobHost)mainView).GetProjectContext();
+            ProjectContext context = mainView.GetProjectContext();
 
             if (context == null)
             {
@@ -133,7 +133,7 @@ namespace Crawler
                 return;
             }
 
-            ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetCrawlController(), ((IJobHost)mainView).GetDownloadManager());
+            mainView.ProcessProject(mainView.GetProjectContext(), mainView.GetCrawlController(), mainView.GetDownloadManager());
         }
 
         /// <summary>
@@ -144,55 +144,55 @@ namespace Crawler
         {
             // The context is fetched again on every use instead of held in a local, so each call
             // sees whatever the host returns at that moment.
-            if (((IJobHost)mainView).GetProjectContext() != null)
+            if (mainView.GetProjectContext() != null)
             {
-                ((IJobHost)mainView).GetProjectContext().currentState = 1;
-                ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetCrawlController(), ((IJobHost)mainView).GetDownloadManager());
+                mainView.GetProjectContext().currentState = 1;
+                mainView.ProcessProject(mainView.GetProjectContext(), mainView.GetCrawlController(), mainView.GetDownloadManager());
             }
         }
 
         public static void StopProject(IMainView mainView)
         {
-            if (((IJobHost)mainView).GetProjectContext() != null)
+            if (mainView.GetProjectContext() != null)
             {
-                ((IJobHost)mainView).GetProjectContext().currentState = 3;
-                ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetCrawlController(), ((IJobHost)mainView).GetDownloadManager());
+                mainView.GetProjectContext().currentState = 3;
+                mainView.ProcessProject(mainView.GetProjectContext(), mainView.GetCrawlController(), mainView.GetDownloadManager());
             }
         }
 
         public static void RestartProject(IMainView mainView)
         {
-            if (((IJobHost)mainView).GetProjectContext() != null)
+            if (mainView.GetProjectContext() != null)
             {
-                ((IJobHost)mainView).GetProjectContext().currentState = 4;
-                ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetCrawlController(), ((IJobHost)mainView).GetDownloadManager());
+                mainView.GetProjectContext().currentState = 4;
+                mainView.ProcessProject(mainView.GetProjectContext(), mainView.GetCrawlController(), mainView.GetDownloadManager());
             }
         }
 
         public static void RestartAll(IMainView mainView)
         {
-            if (((IJobHost)mainView).GetProjectContext() != null)
+            if (mainView.GetProjectContext() != null)
             {
-                ((IJobHost)mainView).GetProjectContext().currentState = 5;
-                ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetCrawlController(), ((IJobHost)mainView).GetDownloadManager());
+                mainView.GetProjectContext().currentState = 5;
+                mainView.ProcessProject(mainView.GetProjectContext(), mainView.GetCrawlController(), mainView.GetDownloadManager());
             }
         }
 
         public static void UpdateProject(IMainView mainView)
         {
-            if (((IJobHost)mainView).GetProjectContext() != null)
+            if (mainView.GetProjectContext() != null)
             {
-                ((IJobHost)mainView).GetProjectContext().currentState = 7;
-                ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetCrawlController(), ((IJobHost)mainView).GetDownloadManager());
+                mainView.GetProjectContext().currentState = 7;
+                mainView.ProcessProject(mainView.GetProjectContext(), mainView.GetCrawlController(), mainView.GetDownloadManager());
             }
         }
 
         public static void UpdateAll(IMainView mainView)
         {
-            if (((IJobHost)mainView).GetProjectContext() != null)
+            if (mainView.GetProjectContext() != null)
             {
-                ((IJobHost)mainView).GetProjectContext().currentState = 8;
-                ((IProjectProcessor)mainView).ProcessProject(((IJobHost)mainView).GetProjectContext(), ((IJobHost)mainView).GetCrawlController(), ((IJobHost)mainView).GetDownloadManager());
+                mainView.GetProjectContext().currentState = 8;
+                mainView.ProcessProject(mainView.GetProjectContext(), mainView.GetCrawlController(), mainView.GetDownloadManager());
             }
         }
 
@@ -203,7 +203,7 @@ namespace Crawler
         /// </summary>
         public static void ShowPageQueue(IMainView mainView, short mode)
         {
-            JobListForm form = new JobListForm(mainView, JobListForm.ParsingViewMode, ((IJobHost)mainView).GetProjectContext());
+            JobListForm form = new JobListForm(mainView, JobListForm.ParsingViewMode, mainView.GetProjectContext());
 
             if (mode == QueueKind.Pending)
             {
@@ -228,7 +228,7 @@ namespace Crawler
         /// </summary>
         public static void ShowDownloadQueue(IMainView mainView, short mode)
         {
-            JobListForm form = new JobListForm(mainView, JobListForm.DownloadViewMode, ((IJobHost)mainView).GetProjectContext());
+            JobListForm form = new JobListForm(mainView, JobListForm.DownloadViewMode, mainView.GetProjectContext());
 
             if (mode == QueueKind.Pending)
             {
@@ -252,7 +252,7 @@ namespace Crawler
         /// </summary>
         public static void ShowProperties(IMainView mainView)
         {
-            ProjectSettingsDialog dialog = new ProjectSettingsDialog(((IJobHost)mainView).GetProjectContext(), mainView);
+            ProjectSettingsDialog dialog = new ProjectSettingsDialog(mainView.GetProjectContext(), mainView);
             DownloadPreference.ShowFormDialog(dialog, mainView, 552, 531);
         }
 

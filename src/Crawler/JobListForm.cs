@@ -756,7 +756,7 @@ namespace Crawler
             System.Windows.Forms.ListView.SelectedListViewItemCollection selected = this.GetCurrentListView().SelectedItems;
             if (selected.Count > 0)
             {
-                ((IJobHost)presenter).BrowseJob((JobType)selected[0].Tag);
+                presenter.BrowseJob((JobType)selected[0].Tag);
             }
         }
 
@@ -778,7 +778,7 @@ namespace Crawler
                 // Only the URL cell is refreshed in place; the other cells keep their old text
                 // until the next refill.
                 this.GetCurrentListView().SelectedItems[0].SubItems[UrlColumnIndex].Text = job.url;
-                ((ISynchronizeInvoke)presenter).Invoke(((IJobHost)presenter).GetRefreshJobHandler(), new object[] { job });
+                presenter.Invoke(presenter.GetRefreshJobHandler(), new object[] { job });
                 // Marks the project as modified so that edits made through this dialog count as
                 // unsaved changes.
                 projectContext.isModified = true;
@@ -793,7 +793,7 @@ namespace Crawler
             }
             foreach (ListViewItem item in this.GetCurrentListView().SelectedItems)
             {
-                ((IJobHost)presenter).UpdateJob((JobType)item.Tag, false);
+                presenter.UpdateJob((JobType)item.Tag, false);
             }
             this.RefreshCurrentTab();
         }
@@ -806,7 +806,7 @@ namespace Crawler
             }
             foreach (ListViewItem item in this.GetCurrentListView().SelectedItems)
             {
-                ((IJobHost)presenter).UpdateJob((JobType)item.Tag, true);
+                presenter.UpdateJob((JobType)item.Tag, true);
             }
             this.RefreshCurrentTab();
         }
@@ -819,7 +819,7 @@ namespace Crawler
             }
             foreach (ListViewItem item in this.GetCurrentListView().Items)
             {
-                ((IJobHost)presenter).UpdateJob((JobType)item.Tag, false);
+                presenter.UpdateJob((JobType)item.Tag, false);
             }
             this.RefreshCurrentTab();
         }
@@ -832,7 +832,7 @@ namespace Crawler
             }
             foreach (ListViewItem item in this.GetCurrentListView().Items)
             {
-                ((IJobHost)presenter).UpdateJob((JobType)item.Tag, true);
+                presenter.UpdateJob((JobType)item.Tag, true);
             }
             this.RefreshCurrentTab();
         }
@@ -897,11 +897,11 @@ namespace Crawler
                 // together with the pending queue of the current view.
                 if (job is Job2)
                 {
-                    ((IJobHost)presenter).RetryJob(job);
+                    presenter.RetryJob(job);
                 }
                 else
                 {
-                    RetryJob.TryEnqueueRetry((JobType)item.Tag, null, queue, ((IJobHost)presenter).GetProjectContext());
+                    RetryJob.TryEnqueueRetry((JobType)item.Tag, null, queue, presenter.GetProjectContext());
                 }
             }
             this.RefreshCurrentTab();
@@ -1024,10 +1024,10 @@ namespace Crawler
                 // When a job state is active, the project is processed with state 1 before the
                 // jobs are sent and with state 2 afterwards; the restarted flag keeps both calls
                 // paired.
-                if (((IJobHost)presenter).GetProjectContext().HasActiveJobState())
+                if (presenter.GetProjectContext().HasActiveJobState())
                 {
-                    ((IJobHost)presenter).GetProjectContext().currentState = 1;
-                    ((IProjectProcessor)presenter).ProcessProject(((IJobHost)presenter).GetProjectContext(), ((IJobHost)presenter).GetCrawlController(), ((IJobHost)presenter).GetDownloadManager());
+                    presenter.GetProjectContext().currentState = 1;
+                    presenter.ProcessProject(presenter.GetProjectContext(), presenter.GetCrawlController(), presenter.GetDownloadManager());
                     restarted = true;
                 }
                 foreach (ListViewItem item in items)
@@ -1041,13 +1041,13 @@ namespace Crawler
                     // sent; rows that are stale or have moved are skipped.
                     if (job.treeNode != null && queue == job.queue)
                     {
-                        ((ISynchronizeInvoke)presenter).Invoke(((IJobHost)presenter).GetDeleteJobHandler(), new object[] { (JobType)item.Tag });
+                        presenter.Invoke(presenter.GetDeleteJobHandler(), new object[] { (JobType)item.Tag });
                     }
                 }
                 if (restarted)
                 {
-                    ((IJobHost)presenter).GetProjectContext().currentState = 2;
-                    ((IProjectProcessor)presenter).ProcessProject(((IJobHost)presenter).GetProjectContext(), ((IJobHost)presenter).GetCrawlController(), ((IJobHost)presenter).GetDownloadManager());
+                    presenter.GetProjectContext().currentState = 2;
+                    presenter.ProcessProject(presenter.GetProjectContext(), presenter.GetCrawlController(), presenter.GetDownloadManager());
                 }
                 this.RefreshCurrentTab();
             }

@@ -174,12 +174,12 @@ namespace Crawler
 			GeneralOptions.SetTabIndex(controls.ClearButton, 11, 155, 141);
 			JobType.SetControlText(controls.ClearButton, StartupController.DecodeString(527353115, 7), 443, 457);
 
-			((Control)controls.ClearButton).Click += new System.EventHandler(this.OnCancelClicked);
+			controls.ClearButton.Click += new System.EventHandler(this.OnCancelClicked);
 
-			((Control)controls.DescriptionLabel).Location = new System.Drawing.Point(24, 128);
-			((Control)controls.DescriptionLabel).Name = SpiderResponse.DecodeString(1548444454, 2);
-			((Control)controls.DescriptionLabel).Size = new System.Drawing.Size(264, 32);
-			((Control)controls.DescriptionLabel).TabIndex = 12;
+			controls.DescriptionLabel.Location = new System.Drawing.Point(24, 128);
+			controls.DescriptionLabel.Name = SpiderResponse.DecodeString(1548444454, 2);
+			controls.DescriptionLabel.Size = new System.Drawing.Size(264, 32);
+			controls.DescriptionLabel.TabIndex = 12;
 			((Control)controls.DescriptionLabel).Text = ProxyServerOptions.DecryptString(600300299, 0);
 
 			this.AcceptButton = controls.BrowseButton;

@@ -66,47 +66,47 @@ namespace Crawler
             AppMainMenu menu = holder.container.GetMenuBar();
             NavigationToolBar toolBar = holder.container.GetToolBar();
 
-            if (sender == (object)menu.NewWindowItem)
+            if (sender == menu.NewWindowItem)
             {
                 this.OpenNewWindow();
             }
-            else if (sender == (object)menu.NewProjectItem || sender == (object)toolBar.FirstButton)
+            else if (sender == menu.NewProjectItem || sender == toolBar.FirstButton)
             {
                 this.StartNewProject();
             }
-            else if (sender == (object)menu.OpenProjectItem || sender == (object)toolBar.SecondButton)
+            else if (sender == menu.OpenProjectItem || sender == toolBar.SecondButton)
             {
                 this.ShowOpenProjectDialog();
             }
-            else if (sender == (object)menu.CloseProjectItem || sender == (object)toolBar.ThirdButton)
+            else if (sender == menu.CloseProjectItem || sender == toolBar.ThirdButton)
             {
                 this.TryCloseProject(true);
             }
-            else if (sender == (object)menu.SaveProjectItem || sender == (object)toolBar.FourthButton)
+            else if (sender == menu.SaveProjectItem || sender == toolBar.FourthButton)
             {
                 this.SaveProject();
             }
-            else if (sender == (object)menu.SaveProjectAsItem || sender == (object)toolBar.FifthButton)
+            else if (sender == menu.SaveProjectAsItem || sender == toolBar.FifthButton)
             {
-                SaveProjectAs(((IJobHost)holder.container).GetProjectContext(), ((IJobHost)holder.container).GetCrawlController(), holder.container);
+                SaveProjectAs(holder.container.GetProjectContext(), holder.container.GetCrawlController(), holder.container);
             }
-            else if (sender == (object)menu.RecentProjectItem1)
+            else if (sender == menu.RecentProjectItem1)
             {
                 this.OpenRecentProject(0);
             }
-            else if (sender == (object)menu.RecentProjectItem2)
+            else if (sender == menu.RecentProjectItem2)
             {
                 this.OpenRecentProject(1);
             }
-            else if (sender == (object)menu.RecentProjectItem3)
+            else if (sender == menu.RecentProjectItem3)
             {
                 this.OpenRecentProject(2);
             }
-            else if (sender == (object)menu.RecentProjectItem4)
+            else if (sender == menu.RecentProjectItem4)
             {
                 this.OpenRecentProject(3);
             }
-            else if (sender == (object)menu.ExitItem)
+            else if (sender == menu.ExitItem)
             {
                 CloseApplication(holder.container);
             }
@@ -126,7 +126,7 @@ namespace Crawler
             if (!holder.container.HasProject())
                 return DialogResult.No;
 
-            if (((IJobHost)holder.container).GetProjectContext().isModified)
+            if (holder.container.GetProjectContext().isModified)
                 return ShowSaveChangesPrompt(holder.container);
             else
                 return DialogResult.No;
@@ -153,7 +153,7 @@ namespace Crawler
             }
 
             holder.container.ShowStatus(HelperMethods.StringResources.ResourceKey12);
-            ((IProjectProcessor)holder.container).ProcessProject(null, null, null);
+            holder.container.ProcessProject(null, null, null);
 
             holder.container.GetBrowser().NavigateHome();
             Job.CollectGarbage(658, 764);
@@ -207,7 +207,7 @@ namespace Crawler
             {
                 holder.container.ShowProjectInfo();
                 // After a successful load the browser pane shows the project's save directory.
-                holder.container.NavigateTo(((IJobHost)holder.container).GetProjectContext().preferences.savePreference.GetSaveDirectory());
+                holder.container.NavigateTo(holder.container.GetProjectContext().preferences.savePreference.GetSaveDirectory());
             }
             return opened;
         }
@@ -434,7 +434,7 @@ namespace Crawler
                 }
 
                 holder.container.GetAppContext().AddRecentProject(path);
-                ((IProjectProcessor)holder.container).ProcessProject(project, null, null);
+                holder.container.ProcessProject(project, null, null);
 
                 holder.container.ShowProjectInfo();
                 string saveDirectory = project.GetPreferences().savePreference.GetSaveDirectory();
@@ -625,7 +625,7 @@ namespace Crawler
                 if (project.HasActiveJobState())
                 {
                     project.currentState = 1;
-                    ((IProjectProcessor)view).ProcessProject(project, controller, ((IJobHost)view).GetDownloadManager());
+                    view.ProcessProject(project, controller, view.GetDownloadManager());
                     suspended = true;
                     view.ShowStatus(HelperMethods.StringResources.ResourceKey11);
                 }
@@ -658,7 +658,7 @@ namespace Crawler
                 if (suspended)
                 {
                     project.currentState = 2;
-                    ((IProjectProcessor)view).ProcessProject(project, controller, ((IJobHost)view).GetDownloadManager());
+                    view.ProcessProject(project, controller, view.GetDownloadManager());
                     project.isModified = true;
                 }
 
@@ -702,14 +702,14 @@ namespace Crawler
         /// </summary>
         public bool SaveCurrentProject()
         {
-            string path = ((IJobHost)holder.container).GetProjectContext().saveFilePath;
+            string path = holder.container.GetProjectContext().saveFilePath;
 
             if (path == null || PreferenceForm.IsEqual(StreamHelper.TrimText(path, 764, 724), SpiderResponse.DecodeString(1548444453, 2), 889, 817))
             {
-                return SaveProjectAs(((IJobHost)holder.container).GetProjectContext(), ((IJobHost)holder.container).GetCrawlController(), holder.container);
+                return SaveProjectAs(holder.container.GetProjectContext(), holder.container.GetCrawlController(), holder.container);
             }
 
-            return SaveProjectToFile(path, ((IJobHost)holder.container).GetProjectContext(), ((IJobHost)holder.container).GetCrawlController(), holder.container);
+            return SaveProjectToFile(path, holder.container.GetProjectContext(), holder.container.GetCrawlController(), holder.container);
         }
 
         public static DialogResult ShowSaveChangesPrompt(IMainView view)
@@ -720,7 +720,7 @@ namespace Crawler
         public static bool CloseApplication(IMainView view)
         {
             ApplicationContext appContext = view.GetAppContext();
-            ProjectContext project = ((IJobHost)view).GetProjectContext();
+            ProjectContext project = view.GetProjectContext();
 
             // On exit the save prompt is skipped when the project is unmodified, or when it has
             // reached state 6 and the options ask to exit on completion. Cancel aborts the exit

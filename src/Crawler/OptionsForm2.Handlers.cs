@@ -36,7 +36,7 @@ namespace Crawler
 				base.DialogResult = DialogResult.None;
 				return;
 			}
-			((IProjectProcessor)this.controls.mainView).ProcessProject(((IJobHost)this.controls.mainView).GetProjectContext(), ((IJobHost)this.controls.mainView).GetCrawlController(), ((IJobHost)this.controls.mainView).GetDownloadManager());
+			this.controls.mainView.ProcessProject(this.controls.mainView.GetProjectContext(), this.controls.mainView.GetCrawlController(), this.controls.mainView.GetDownloadManager());
 			Velrinia.WebSpider.LinkTag.SetDialogResult(this, DialogResult.OK, 465, 476);
 		}
 

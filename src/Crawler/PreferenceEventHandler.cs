@@ -37,23 +37,23 @@ namespace Crawler
 
 			// Each menu item opens the options window on its own tab; the first match returns so
 			// only one dialog opens per click.
-			if (sender == (object)menu.MyFavoritesItem)
+			if (sender == menu.MyFavoritesItem)
 			{
 				this.ShowMyFavorites();
 				return;
 			}
-			if (sender == (object)menu.ProxyServerItem)
+			if (sender == menu.ProxyServerItem)
 			{
 				this.ShowProxyServer();
 				return;
 			}
-			if (sender == (object)menu.MemoryItem)
+			if (sender == menu.MemoryItem)
 			{
 				this.ShowMemory();
 				return;
 			}
 			// The tree model item and this menu item both open the window without selecting a tab.
-			if (sender == (object)menu.OptionsItem || sender == (object)this.Controller.GetToolBar().SixteenthButton)
+			if (sender == menu.OptionsItem || sender == this.Controller.GetToolBar().SixteenthButton)
 			{
 				this.ShowOptions();
 			}

@@ -502,7 +502,7 @@ namespace Crawler
 
 	                if (result == DialogResult.Yes)
 					{
-						((ISynchronizeInvoke)controls.helperContext).Invoke(((IJobHost)controls.helperContext).GetDeleteJobHandler(), new object[] { controls.projectContext.mainJobAdapter.FindJob(item) });
+						controls.helperContext.Invoke(controls.helperContext.GetDeleteJobHandler(), new object[] { controls.projectContext.mainJobAdapter.FindJob(item) });
 						controls.projectContext.mainJobAdapter.RemoveJob(item);
 					}
 					else if (result == DialogResult.Cancel)
@@ -579,7 +579,7 @@ namespace Crawler
 			controls.projectContext.mainJobAdapter.MoveIndexForward();
 			controls.projectContext.mainJobAdapter.RecalculateStatistics(false);
 
-			((ISynchronizeInvoke)controls.helperContext).Invoke(((IJobHost)controls.helperContext).GetAddRootJobHandler(), new object[] { job });
+			controls.helperContext.Invoke(controls.helperContext.GetAddRootJobHandler(), new object[] { job });
 
 			SubmitUrlJobs();
 		}
@@ -608,7 +608,7 @@ namespace Crawler
 				links.Add(new CollectionHelpers(item, (string)null));
 			}
 
-			((ISynchronizeInvoke)controls.helperContext).Invoke(((IJobHost)controls.helperContext).GetAddLinkJobsHandler(), new object[] { (short)1, links, controls.projectContext.pendingDownloadJobQueue, job });
+			controls.helperContext.Invoke(controls.helperContext.GetAddLinkJobsHandler(), new object[] { (short)1, links, controls.projectContext.pendingDownloadJobQueue, job });
 		}
 		
 		/// <summary>

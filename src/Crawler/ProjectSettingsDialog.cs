@@ -261,7 +261,7 @@ namespace Crawler
 				// The state is reset before the project is passed on, so processing starts from
 				// state zero even for a project that was run before.
 				this.project.currentState = 0;
-				((IProjectProcessor)this.mainView).ProcessProject(this.project, null, null);
+				this.mainView.ProcessProject(this.project, null, null);
 				this.mainView.ShowProjectInfo();
 				this.mainView.NavigateTo(this.project.GetPreferences().savePreference.GetSaveDirectory());
 				LinkTag.SetDialogResult(this, DialogResult.OK, 200, 197);
@@ -289,7 +289,7 @@ namespace Crawler
 		{
 			if (this.mode == OpenMode.New)
 			{
-				((IProjectProcessor)this.mainView).ProcessProject(null, null, null);
+				this.mainView.ProcessProject(null, null, null);
 			}
 			LinkTag.SetDialogResult(this, DialogResult.Cancel, 21, 24);
 		}
@@ -311,7 +311,7 @@ namespace Crawler
 			}
 			if (!this.mainView.HasProject())
 			{
-				((IProjectProcessor)this.mainView).ProcessProject(this.project, null, null);
+				this.mainView.ProcessProject(this.project, null, null);
 			}
 			base.DialogResult = DialogResult.OK;
 		}
@@ -512,7 +512,7 @@ namespace Crawler
 				}
 
 				this.project.isModified = true;
-				((IProjectProcessor)this.mainView).ProcessProject(this.project, ((IJobHost)this.mainView).GetCrawlController(), ((IJobHost)this.mainView).GetDownloadManager());
+				this.mainView.ProcessProject(this.project, this.mainView.GetCrawlController(), this.mainView.GetDownloadManager());
 			}
 			base.DialogResult = DialogResult.OK;
 		}

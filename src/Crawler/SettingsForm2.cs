@@ -284,7 +284,7 @@ namespace Crawler
                 {
                     // The view must also implement IJobHost. A failed cast throws inside the try,
                     // so it is reported like a send error.
-                    project = ((IJobHost) view).GetProjectContext();
+                    project = view.GetProjectContext();
                 }
                 BuildReport(project, ref subject, ref body);
                 // Authentication is used only when a user name is present and its trimmed text

@@ -23,34 +23,34 @@ namespace Crawler
 			{
 				// The two display-mode items are left out here because they route to HidePanels
 				// and ShowPanels, which set the three panel items themselves.
-				if(sender != (object) menu.BrowserModeItem && sender != (object) menu.ProjectModeItem)
+				if(sender != menu.BrowserModeItem && sender != menu.ProjectModeItem)
 				{
 					StreamHelper.SetMenuItemChecked((MenuItem) sender, !MenuItemCheck.IsChecked((MenuItem) sender, 142, 194), 290, 264);
 				}
 			}
 			// Only the first matching item is acted on. A sender that matches none of these items
 			// changes no view setting.
-			if(sender == (object) menu.ToolbarItem)
+			if(sender == menu.ToolbarItem)
 			{
 				SetToolbarVisible(MenuItemCheck.IsChecked(menu.ToolbarItem, 788, 856));
 			}
-			else if(sender == (object) menu.LinkStructureTreeItem)
+			else if(sender == menu.LinkStructureTreeItem)
 			{
 				SetLinkTreeVisible(MenuItemCheck.IsChecked(menu.LinkStructureTreeItem, 1022, 946));
 			}
-			else if(sender == (object) menu.StatusBarItem)
+			else if(sender == menu.StatusBarItem)
 			{
 				SetStatusBarVisible(MenuItemCheck.IsChecked(menu.StatusBarItem, 327, 267));
 			}
-			else if(sender == (object) menu.BrowserModeItem)
+			else if(sender == menu.BrowserModeItem)
 			{
 				this.HidePanels();
 			}
-			else if(sender == (object) menu.ProjectModeItem)
+			else if(sender == menu.ProjectModeItem)
 			{
 				this.ShowPanels();
 			}
-			else if(sender == (object) menu.MinimizeToTrayItem)
+			else if(sender == menu.MinimizeToTrayItem)
 			{
 				// This reads the item's Checked state directly rather than going through
 				// MenuItemCheck.IsChecked like the other items.

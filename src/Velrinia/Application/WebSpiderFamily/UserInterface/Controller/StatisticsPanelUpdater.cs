@@ -76,9 +76,9 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
             overallStatisticsDataTable  = statPanel.method_12();
             downloadStatisticsDataTable = statPanel.method_11();
             
-            updateRuntimeContexts (((IJobHost)mainApp).GetProjectContext(),
-                                   ((IJobHost)mainApp).GetCrawlController(),
-                                   ((IJobHost)mainApp).GetDownloadManager());
+            updateRuntimeContexts (mainApp.GetProjectContext(),
+                                   mainApp.GetCrawlController(),
+                                   mainApp.GetDownloadManager());
             initTimers();
         }
         
@@ -426,7 +426,7 @@ namespace Velrinia.Application.WebSpiderFamily.UserInterface.Controller
                 
                 // project is completed
                 projectContext.currentState = 6;
-                ((IProjectProcessor)mainApplication).ProcessProject (projectContext, parsingController, downloadController);
+                mainApplication.ProcessProject (projectContext, parsingController, downloadController);
                 
                 if (mainApplication.GetAppContext().generalOptions.autoExitProgramOnCompletion)
                 {

@@ -67,12 +67,12 @@ namespace Crawler
 			this.controls.proxyPortLabel = new System.Windows.Forms.Label();
 			this.controls.proxyAddressLabel = new System.Windows.Forms.Label();
 			this.controls.useProxyCheckBox = new System.Windows.Forms.CheckBox();
-			this.controls.connectionTabPage = new System.Windows.Forms.TabPage();
-			this.controls.connectionGroupBox = new System.Windows.Forms.GroupBox();
-			this.controls.connectionPictureBox = new System.Windows.Forms.PictureBox();
-			this.controls.connectionUnitLabel = new System.Windows.Forms.Label();
-			this.controls.connectionTextBox = new System.Windows.Forms.TextBox();
-			this.controls.connectionLabel = new System.Windows.Forms.Label();
+			this.controls.memoryTabPage = new System.Windows.Forms.TabPage();
+			this.controls.memoryGroupBox = new System.Windows.Forms.GroupBox();
+			this.controls.memoryPictureBox = new System.Windows.Forms.PictureBox();
+			this.controls.memoryUnitLabel = new System.Windows.Forms.Label();
+			this.controls.memoryTextBox = new System.Windows.Forms.TextBox();
+			this.controls.memoryLabel = new System.Windows.Forms.Label();
 			this.controls.infoTabPage = new System.Windows.Forms.TabPage();
 			this.controls.infoPictureBox = new System.Windows.Forms.PictureBox();
 			this.controls.infoLabel = new System.Windows.Forms.Label();
@@ -90,8 +90,8 @@ namespace Crawler
 			this.controls.folderGroupBox.SuspendLayout();
 			this.controls.proxyTabPage.SuspendLayout();
 			this.controls.proxyGroupBox.SuspendLayout();
-			this.controls.connectionTabPage.SuspendLayout();
-			this.controls.connectionGroupBox.SuspendLayout();
+			this.controls.memoryTabPage.SuspendLayout();
+			this.controls.memoryGroupBox.SuspendLayout();
 			this.controls.infoTabPage.SuspendLayout();
 			this.SuspendLayout();
 
@@ -103,7 +103,7 @@ namespace Crawler
 													   this.controls.generalTabPage,
 													   this.controls.filesTabPage,
 													   this.controls.proxyTabPage,
-													   this.controls.connectionTabPage,
+													   this.controls.memoryTabPage,
 													   this.controls.infoTabPage
 												   });
 			this.controls.tabControl.Location = new System.Drawing.Point(10, 10);
@@ -685,73 +685,73 @@ namespace Crawler
 			this.controls.useProxyCheckBox.CheckedChanged += new System.EventHandler(this.UpdateSelectionControls);
 
 			// 
-			// connectionTabPage
+			// memoryTabPage
 			//
-			this.controls.connectionTabPage.Controls.AddRange(
+			this.controls.memoryTabPage.Controls.AddRange(
 				new System.Windows.Forms.Control[] {
-													   this.controls.connectionGroupBox
+													   this.controls.memoryGroupBox
 												   });
-			this.controls.connectionTabPage.Location = new System.Drawing.Point(4, 22);
-			this.controls.connectionTabPage.Name = DecodeString(708809237, 7);
-			this.controls.connectionTabPage.Size = new System.Drawing.Size(406, 424);
-			this.controls.connectionTabPage.TabIndex = 3;
-			this.controls.connectionTabPage.Text = StringTable.DecodeString(1548162162, 2);
-			this.controls.connectionTabPage.ToolTipText = DecodeString(708809226, 8);
+			this.controls.memoryTabPage.Location = new System.Drawing.Point(4, 22);
+			this.controls.memoryTabPage.Name = DecodeString(708809237, 7);
+			this.controls.memoryTabPage.Size = new System.Drawing.Size(406, 424);
+			this.controls.memoryTabPage.TabIndex = 3;
+			this.controls.memoryTabPage.Text = StringTable.DecodeString(1548162162, 2);
+			this.controls.memoryTabPage.ToolTipText = DecodeString(708809226, 8);
 
 			// 
-			// connectionGroupBox
+			// memoryGroupBox
 			// 
-			this.controls.connectionGroupBox.Controls.AddRange(
+			this.controls.memoryGroupBox.Controls.AddRange(
 				new System.Windows.Forms.Control[] {
-													   this.controls.connectionPictureBox,
-													   this.controls.connectionUnitLabel,
-													   this.controls.connectionTextBox,
-													   this.controls.connectionLabel
+													   this.controls.memoryPictureBox,
+													   this.controls.memoryUnitLabel,
+													   this.controls.memoryTextBox,
+													   this.controls.memoryLabel
 												   });
-			this.controls.connectionGroupBox.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.controls.connectionGroupBox.Location = new System.Drawing.Point(10, 10);
-			this.controls.connectionGroupBox.Name = ProxyServerOptions.DecryptString(600300814, 0);
-			this.controls.connectionGroupBox.Size = new System.Drawing.Size(382, 70);
-			this.controls.connectionGroupBox.TabIndex = 0;
-			this.controls.connectionGroupBox.TabStop = false;
-			this.controls.connectionGroupBox.Text = DecodeSecondString(338547093, 8);
+			this.controls.memoryGroupBox.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.controls.memoryGroupBox.Location = new System.Drawing.Point(10, 10);
+			this.controls.memoryGroupBox.Name = ProxyServerOptions.DecryptString(600300814, 0);
+			this.controls.memoryGroupBox.Size = new System.Drawing.Size(382, 70);
+			this.controls.memoryGroupBox.TabIndex = 0;
+			this.controls.memoryGroupBox.TabStop = false;
+			this.controls.memoryGroupBox.Text = DecodeSecondString(338547093, 8);
 
 			// 
-			// connectionPictureBox
+			// memoryPictureBox
 			// 
-			this.controls.connectionPictureBox.Image = ((System.Drawing.Bitmap) (resources.GetObject(ProxyServerOptions.DecryptString(600300835, 3))));
-			this.controls.connectionPictureBox.Location = new System.Drawing.Point(8, 20);
-			this.controls.connectionPictureBox.Name = SpiderResponse.DecodeString(1548444227, 5);
-			this.controls.connectionPictureBox.Size = new System.Drawing.Size(32, 20);
-			this.controls.connectionPictureBox.TabIndex = 3;
-			this.controls.connectionPictureBox.TabStop = false;
+			this.controls.memoryPictureBox.Image = ((System.Drawing.Bitmap) (resources.GetObject(ProxyServerOptions.DecryptString(600300835, 3))));
+			this.controls.memoryPictureBox.Location = new System.Drawing.Point(8, 20);
+			this.controls.memoryPictureBox.Name = SpiderResponse.DecodeString(1548444227, 5);
+			this.controls.memoryPictureBox.Size = new System.Drawing.Size(32, 20);
+			this.controls.memoryPictureBox.TabIndex = 3;
+			this.controls.memoryPictureBox.TabStop = false;
 
 			// 
-			// connectionUnitLabel
+			// memoryUnitLabel
 			// 
-			this.controls.connectionUnitLabel.Location = new System.Drawing.Point(288, 33);
-			this.controls.connectionUnitLabel.Name = SpiderResponse.DecodeString(1548444454, 2);
-			this.controls.connectionUnitLabel.Size = new System.Drawing.Size(88, 16);
-			this.controls.connectionUnitLabel.TabIndex = 2;
-			this.controls.connectionUnitLabel.Text = StringTable.DecodeString(1548162171, 2);
+			this.controls.memoryUnitLabel.Location = new System.Drawing.Point(288, 33);
+			this.controls.memoryUnitLabel.Name = SpiderResponse.DecodeString(1548444454, 2);
+			this.controls.memoryUnitLabel.Size = new System.Drawing.Size(88, 16);
+			this.controls.memoryUnitLabel.TabIndex = 2;
+			this.controls.memoryUnitLabel.Text = StringTable.DecodeString(1548162171, 2);
 
 			// 
-			// connectionTextBox
+			// memoryTextBox
 			// 
-			this.controls.connectionTextBox.Location = new System.Drawing.Point(248, 32);
-			this.controls.connectionTextBox.Name = SpiderResponse.DecodeString(1548444324, 8);
-			this.controls.connectionTextBox.Size = new System.Drawing.Size(40, 20);
-			this.controls.connectionTextBox.TabIndex = 1;
-			this.controls.connectionTextBox.Text = SpiderResponse.DecodeString(1548444451, 4);
+			this.controls.memoryTextBox.Location = new System.Drawing.Point(248, 32);
+			this.controls.memoryTextBox.Name = SpiderResponse.DecodeString(1548444324, 8);
+			this.controls.memoryTextBox.Size = new System.Drawing.Size(40, 20);
+			this.controls.memoryTextBox.TabIndex = 1;
+			this.controls.memoryTextBox.Text = SpiderResponse.DecodeString(1548444451, 4);
 
 			// 
-			// connectionLabel
+			// memoryLabel
 			// 
-			this.controls.connectionLabel.Location = new System.Drawing.Point(48, 20);
-			this.controls.connectionLabel.Name = LoginForm.DecodeString(1304428039, 8);
-			this.controls.connectionLabel.Size = new System.Drawing.Size(200, 28);
-			this.controls.connectionLabel.TabIndex = 0;
-			this.controls.connectionLabel.Text = ProxyServerOptions.DecryptString(600300871, 7);
+			this.controls.memoryLabel.Location = new System.Drawing.Point(48, 20);
+			this.controls.memoryLabel.Name = LoginForm.DecodeString(1304428039, 8);
+			this.controls.memoryLabel.Size = new System.Drawing.Size(200, 28);
+			this.controls.memoryLabel.TabIndex = 0;
+			this.controls.memoryLabel.Text = ProxyServerOptions.DecryptString(600300871, 7);
 
 			// 
 			// infoTabPage
@@ -857,8 +857,8 @@ namespace Crawler
 			this.controls.folderGroupBox.ResumeLayout(false);
 			this.controls.proxyTabPage.ResumeLayout(false);
 			this.controls.proxyGroupBox.ResumeLayout(false);
-			this.controls.connectionTabPage.ResumeLayout(false);
-			this.controls.connectionGroupBox.ResumeLayout(false);
+			this.controls.memoryTabPage.ResumeLayout(false);
+			this.controls.memoryGroupBox.ResumeLayout(false);
 			this.controls.infoTabPage.ResumeLayout(false);
 			this.ResumeLayout(false);
 		}

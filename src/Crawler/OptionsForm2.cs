@@ -63,26 +63,25 @@ namespace Crawler
             // with text is not affected by the filters.
             this.LoadOptions(mainView);
             KeyInputFilter.AttachFilter(this.controls.limitTextBox);
-            KeyInputFilter.AttachFilter(this.controls.connectionTextBox);
+            KeyInputFilter.AttachFilter(this.controls.memoryTextBox);
             KeyInputFilter.AttachFilter(this.controls.proxyPortTextBox);
             // This runs after InitializeComponent and LoadOptions, so it sees the complete control
             // tree, including the text filled in.
             global::Velrinia.Tool.Windows.WinXPControlStyle.apply(this.Controls);
         }
 
-        public void ShowSpiderTab()
+        public void ShowMyFavoritesTab()
         {
             StreamHelper.SelectTab(this.controls.tabControl, this.controls.filesTabPage, 881, 770);
         }
 
-        public void ShowStorageTab()
+        public void ShowMemoryTab()
         {
-            StreamHelper.SelectTab(this.controls.tabControl, this.controls.connectionTabPage, 718, 701);
+            StreamHelper.SelectTab(this.controls.tabControl, this.controls.memoryTabPage, 718, 701);
         }
 
-        public void ShowFavoritesTab()
+        public void ShowProxyServerTab()
         {
-            // Despite its name, this method selects the connection tab page.
             StreamHelper.SelectTab(this.controls.tabControl, this.controls.proxyTabPage, 854, 805);
         }
 
@@ -172,7 +171,7 @@ namespace Crawler
             // The stored limit is in bytes and is shown in whole megabytes. Integer division drops
             // any remainder, so 524288000 bytes shows as 500, and anything under 1048576 bytes
             // shows as 0.
-            Velrinia.WebSpider.JobType.SetControlText(this.controls.connectionTextBox, (memoryOptions.freeDiskSpaceLimitBytes / 1048576).ToString(), 438, 452);
+            Velrinia.WebSpider.JobType.SetControlText(this.controls.memoryTextBox, (memoryOptions.freeDiskSpaceLimitBytes / 1048576).ToString(), 438, 452);
         }
 
         public void LoadOptions(global::Crawler.IMainView mainView)
@@ -343,17 +342,17 @@ namespace Crawler
                 // The box holds whole megabytes and the stored limit is in bytes, so the parsed
                 // value is multiplied by 1048576. For example, 500 becomes 524288000 bytes. A
                 // parse failure leaves the previous stored limit unchanged and is reported below.
-                memoryOptions.freeDiskSpaceLimitBytes = OptionBinder.ParseUlong(Velrinia.WebSpider.Authentication.GetControlText(this.controls.connectionTextBox, 146, 156), 993, 903) * 1048576;
+                memoryOptions.freeDiskSpaceLimitBytes = OptionBinder.ParseUlong(Velrinia.WebSpider.Authentication.GetControlText(this.controls.memoryTextBox, 146, 156), 993, 903) * 1048576;
             }
             catch
             {
                 result = false;
                 message = this.DiskSpaceValidationMessage;
-                this.ActiveControl = this.controls.connectionTextBox;
+                this.ActiveControl = this.controls.memoryTextBox;
             }
             if (!(result))
             {
-                StreamHelper.SelectTab(this.controls.tabControl, this.controls.connectionTabPage, 268, 383);
+                StreamHelper.SelectTab(this.controls.tabControl, this.controls.memoryTabPage, 268, 383);
                 System.Windows.Forms.MessageBox.Show(this, message, this.Text, (System.Windows.Forms.MessageBoxButtons.OK));
             }
             return result;

@@ -63,7 +63,7 @@ namespace Crawler
 		{
 			OptionsForm2 form;
 			form = new OptionsForm2(Controller);
-			form.ShowSpiderTab();
+			form.ShowMyFavoritesTab();
 			// The keys 779 and 816 differ, so the dialog is shown modally over the controller.
 			DownloadPreference.ShowFormDialog(form, Controller, 779, 816);
 		}
@@ -72,7 +72,7 @@ namespace Crawler
 		{
 			OptionsForm2 form;
 			form = new OptionsForm2(Controller);
-			form.ShowFavoritesTab();
+			form.ShowProxyServerTab();
 			DownloadPreference.ShowFormDialog(form, Controller, 642, 697);
 		}
 
@@ -80,7 +80,7 @@ namespace Crawler
 		{
 			OptionsForm2 form;
 			form = new OptionsForm2(Controller);
-			form.ShowStorageTab();
+			form.ShowMemoryTab();
 			DownloadPreference.ShowFormDialog(form, Controller, 716, 759);
 		}
 

@@ -168,7 +168,7 @@ namespace Crawler.Tests
 				((CheckBox)Part(form, "controls", "useProxyCheckBox")).Checked = true;
 				((TextBox)Part(form, "controls", "proxyAddressTextBox")).Text = "127.0.0.1";
 				((TextBox)Part(form, "controls", "proxyPortTextBox")).Text = "3128";
-				((TextBox)Part(form, "controls", "connectionTextBox")).Text = "7";
+				((TextBox)Part(form, "controls", "memoryTextBox")).Text = "7";
 				((Button)Part(form, "controls", "okButton")).PerformClick();
 			});
 			this.Open(this.host.GetMenuBar().OptionsItem);

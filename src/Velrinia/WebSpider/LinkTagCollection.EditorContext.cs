@@ -124,17 +124,17 @@ namespace Velrinia.WebSpider
 
 			internal CheckBox useProxyCheckBox;
 
-			internal TabPage connectionTabPage;
+			internal TabPage memoryTabPage;
 
-			internal GroupBox connectionGroupBox;
+			internal GroupBox memoryGroupBox;
 
-			internal PictureBox connectionPictureBox;
+			internal PictureBox memoryPictureBox;
 
-			internal Label connectionUnitLabel;
+			internal Label memoryUnitLabel;
 
-			internal TextBox connectionTextBox;
+			internal TextBox memoryTextBox;
 
-			internal Label connectionLabel;
+			internal Label memoryLabel;
 
 			internal TabPage infoTabPage;
 
